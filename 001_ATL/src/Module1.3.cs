@@ -1,0 +1,249 @@
+using System.Drawing.Printing;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using GMap.NET;
+using GMap.NET.MapProviders;
+using GMap.NET.WindowsForms;
+using GMap.NET.WindowsForms.Markers;
+using GMap.NET.WindowsForms.ToolTips;
+using Microsoft.VisualC;
+using ATL;
+using Microsoft.VisualC.MFC;
+
+internal partial class Module1
+{
+    // Déclarations
+    [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static unsafe CRuntimeClass* nzb();
+
+    /// <summary>
+    /// These C runtime entry points are imported from ZentaTec.dll, so memory from malloc or realloc
+    /// and handles from fopen must go back only through these same imports.
+    /// </summary>
+    [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static unsafe void* malloc(ulong p0);
+
+    [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static unsafe int fclose(_iobuf* p0);
+
+    [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static unsafe _iobuf* fopen(sbyte* p0, sbyte* p1);
+
+    [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static unsafe void* realloc(void* p0, ulong p1);
+
+    [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static unsafe sbyte* strncpy(sbyte* p0, sbyte* p1, ulong p2);
+
+    [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static unsafe int fseek(_iobuf* p0, int p1, int p2);
+
+    [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static unsafe int ftell(_iobuf* p0);
+
+    [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static unsafe ulong fwrite(void* p0, ulong p1, ulong p2, _iobuf* p3);
+
+    [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static unsafe ulong fread(void* p0, ulong p1, ulong p2, _iobuf* p3);
+
+    [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static unsafe int remove(sbyte* p0);
+
+    [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static unsafe int fflush(_iobuf* p0);
+
+    /// <summary>
+    /// Reads the first 8 bytes of the block at array as a base address and steps 24 bytes per
+    /// element, so index 3 gives base + 72. Nothing checks the index, so the caller must keep it
+    /// within the allocated count.
+    /// </summary>
+    internal static unsafe AcGePoint3d* GetPointAddress(fg* array, int index) {
+        return (AcGePoint3d*)(index * 24L + *(long*)array);
+    }
+    /// <summary>
+    /// A null block is allocated with malloc and any other block is resized with realloc. If
+    /// realloc fails it returns null and the old block stays allocated, so the caller must keep the
+    /// old pointer until the result is checked. nNewSize must not be negative, because the cast to
+    /// ulong turns it into a huge size.
+    /// </summary>
+    internal static unsafe void* ReallocOrMalloc(void* pMem, int nNewSize) {
+        void* result;
+        if (pMem == null) {
+            result = malloc((ulong)nNewSize);
+        } else {
+            result = realloc(pMem, (ulong)nNewSize);
+        }
+        return result;
+    }
+    /// <summary>
+    /// Copies into the buffer that *_Dest points to, not into _Dest itself. strncpy writes no
+    /// terminator when _Source has _Count or more characters.
+    /// </summary>
+    internal static unsafe sbyte* CopyStringToBuffer(sbyte** _Dest, sbyte* _Source, ulong _Count) {
+        return strncpy(*_Dest, _Source, _Count);
+    }
+    /// <summary>
+    /// Behaves the same as ReallocOrMalloc, with the same null and failure rules.
+    /// </summary>
+    internal static unsafe void* ReallocOrMallocAlt(void* pMem, int nNewSize) {
+        void* result;
+        if (pMem == null) {
+            result = malloc((ulong)nNewSize);
+        } else {
+            result = realloc(pMem, (ulong)nNewSize);
+        }
+        return result;
+    }
+    /// <summary>
+    /// A null pointer from nra gives 0, so a missing value cannot be told apart from a stored zero.
+    /// The cast truncates toward zero, so 3.9 becomes 3 and -3.9 becomes -3.
+    /// </summary>
+    internal static unsafe int DBFReadIntegerAttribute(DBFInfo* psDBF, int iRecord, int iField) {
+
+        double* ptr = (double*)nra(psDBF, iRecord, iField, 78);
+
+        if (ptr != null) {
+            return (int)(*ptr);
+        }
+        return 0;
+    }
+    /// <summary>
+    /// A null pointer from nra gives 0.0, with the same ambiguity as the integer reader.
+    /// </summary>
+    internal static unsafe double DBFReadDoubleAttribute(DBFInfo* psDBF, int iRecord, int iField) {
+
+        double* ptr = (double*)nra(psDBF, iRecord, iField, 78);
+
+        if (ptr != null) {
+            return *ptr;
+        }
+        return 0.0;
+    }
+    /// <summary>
+    /// Returns the pointer from nra unchanged, so callers must handle null themselves.
+    /// </summary>
+    internal static unsafe sbyte* DBFReadStringAttribute(DBFInfo* psDBF, int iRecord, int iField) {
+        return (sbyte*)nra(psDBF, iRecord, iField, 67);
+    }
+    /// <summary>
+    /// Every dialog's class getter returns the same nzb() result. Only the message map getter
+    /// differs from one dialog to the next.
+    /// </summary>
+    internal static unsafe CRuntimeClass* GetProtocoloClass() {
+        return nzb();
+    }
+    /// <summary>
+    /// The dialog is passed to kbx as a CWnd*, so each dialog type must derive from CWnd.
+    /// </summary>
+    internal static unsafe void DoProtocoloDataExchange(CLibProtocoloDlg* dialog, CDataExchange* pDX) {
+        kbx((CWnd*)dialog, pDX);
+    }
+    /// <summary>
+    /// The dialog argument is ignored, because the message map comes from nrj() alone.
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* GetProtocoloMessageMap(CLibProtocoloDlg* dialog) {
+        return nrj();
+    }
+    internal static unsafe CRuntimeClass* GetRejillaClass() {
+        return nzb();
+    }
+    internal static unsafe void DoRejillaDataExchange(CLibImportarFicheroRejilla* dialog, CDataExchange* pDX) {
+        kbx((CWnd*)dialog, pDX);
+    }
+    internal static unsafe AFX_MSGMAP* GetRejillaMessageMap(CLibImportarFicheroRejilla* dialog) {
+        return nrt();
+    }
+    internal static unsafe CRuntimeClass* GetKmlGoogleClass() {
+        return nzb();
+    }
+    internal static unsafe void DoKmlGoogleDataExchange(CLibImportarFicheroKMLGoogleDlg* dialog, CDataExchange* pDX) {
+        kbx((CWnd*)dialog, pDX);
+    }
+    internal static unsafe AFX_MSGMAP* GetKmlGoogleMessageMap(CLibImportarFicheroKMLGoogleDlg* dialog) {
+        return nsm();
+    }
+    internal static unsafe CRuntimeClass* GetAsciiClass() {
+        return nzb();
+    }
+    internal static unsafe void DoAsciiDataExchange(CLibImportarExportarASCII* dialog, CDataExchange* pDX) {
+        kbx((CWnd*)dialog, pDX);
+    }
+    internal static unsafe AFX_MSGMAP* GetAsciiMessageMap(CLibImportarExportarASCII* dialog) {
+        return nsx();
+    }
+    internal static unsafe CRuntimeClass* GetGeograficasClass() {
+        return nzb();
+    }
+    internal static unsafe void DoGeograficasDataExchange(CLibImportarFicheroGeograficasDlg* dialog, CDataExchange* pDX) {
+        kbx((CWnd*)dialog, pDX);
+    }
+    internal static unsafe AFX_MSGMAP* GetGeograficasMessageMap(CLibImportarFicheroGeograficasDlg* dialog) {
+        return ntq();
+    }
+    internal static unsafe CRuntimeClass* GetEnviarRecibirClass() {
+        return nzb();
+    }
+    internal static unsafe void DoEnviarRecibirDataExchange(CLibEnviarRecibirDlg* dialog, CDataExchange* pDX) {
+        kbx((CWnd*)dialog, pDX);
+    }
+    internal static unsafe AFX_MSGMAP* GetEnviarRecibirMessageMap(CLibEnviarRecibirDlg* dialog) {
+        return nub();
+    }
+    /// <summary>
+    /// The FILE pointer from fopen is returned as int*, and every SADF wrapper casts it back.
+    /// Handles must therefore come only from SADFOpen, and a null result means the open failed.
+    /// </summary>
+    internal static unsafe int* SADFOpen(sbyte* pszFilename, sbyte* pszAccess) {
+        return (int*)fopen(pszFilename, pszAccess);
+    }
+    /// <summary>
+    /// Returns the number of whole items read, not bytes, so a short count means end of file or an
+    /// error.
+    /// </summary>
+    internal static unsafe uint SADFRead(void* p, uint size, uint nmemb, int* file) {
+        return (uint)fread(p, size, nmemb, (_iobuf*)file);
+    }
+    internal static unsafe uint SADFWrite(void* p, uint size, uint nmemb, int* file) {
+        return (uint)fwrite(p, size, nmemb, (_iobuf*)file);
+    }
+    /// <summary>
+    /// An offset above int.MaxValue turns negative when it is cast to int. fseek returns 0 on
+    /// success, and its failure value -1 comes back as 4294967295.
+    /// </summary>
+    internal static unsafe uint SADFSeek(int* file, uint offset, int whence) {
+        return (uint)fseek((_iobuf*)file, (int)offset, whence);
+    }
+    /// <summary>
+    /// ftell's error value -1 comes back as 4294967295, and positions past int.MaxValue cannot be
+    /// reported.
+    /// </summary>
+    internal static unsafe uint SADFTell(int* file) {
+        return (uint)ftell((_iobuf*)file);
+    }
+    internal static unsafe int SADFFlush(int* file) {
+        return fflush((_iobuf*)file);
+    }
+    internal static unsafe int SADFClose(int* file) {
+        return fclose((_iobuf*)file);
+    }
+    /// <summary>
+    /// Returns 0 when the file was deleted.
+    /// </summary>
+    internal static unsafe int SADRemove(sbyte* filename) {
+        return remove(filename);
+    }
+}

@@ -1,0 +1,1324 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+internal partial class Module1
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool IsProcessAttaching()
+	{
+		// Returns false only when a dllmain reason has been recorded, no vcclrit reason has, and
+		// the recorded reason is 0 or 1.
+		if (__native_dllmain_reason == uint.MaxValue)
+		{
+			return true;
+		}
+		if (__native_vcclrit_reason != uint.MaxValue)
+		{
+			return true;
+		}
+		return __native_dllmain_reason != 1u && __native_dllmain_reason != 0u;
+	}
+
+	internal unsafe static int KeepProcessAlive(void* cookie)
+	{
+		GC.KeepAlive(int.MaxValue);
+		// Always returns 0; the cookie is not read.
+		return 0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool IsShutdownPending()
+	{
+		return (jzt() && !ue) || (jzu() && !uh && __native_startup_state == __enative_startup_state.__uninitialized);
+	}
+
+	internal static void ClearExitPending()
+	{
+		// Once uc is zero, OnDomainUnload does nothing.
+		uc = 0;
+	}
+
+	internal static void ClearExitGuard()
+	{
+		// Lets the next OnDomainUnload pass its once-only guard again.
+		ua = 0;
+	}
+
+	internal static void ClearInitFlag()
+	{
+		tr = false;
+	}
+
+	internal static void ResetLoadProgress()
+	{
+		tp = NativeCore.Progress.State.not_started;
+	}
+
+	internal static void ResetParseProgress()
+	{
+		tx = NativeCore.Progress.State.not_started;
+	}
+
+	internal static void ResetExportProgress()
+	{
+		uf = NativeCore.Progress.State.not_started;
+	}
+
+	internal static void ResetRenderProgress()
+	{
+		tu = NativeCore.Progress.State.not_started;
+	}
+
+	internal unsafe static void ReportDefaultDomainLoadFailure(NativeCore.LanguageSupport* languageSupport)
+	{
+		// The message is stored before jzw runs, so a later report names the default appdomain
+		// stage.
+		SetHandleMessage((NativeHandle*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		jzw();
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static void RegisterUnloadHandlers(NativeCore.LanguageSupport* languageSupport)
+	{
+		// Set before registering, so a failure during registration is reported with this stage.
+		SetHandleMessage((NativeHandle*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
+		nvj(new EventHandler(OnDomainUnload));
+	}
+
+	internal static void InvokeAppExitCallback()
+	{
+		_app_exit_callback();
+	}
+
+	/// <summary>
+	/// The exit callback always runs first; _cexit and the startup-state reset run only while ul is
+	/// set, and clearing ul afterwards keeps a repeat call from running them again.
+	/// </summary>
+	internal unsafe static int RunExitCleanup(void* cookie)
+	{
+		_exit_callback();
+		ue = false;
+		if (ul)
+		{
+			_cexit();
+			// IsShutdownPending checks for this uninitialized state.
+			__native_startup_state = __enative_startup_state.__uninitialized;
+			ul = false;
+		}
+		uh = false;
+		return 0;
+	}
+
+	/// <summary>
+	/// Prepared ahead and marked as not corrupting state so it can run during unload under
+	/// constrained execution.
+	/// </summary>
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	[PrePrepareMethod]
+	internal static void OnDomainUnload(object source, EventArgs arguments)
+	{
+		if (uc != 0)
+		{
+			// Only the first caller to swap ua from 0 to 1 runs the body; later unload events do
+			// nothing until ClearExitGuard resets ua.
+			bool flag = Interlocked.Exchange(ref ua, 1) == 0;
+			if (flag)
+			{
+				// The decrement result is taken before the callback runs, and kan runs only for
+				// the caller that brought ui to zero.
+				bool value = Interlocked.Decrement(ref ui) == 0;
+				_app_exit_callback();
+				if (value)
+				{
+					kan();
+				}
+			}
+		}
+	}
+
+	[DebuggerStepThrough]
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	internal unsafe static void ReleaseDomainReference(NativeCore.LanguageSupport* languageSupport, Exception innerException)
+	{
+		try
+		{
+			// Same order as OnDomainUnload: decrement, callback, then kan only when the count
+			// reached zero.
+			bool value = Interlocked.Decrement(ref ui) == 0;
+			InvokeAppExitCallback();
+			if (value)
+			{
+				kan();
+			}
+		}
+		catch (Exception innerException2)
+		{
+			// A failure during cleanup is reported together with the exception that triggered it.
+			nvi(innerException, innerException2);
+		}
+		catch
+		{
+			nvi(innerException, null);
+		}
+	}
+
+	[DebuggerStepThrough]
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	internal unsafe static void LoadNativeModule(NativeCore.LanguageSupport* languageSupport)
+	{
+		bool flag = false;
+		RuntimeHelpers.PrepareConstrainedRegions();
+		try
+		{
+			// The stage message is stored before any work, so a failure reported below carries the
+			// last stage reached.
+			SetHandleMessage((NativeHandle*)languageSupport, "The C++ module failed to load.\n");
+			RuntimeHelpers.PrepareConstrainedRegions();
+			try
+			{
+			}
+			finally
+			{
+				// The increment sits in the finally of an empty try under a constrained region, so
+				// a thread abort cannot land between it and setting flag; flag then tells the
+				// handlers whether a matching ReleaseDomainReference is owed.
+				Interlocked.Increment(ref ui);
+				flag = true;
+			}
+			kak(languageSupport);
+		}
+		catch (Exception ex)
+		{
+			if (flag)
+			{
+				ReleaseDomainReference(languageSupport, ex);
+			}
+			// The message is read back from the handle at failure time, so it names whichever
+			// stage last called SetHandleMessage.
+			nvg(GetHandleMessage((NativeHandle*)languageSupport), ex);
+		}
+		catch
+		{
+			if (flag)
+			{
+				ReleaseDomainReference(languageSupport, null);
+			}
+			nvg(GetHandleMessage((NativeHandle*)languageSupport), null);
+		}
+	}
+
+	internal unsafe static NativeCore.LanguageSupport* InitNativeHandle(NativeCore.LanguageSupport* languageSupport)
+	{
+		AllocGcHandle((NativeHandle*)languageSupport);
+		return languageSupport;
+	}
+
+	internal unsafe static void ReleaseNativeHandle(NativeCore.LanguageSupport* languageSupport)
+	{
+		FreeGcHandle((NativeHandle*)languageSupport);
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static NativeHandle* AllocGcHandle(NativeHandle* handle)
+	{
+		*(long*)handle = ((IntPtr)GCHandle.Alloc(null)).ToInt64();
+		return handle;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static void FreeGcHandle(NativeHandle* handle)
+	{
+		// The stored value must come from AllocGcHandle; converting a zero value to a GCHandle
+		// throws, so a second free on the same struct fails.
+		IntPtr tempValue = new IntPtr(*(long*)handle);
+		((GCHandle)tempValue).Free();
+		*(long*)handle = 0L;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static NativeHandle* SetHandleMessage(NativeHandle* handle, string t)
+	{
+		IntPtr tempValue = new IntPtr(*(long*)handle);
+		GCHandle gcHandle = (GCHandle)tempValue;
+		// Overwrites the previous message; the handle itself is unchanged.
+		gcHandle.Target = t;
+		return handle;
+	}
+
+	internal unsafe static string GetHandleMessage(NativeHandle* handle)
+	{
+		IntPtr tempValue = new IntPtr(*(long*)handle);
+		return (string)((GCHandle)tempValue).Target;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static ValueType GetStoredValue()
+	{
+		if (uw != 0L)
+		{
+			IntPtr tempValue = new IntPtr(uw);
+			// Returns the boxed handle, not its target; null when uw is zero.
+			return (ValueType)GCHandle.FromIntPtr(tempValue);
+		}
+		return null;
+	}
+
+	[DebuggerStepThrough]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool HasSyncObject()
+	{
+		return kba() != null;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static void EnsureSyncObject()
+	{
+		// The first call creates the object and resets uw and uv; each call then adds one to uv,
+		// so after the first call uv is 1.
+		if (!HasSyncObject())
+		{
+			object value = new object();
+			uw = 0L;
+			kaz(value);
+			uv = 0;
+		}
+		uv++;
+	}
+
+	[DebuggerStepThrough]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool EnterSyncLock()
+	{
+		bool result = false;
+		// Does nothing and returns false when there is no sync object.
+		if (HasSyncObject())
+		{
+			Monitor.Enter(kba());
+			result = true;
+		}
+		return result;
+	}
+
+	[DebuggerStepThrough]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool ExitSyncLock()
+	{
+		bool result = false;
+		// Call only after EnterSyncLock returned true on this thread; Monitor.Exit throws when the
+		// lock is not held.
+		if (HasSyncObject())
+		{
+			Monitor.Exit(kba());
+			result = true;
+		}
+		return result;
+	}
+
+	[DebuggerStepThrough]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool EnsureAndCheckSync()
+	{
+		EnsureSyncObject();
+		return HasSyncObject();
+	}
+
+	[DebuggerStepThrough]
+	internal static void DecrementRefCount()
+	{
+		// Each EnsureSyncObject must be matched by one call here; kbb runs when the count returns
+		// to zero.
+		uv--;
+		if (uv == 0)
+		{
+			kbb();
+		}
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static int _initatexit_m()
+	{
+		bool flag = true;
+		int result = 0;
+		if (EnsureAndCheckSync() == flag)
+		{
+			// 256 bytes hold 32 eight-byte entries, which matches the size stored below.
+			IntPtr intPtr = Marshal.AllocHGlobal(256);
+			// The list pointer is stored encoded and must be decoded before use; begin equal to
+			// end means the list is empty.
+			ut = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
+			uu = ut;
+			us = 32uL;
+			result = 1;
+		}
+		return result;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static int _initatexit_app_domain()
+	{
+		bool flag = true;
+		if (EnsureAndCheckSync() == flag)
+		{
+			IntPtr intPtr = Marshal.AllocHGlobal(256);
+			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
+			__onexitend_app_domain = __onexitbegin_app_domain;
+			__exit_list_size_app_domain = 32uL;
+		}
+		// Returns 1 even when the sync check fails and the list stays unset.
+		return 1;
+	}
+
+	[DebuggerStepThrough]
+	internal static ModuleHandle GetThisModuleHandle()
+	{
+		return typeof(NativeCore.ThisModule).Module.ModuleHandle;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static delegate*<void*> ResolveFunctionPointer(delegate*<void*> methodToken)
+	{
+		ModuleHandle moduleHandle = GetThisModuleHandle();
+		// The pointer argument carries a metadata token, cast to int and resolved against this
+		// module.
+		RuntimeMethodHandle runtimeMethodHandle = moduleHandle.ResolveMethodHandle((int)(nint)methodToken);
+		IntPtr functionPointer = runtimeMethodHandle.GetFunctionPointer();
+		return (delegate*<void*>)functionPointer.ToPointer();
+	}
+
+	internal static void ThrowOnFailureHResult(int hr)
+	{
+		// This code maps to a memory exception; every other code becomes an OLE exception carrying
+		// hr.
+		if (-2147024882 == hr)
+		{
+			AfxThrowMemoryException();
+		}
+		else
+		{
+			AfxThrowOleException(hr);
+		}
+	}
+
+	internal unsafe static CRect* PassThroughRect(CRect* rect)
+	{
+		return rect;
+	}
+
+	internal unsafe static void StubObjectCallback(CObject* obj)
+	{
+	}
+
+	internal unsafe static void SerializeObjectStub(CObject* obj, CArchive* ar)
+	{
+	}
+
+	internal unsafe static void DeleteMemory(void* p)
+	{
+		delete(p);
+	}
+
+	internal unsafe static void AssertObjectStub(CObject* obj)
+	{
+	}
+
+	internal unsafe static void DumpObjectStub(CObject* obj, CDumpContext* dc)
+	{
+	}
+
+	internal unsafe static void ExchangeWindowData(CWnd* window, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static int CreateDialogFromTemplate(CDialog* dialog, uint nIDTemplate, CWnd* pParentWnd)
+	{
+		// The template ID is cut to 16 bits, so 0x10005 is sent as 5.
+		int result = kca(dialog, (ulong)(ushort)nIDTemplate, pParentWnd);
+		return result;
+	}
+
+	internal unsafe static AcDbObjectId* ClearObjectId(AcDbObjectId* objectId)
+	{
+		*(long*)objectId = 0L;
+		return objectId;
+	}
+
+	internal unsafe static AcDbObjectId* CopyObjectId(AcDbObjectId* target, AcDbObjectId* source)
+	{
+		*(long*)target = *(long*)source;
+		return target;
+	}
+
+	internal unsafe static void RegisterExitFunction()
+	{
+		_atexit_m(&kcf);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetBorrarLineasMessageMap(CBorrarLineasRoturaDlg* dialog)
+	{
+		AFX_MSGMAP* result = kcp();
+		return result;
+	}
+
+	internal unsafe static long SendMessage(HWND__* hWnd, uint Msg, ulong wParam, long lParam)
+	{
+		long result = SendMessageW(hWnd, Msg, wParam, lParam);
+		return result;
+	}
+
+	internal unsafe static int ShowMessageBox(CWnd* window, char* lpszText, char* lpszCaption, uint nType)
+	{
+		int result = nza(window, lpszText, lpszCaption, nType);
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetWndRuntimeClass()
+	{
+		CRuntimeClass* result = nzb();
+		return result;
+	}
+
+	internal unsafe static void ExchangeLanguageDialogData(CCambiarIdiomaDlg* dialog, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetLanguageDialogMessageMap(CCambiarIdiomaDlg* dialog)
+	{
+		AFX_MSGMAP* result = kdf();
+		return result;
+	}
+
+	internal unsafe static void HandleWndMouseInput(CWnd* window, uint nFlags, CPoint point)
+	{
+		// The flags and point are ignored; only the window is passed on.
+		nzi(window);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetPaletteColorsMessageMap(CCearPaletaColores* dialog)
+	{
+		AFX_MSGMAP* result = kee();
+		return result;
+	}
+
+	internal unsafe static sbyte* FindCharacter(sbyte* _Str, int _Ch)
+	{
+		sbyte* result = pyu(_Str, _Ch);
+		return result;
+	}
+
+	internal unsafe static void InitCircleTestDialog(CCirculoTestDlg* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static void ExchangeCircleTestData(CCirculoTestDlg* dialog, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetCircleTestMessageMap(CCirculoTestDlg* dialog)
+	{
+		AFX_MSGMAP* result = ker();
+		return result;
+	}
+
+	internal unsafe static void OnWndTimer(CWnd* window, ulong nIDEvent)
+	{
+		// The timer ID is ignored; only the window is passed on.
+		nzi(window);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetColorStaticMessageMap(CColorStaticST* control)
+	{
+		AFX_MSGMAP* result = kfg();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetGraphicConfigMessageMap(CConfigurarGraficoMDT* dialog)
+	{
+		AFX_MSGMAP* result = kfx();
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetConfigGraphicRuntimeClass()
+	{
+		CRuntimeClass* result = nzb();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtSrtmConfigMessageMap(CConfigurarMDTSRTM* dialog)
+	{
+		AFX_MSGMAP* result = kgq();
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetMdtSrtmRuntimeClass()
+	{
+		CRuntimeClass* result = nzb();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMapOptionsMessageMap(CConfigurarOpcionesMapaDlg* dialog)
+	{
+		AFX_MSGMAP* result = khe();
+		return result;
+	}
+
+	internal unsafe static void InitCreateCurvesDialog(CCrearCurvas* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetCreateCurvesMessageMap(CCrearCurvas* dialog)
+	{
+		AFX_MSGMAP* result = khp();
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetCreateCurvesRuntimeClass()
+	{
+		CRuntimeClass* result = nzb();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetCurvesSrtmLevelMessageMap(CCrearCurvasNivelSRTMDlg* dialog)
+	{
+		AFX_MSGMAP* result = kic();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetCreateDirectoryMessageMap(CCrearDirectorio* dialog)
+	{
+		AFX_MSGMAP* result = kim();
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetCreateDirectoryRuntimeClass()
+	{
+		CRuntimeClass* result = nzb();
+		return result;
+	}
+
+	internal unsafe static void ExchangeDrawCadImageData(CDibujarImagenCadDlg* dialog, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetDrawCadImageMessageMap(CDibujarImagenCadDlg* dialog)
+	{
+		AFX_MSGMAP* result = kiy();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetDrawSolidsMessageMap(CDibujarSolidosDlg* dialog)
+	{
+		AFX_MSGMAP* result = kjk();
+		return result;
+	}
+
+	internal unsafe static long OnDrawSolidsMessage(CDibujarSolidosDlg* dialog, ulong wParam, long lParam)
+	{
+		kjo(dialog);
+		// The message is always reported as handled, whatever kjo did.
+		long result = 1L;
+		return result;
+	}
+
+	internal unsafe static void PostDrawSolidsCommand(CDibujarSolidosDlg* dialog)
+	{
+		oau((CDialog*)dialog, 3034);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMaxDistanceMessageMap(CDistanciaMaximaLineas* dialog)
+	{
+		AFX_MSGMAP* result = kku();
+		return result;
+	}
+
+	internal unsafe static void PostMaxDistanceCommand(CDistanciaMaximaLineas* dialog)
+	{
+		oau((CDialog*)dialog, 3027);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetExplodeConfigMessageMap(CEditorConfigurarExplodeDlg* dialog)
+	{
+		AFX_MSGMAP* result = kle();
+		return result;
+	}
+
+	internal unsafe static char* FindWideCharacter(char* _Str, [MarshalAs(UnmanagedType.U2)] char _Ch)
+	{
+		char* result = pyv(_Str, _Ch);
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetExportGridRuntimeClass()
+	{
+		CRuntimeClass* result = nzb();
+		return result;
+	}
+
+	internal unsafe static void ExchangeExportGridData(CExportarFicheroRejillaDlg* dialog, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetExportGridMessageMap(CExportarFicheroRejillaDlg* dialog)
+	{
+		AFX_MSGMAP* result = kly();
+		return result;
+	}
+
+	internal unsafe static void PostExportGridCommand(CExportarFicheroRejillaDlg* dialog)
+	{
+		oau((CDialog*)dialog, 1058);
+	}
+
+	internal unsafe static void InitGenerateMeshDialog(CGenerarMallaDlg* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetGenerateMeshMessageMap(CGenerarMallaDlg* dialog)
+	{
+		AFX_MSGMAP* result = kmq();
+		return result;
+	}
+
+	internal static int AbsoluteValue(int _X)
+	{
+		int result = Math.Abs(_X);
+		return result;
+	}
+
+	internal unsafe static void FreeGdiPlusMemory(void* in_pVoid)
+	{
+		// The block must come from the GDI+ allocator.
+		GdipFree(in_pVoid);
+	}
+
+	internal unsafe static void ReleaseAtlDatabase(AtlDatabase* database)
+	{
+	}
+
+	internal static ulong AddUnsignedChecked(ulong tLeft, ulong tRight)
+	{
+		int eax;
+		ulong result = default(ulong);
+		// Checked before adding so the sum never wraps: 10 + 20 gives 30, while (ulong.MaxValue -
+		// 5) + 6 fails the check.
+		if (ulong.MaxValue - tLeft < tRight)
+		{
+			eax = -2147024809;
+		}
+		else
+		{
+			result = tLeft + tRight;
+			eax = 0;
+		}
+		if (eax < 0)
+		{
+			// Reached only on overflow, so result is never returned as zero from a failed add.
+			ThrowOnFailureHResult(eax);
+		}
+		ulong result2 = result;
+		return result2;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetGraphicMdtMessageMap(CGraficoMDT* dialog)
+	{
+		AFX_MSGMAP* result = kny();
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetGraphicRuntimeClass()
+	{
+		CRuntimeClass* result = nzb();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetImportLidarMessageMap(CImportarFicheroLIDARDlg* dialog)
+	{
+		AFX_MSGMAP* result = koq();
+		return result;
+	}
+
+	internal unsafe static void ShowLidarImportStepTwo(CImportarFicheroLIDARDlg* dialog)
+	{
+		// Proceeds to nyd only when koz accepts step 2; otherwise the dialog stays as it is.
+		if (!koz(dialog, 2))
+		{
+			return;
+		}
+		nyd((CDialog*)dialog);
+	}
+
+	internal unsafe static void ShowLidarImportStepThree(CImportarFicheroLIDARDlg* dialog)
+	{
+		// Same rule as step two, with step 3.
+		if (!koz(dialog, 3))
+		{
+			return;
+		}
+		nyd((CDialog*)dialog);
+	}
+
+	internal unsafe static CPoint* PassThroughPoint(CPoint* point)
+	{
+		return point;
+	}
+
+	internal unsafe static CRuntimeClass* GetPointRuntimeClass()
+	{
+		CRuntimeClass* result = nzb();
+		return result;
+	}
+
+	internal unsafe static void RefreshMfcWindow(MfcWindowHandle* window)
+	{
+		nzj((CWnd*)window);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetPrintVolumeMessageMap(CImprimirVolumenDlg* dialog)
+	{
+		AFX_MSGMAP* result = kpx();
+		return result;
+	}
+
+	internal unsafe static void InitLayerIndexDialog(CIndiceCapas* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetLayerIndexMessageMap(CIndiceCapas* dialog)
+	{
+		AFX_MSGMAP* result = kqm();
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetLayerIndexRuntimeClass()
+	{
+		CRuntimeClass* result = nzb();
+		return result;
+	}
+
+	internal unsafe static void ExchangeKmlContoursData(CInfoCrearKMLContornos* dialog, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetKmlContoursMessageMap(CInfoCrearKMLContornos* dialog)
+	{
+		AFX_MSGMAP* result = kqy();
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetKmlRuntimeClass()
+	{
+		CRuntimeClass* result = nzb();
+		return result;
+	}
+
+	internal unsafe static void ExchangeSpacingData(CIntroducirEquidistanciaDlg* dialog, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetSpacingMessageMap(CIntroducirEquidistanciaDlg* dialog)
+	{
+		AFX_MSGMAP* result = krm();
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetSpacingRuntimeClass()
+	{
+		CRuntimeClass* result = nzb();
+		return result;
+	}
+
+	internal unsafe static void ExchangeZetaData(CIntroducirZetaDlg* dialog, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetZetaMessageMap(CIntroducirZetaDlg* dialog)
+	{
+		AFX_MSGMAP* result = kry();
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetZetaRuntimeClass()
+	{
+		CRuntimeClass* result = nzb();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetSpacingListMessageMap(CListaEquidistanciasDlg* dialog)
+	{
+		AFX_MSGMAP* result = ksn();
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetSpacingListRuntimeClass()
+	{
+		CRuntimeClass* result = nzb();
+		return result;
+	}
+
+	internal unsafe static void ExchangeMosaicData(CMapaDibujarMosaicoImagenesDlg* dialog, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMosaicMessageMap(CMapaDibujarMosaicoImagenesDlg* dialog)
+	{
+		AFX_MSGMAP* result = ktc();
+		return result;
+	}
+
+	internal unsafe static void InitMdtLayerConfigDialog(CMDTConfigurarCapasDatosDlg* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtLayerConfigMessageMap(CMDTConfigurarCapasDatosDlg* dialog)
+	{
+		AFX_MSGMAP* result = ktq();
+		return result;
+	}
+
+	internal unsafe static void InitMdtCreateDialog(CMDTCrearMDTDlg* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtCreateMessageMap(CMDTCrearMDTDlg* dialog)
+	{
+		AFX_MSGMAP* result = kum();
+		return result;
+	}
+
+	internal unsafe static void ConfirmMdtCreate(CMDTCrearMDTDlg* dialog)
+	{
+		// kuo runs before nyd, so its work is done before the dialog is closed.
+		kuo(dialog);
+		nyd((CDialog*)dialog);
+	}
+
+	internal unsafe static void PostMdtCreateCommand(CMDTCrearMDTDlg* dialog)
+	{
+		// kuo runs before the command is posted; this dialog uses the same ID as
+		// PostMaxDistanceCommand.
+		kuo(dialog);
+		oau((CDialog*)dialog, 3027);
+	}
+
+	internal unsafe static void InitMdtContoursDialog(CMDTDibujarContornosDlg* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static void ExchangeMdtContoursData(CMDTDibujarContornosDlg* dialog, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtContoursMessageMap(CMDTDibujarContornosDlg* dialog)
+	{
+		AFX_MSGMAP* result = kvd();
+		return result;
+	}
+
+	internal unsafe static void InitMdtCurvesDialog(CMDTDibujarCurvasDlg* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static void ExchangeMdtCurvesData(CMDTDibujarCurvasDlg* dialog, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtCurvesMessageMap(CMDTDibujarCurvasDlg* dialog)
+	{
+		AFX_MSGMAP* result = kvu();
+		return result;
+	}
+
+	internal unsafe static void InitMdtLinesDialog(CMDTDibujarLineasDlg* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static void ExchangeMdtLinesData(CMDTDibujarLineasDlg* dialog, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtLinesMessageMap(CMDTDibujarLineasDlg* dialog)
+	{
+		AFX_MSGMAP* result = kwk();
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetMdtLinesRuntimeClass()
+	{
+		CRuntimeClass* result = nzb();
+		return result;
+	}
+
+	internal unsafe static void ExchangeMdtPPointsData(CMDTDibujarPPuntos* dialog, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtPPointsMessageMap(CMDTDibujarPPuntos* dialog)
+	{
+		AFX_MSGMAP* result = kxa();
+		return result;
+	}
+
+	internal unsafe static void InitMdtPointsDialog(CMDTDibujarPuntos* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static void ExchangeMdtPointsData(CMDTDibujarPuntos* dialog, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtPointsMessageMap(CMDTDibujarPuntos* dialog)
+	{
+		AFX_MSGMAP* result = kxo();
+		return result;
+	}
+
+	internal unsafe static void InitMdtBreaklineDialog(CMDTDibujarRoturaDlg* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static void ExchangeMdtBreaklineData(CMDTDibujarRoturaDlg* dialog, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtBreaklineMessageMap(CMDTDibujarRoturaDlg* dialog)
+	{
+		AFX_MSGMAP* result = kyd();
+		return result;
+	}
+
+	internal unsafe static void InitMdtTrianglesDialog(CMDTDibujarTriangulosDlg* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static void ExchangeMdtTrianglesData(CMDTDibujarTriangulosDlg* dialog, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtTrianglesMessageMap(CMDTDibujarTriangulosDlg* dialog)
+	{
+		AFX_MSGMAP* result = kyr();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtGraphicMessageMap(CMDTGrafico* dialog)
+	{
+		AFX_MSGMAP* result = kze();
+		return result;
+	}
+
+	internal unsafe static void ReleaseAcRxObject(AcRxObject* obj)
+	{
+	}
+
+	internal unsafe static Acad.ErrorStatus acdbOpenObject(AcDbEntity** pEnt, AcDbObjectId id, AcDb.OpenMode mode)
+	{
+		// Passes false for opening erased objects, so an erased entity is not opened.
+		Acad.ErrorStatus result = acdbOpenAcDbEntity(pEnt, id, mode, false);
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtProfileMessageMap(CMDTGraficoPerfil* dialog)
+	{
+		AFX_MSGMAP* result = kzr();
+		return result;
+	}
+
+	internal unsafe static long GetProfileKeepFocusFlag(CMDTGraficoPerfil* dialog, ulong wParam, long lParam)
+	{
+		// wParam and lParam are ignored; the result depends only on ConservarFocus.
+		long result = ((ConservarFocus != 0) ? 1 : 0);
+		return result;
+	}
+
+	internal unsafe static void DetachEntityReactor(AcDbEntityReactor* reactor)
+	{
+	}
+
+	internal unsafe static void ClearPolylineNotifier(CNotificadorPolilineaLon* notifier)
+	{
+	}
+
+	internal unsafe static void InitMdtMarkDialog(CMDTMarcarDlg* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static void ExchangeMdtMarkData(CMDTMarcarDlg* dialog, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtMarkMessageMap(CMDTMarcarDlg* dialog)
+	{
+		AFX_MSGMAP* result = lat();
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetMdtMarkRuntimeClass()
+	{
+		CRuntimeClass* result = odq();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtPlanoMessageMap(CMDTPlano* view)
+	{
+		AFX_MSGMAP* result = lbi();
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetMdtPlanoRuntimeClass()
+	{
+		CRuntimeClass* result = oed();
+		return result;
+	}
+
+	internal unsafe static void ExchangeMdtPlanoOneData(CMDTPlano1* view, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtPlanoOneMessageMap(CMDTPlano1* view)
+	{
+		AFX_MSGMAP* result = lbu();
+		return result;
+	}
+
+	internal unsafe static void InitPendingPlanoDialog(CPlanoPendiente* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static CRuntimeClass* GetPendingPlanoRuntimeClass()
+	{
+		CRuntimeClass* result = oed();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtPlanoTwoMessageMap(CMDTPlano2* view)
+	{
+		AFX_MSGMAP* result = lcs();
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetMdtPlanoTwoRuntimeClass()
+	{
+		CRuntimeClass* result = oed();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtPlanoThreeMessageMap(CMDTPlano3* view)
+	{
+		AFX_MSGMAP* result = ldo();
+		return result;
+	}
+
+	internal unsafe static void InitPlanoOutputFilesDialog(CPlanoFicherosSalida* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static void InitMdtStartPointDialog(CMDTPPuntoNumeroInicialDlg* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtStartPointMessageMap(CMDTPPuntoNumeroInicialDlg* dialog)
+	{
+		AFX_MSGMAP* result = ldz();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtPointCodesMessageMap(CMDTPPuntosCodigoDlg* dialog)
+	{
+		AFX_MSGMAP* result = lei();
+		return result;
+	}
+
+	internal unsafe static void InitMdtAutoZoomDialog(CMDTZoomAutomaticoDlg* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtAutoZoomMessageMap(CMDTZoomAutomaticoDlg* dialog)
+	{
+		AFX_MSGMAP* result = ler();
+		return result;
+	}
+
+	internal unsafe static void InitOptimizeSmoothDialog(COptimizarSuavizado* dialog)
+	{
+		nyf((CDialog*)dialog);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetOptimizeSmoothMessageMap(COptimizarSuavizado* dialog)
+	{
+		AFX_MSGMAP* result = lfh();
+		return result;
+	}
+
+	internal unsafe static void ExchangePlanoOutputFilesData(CPlanoFicherosSalida* dialog, CDataExchange* pDX)
+	{
+	}
+
+	internal unsafe static AFX_MSGMAP* GetPlanoOutputFilesMessageMap(CPlanoFicherosSalida* dialog)
+	{
+		AFX_MSGMAP* result = lfq();
+		return result;
+	}
+
+	internal unsafe static void EndPlanoOutputFilesDialog(CPlanoFicherosSalida* dialog)
+	{
+		nyd((CDialog*)dialog);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetPendingPlanoMessageMap(CPlanoPendiente* dialog)
+	{
+		AFX_MSGMAP* result = lgd();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetProcessFinishedMessageMap(CProcesoFinalizado* dialog)
+	{
+		AFX_MSGMAP* result = lgn();
+		return result;
+	}
+
+	internal unsafe static long GetProcessFinishedKeepFocusFlag(CProcesoFinalizado* dialog, ulong wParam, long lParam)
+	{
+		// Same rule as the profile view: 1 when ConservarFocus is nonzero, else 0.
+		long result = ((ConservarFocus != 0) ? 1 : 0);
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetRefineSlopesMessageMap(CRefinarTaludesDlg* dialog)
+	{
+		AFX_MSGMAP* result = lhe();
+		return result;
+	}
+
+	internal unsafe static void ConfirmRefineSlopes(CRefinarTaludesDlg* dialog)
+	{
+		// lhg runs before nyd.
+		lhg(dialog);
+		nyd((CDialog*)dialog);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetSelectLayerMessageMap(CSeleccionarCapa* dialog)
+	{
+		AFX_MSGMAP* result = lhu();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetSelectContourMessageMap(CSeleccionarContorno* dialog)
+	{
+		AFX_MSGMAP* result = lif();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetSelectStyleMessageMap(CSeleccionarEstilo* dialog)
+	{
+		AFX_MSGMAP* result = lio();
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetSelectStyleRuntimeClass()
+	{
+		CRuntimeClass* result = oed();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetAdvancedSmoothMessageMap(CSuavizarAvanzadas* dialog)
+	{
+		AFX_MSGMAP* result = lje();
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetAdvancedSmoothRuntimeClass()
+	{
+		CRuntimeClass* result = odq();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetSmoothDialogMessageMap(CSuavizarDlg* dialog)
+	{
+		AFX_MSGMAP* result = ljp();
+		return result;
+	}
+
+	internal unsafe static CRuntimeClass* GetSmoothDialogRuntimeClass()
+	{
+		CRuntimeClass* result = oed();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetGeneralSmoothMessageMap(CSuavizarGeneral* dialog)
+	{
+		AFX_MSGMAP* result = lkb();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetSlopePolygonMessageMap(CTaludesPoligonoDlg* dialog)
+	{
+		AFX_MSGMAP* result = lkp();
+		return result;
+	}
+
+	internal unsafe static void ConfirmSlopePolygon(CTaludesPoligonoDlg* dialog)
+	{
+		// lkr runs before nyd.
+		lkr(dialog);
+		nyd((CDialog*)dialog);
+	}
+
+	internal unsafe static AFX_MSGMAP* GetAllPropertiesMessageMap(CTodosPropiedades* dialog)
+	{
+		AFX_MSGMAP* result = llf();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtDataToolBarMessageMap(CToolBarMDTDatos* toolBar)
+	{
+		AFX_MSGMAP* result = lma();
+		return result;
+	}
+
+	internal unsafe static int LoadMenuResource(CMenu* menu, uint nIDResource)
+	{
+		// The ID is cut to 16 bits both for finding the resource module and for loading the menu
+		// from it.
+		int result = ogq(menu, LoadMenuW(AfxFindResourceHandle((ulong)(ushort)nIDResource, 4L), (ulong)(ushort)nIDResource));
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetMdtDataToolBarWndMessageMap(CToolBarMDTDatosWnd* window)
+	{
+		AFX_MSGMAP* result = lms();
+		return result;
+	}
+
+	internal unsafe static AFX_MSGMAP* GetTreeMessageMap(CTree* tree)
+	{
+		AFX_MSGMAP* result = loa();
+		return result;
+	}
+
+	internal unsafe static int EraseTreeBackground(CTree* tree, CDC* pDC)
+	{
+		// Nonzero tells MFC the background is already erased, so nothing is painted here.
+		int result = 1;
+		return result;
+	}
+}

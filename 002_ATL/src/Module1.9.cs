@@ -1,0 +1,57 @@
+internal partial class Module1
+{
+	/// <summary>
+	/// A null from bos yields 0, so a missing value and a stored zero look alike. Fractions
+	/// truncate toward zero.
+	/// </summary>
+	internal static unsafe int DBFReadIntegerAttribute(DBFInfo* psDBF, int iRecord, int iField)
+	{
+		double* ptr = (double*)(void*)bos(psDBF, iRecord, iField, 78);
+		int result;
+		if (ptr == null)
+		{
+			result = 0;
+		}
+		else
+		{
+			result = (int)(*ptr);
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// A null from bos yields 0.0, indistinguishable from a stored zero.
+	/// </summary>
+	internal static unsafe double DBFReadDoubleAttribute(DBFInfo* psDBF, int iRecord, int iField)
+	{
+		double* ptr = (double*)(void*)bos(psDBF, iRecord, iField, 78);
+		double result;
+		if (ptr == null)
+		{
+			result = 0.0;
+		}
+		else
+		{
+			result = *ptr;
+		}
+		return result;
+	}
+
+	internal static unsafe sbyte* DBFReadStringAttribute(DBFInfo* psDBF, int iRecord, int iField)
+	{
+		return (sbyte*)bos(psDBF, iRecord, iField, 67);
+	}
+
+	/// <summary>
+	/// psDBF must not be null. The count is read from byte offset 56.
+	/// </summary>
+	internal static unsafe int DBFGetFieldCount(DBFInfo* psDBF)
+	{
+		return *(int*)((ulong)psDBF + 56uL);
+	}
+
+	internal static unsafe int DBFGetRecordCount(DBFInfo* psDBF)
+	{
+		return *(int*)((ulong)psDBF + 44uL);
+	}
+}

@@ -1,0 +1,549 @@
+using System;
+using System.Runtime.InteropServices;
+
+partial class Module1{
+ [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+ public static unsafe extern void DDX_Text(CDataExchange* p0, int p1, int* p2);
+
+ [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+ public static unsafe extern void DDV_MinMaxInt(CDataExchange* p0, int p1, int p2, int p3);
+
+ [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+ public static unsafe extern CRuntimeClass* bwv();
+
+ [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+ public static unsafe extern void DDX_Control(CDataExchange* p0, int p1, CWnd* p2);
+
+ [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+ public static unsafe extern CRuntimeClass* byl();
+
+ [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+ public static unsafe extern int acedSSFree(int* p0);
+
+ [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+ public static unsafe extern AcGePoint3d* ceb(AcGePoint3d* p0, AcGeMatrix3d* p1);
+
+ [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+ public static unsafe extern void cho(AcDbObject* p0);
+
+ [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+ public static unsafe extern void cic(AcDbObject* p0);
+
+ [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+ public static unsafe extern void cid(AcDbObject* p0, int p1, int p2);
+
+ [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+ public static unsafe extern void DDX_Text(CDataExchange* p0, int p1, ATL.ay* p2);
+
+ /// <summary>
+ /// Copies up to and including the terminating zero; the destination must be large enough for the
+ /// source string.
+ /// </summary>
+ private static unsafe void CopyCString(byte* destination, byte* source){
+ byte character;
+ do {
+  character = *source;
+  *destination = character;
+  source++;
+  destination++;
+ } while (character != 0);
+}
+
+ internal static unsafe CBorrarArea* ayp(CBorrarArea* a, CBorrarArea* b){
+ byte* to = (byte*) a;
+ byte* from = (byte*) b;
+ CopyCString(to + 4, from + 4);
+ to[2004] = from[2004];
+ to[2005] = from[2005];
+ *(int*) (to + 2008) = *(int*) (from + 2008);
+ for (int i = 2012; i <= 2019; i++)
+ {
+  to[i] = from[i];
+ }
+ CopyCString(to + 2020, from + 2020);
+ to[2276] = from[2276];
+ CopyCString(to + 2277, from + 2277);
+ CopyCString(to + 2533, from + 2533);
+ return a;
+}
+
+ internal static unsafe CRuntimeClass* ays(){
+CRuntimeClass* result = bwv();
+return result;
+}
+
+ internal static unsafe void ayx(CLibSeleccionarColorDlg* a, CDataExchange* pDX){
+byte* dialog = (byte*) a;
+DDX_Control(pDX, 51161, ( CWnd*) (dialog + 116));
+DDX_Control(pDX, 51162, ( CWnd*) (dialog + 208));
+DDX_Control(pDX, 51165, ( CWnd*) (dialog + 300));
+DDX_Control(pDX, 51164, ( CWnd*) (dialog + 392));
+DDX_Control(pDX, 51163, ( CWnd*) (dialog + 484));
+DDX_Text(pDX, 51240, ( int*) (dialog + 576));
+// The value bound to 51240 must stay within 0..255; outside that range validation fails on save.
+DDV_MinMaxInt(pDX, *(( int*) (dialog + 576)), 0, 255);
+}
+
+ internal static unsafe AFX_MSGMAP* ayy(CLibSeleccionarColorDlg* a){
+AFX_MSGMAP* result = ayz();
+return result;
+}
+
+ internal static unsafe void azg(CObject* a){
+}
+
+ internal static unsafe CRuntimeClass* azm(){
+CRuntimeClass* result = byl();
+return result;
+}
+
+ internal static unsafe AFX_MSGMAP* azr(CLibCuadroColor* a){
+AFX_MSGMAP* result = azs();
+return result;
+}
+
+ /// <summary>
+ /// Copies field by field, so any field of CLineasTaludes that is not listed keeps its old value in
+ /// a.
+ /// </summary>
+ internal static unsafe CLineasTaludes* azx(CLineasTaludes* a, CLineasTaludes* b){
+ byte* to = (byte*) a;
+ byte* from = (byte*) b;
+ CopyCString(to + 33, from + 33);
+ CopyCString(to + 289, from + 289);
+ *(double*) (to + 8) = *(double*) (from + 8);
+ *(double*) (to + 16) = *(double*) (from + 16);
+ *(double*) (to + 24) = *(double*) (from + 24);
+ to[32] = from[32];
+ *(int*) (to + 548) = *(int*) (from + 548);
+ CopyCString(to + 552, from + 552);
+ *(int*) (to + 808) = *(int*) (from + 808);
+ *(int*) (to + 812) = *(int*) (from + 812);
+ *(double*) (to + 816) = *(double*) (from + 816);
+ *(double*) (to + 824) = *(double*) (from + 824);
+ *(double*) (to + 832) = *(double*) (from + 832);
+ return a;
+}
+
+ internal static unsafe CPonerElevacion* bam(CPonerElevacion* a, CPonerElevacion* b){
+byte* to = (byte*) a;
+byte* from = (byte*) b;
+*(double*) (to + 8) = *(double*) (from + 8);
+to[16] = from[16];
+to[17] = from[17];
+to[18] = from[18];
+return a;
+}
+
+ internal static unsafe void bap(_DGENERAL* a){
+bkg(( CPosicion*) (((byte*) a) + 516));
+}
+
+ internal static unsafe void baq(_DEFECTOCOPIARPPUNTO* a){
+bkk(( CPunto*) (((byte*) a) + 264));
+}
+
+ internal static unsafe void bar(_DEFECTOPROPIEDADESPORCAPAS* a){
+bkk(( CPunto*) (((byte*) a) + 1000));
+}
+
+ internal static unsafe CVarTerrenoInterseccion* baz(CVarTerrenoInterseccion* a, CVarTerrenoInterseccion* b){
+ byte* to = (byte*) a;
+ byte* from = (byte*) b;
+ to[8] = from[8];
+ *(int*) (to + 12) = *(int*) (from + 12);
+ CopyCString(to + 16, from + 16);
+ CopyCString(to + 272, from + 272);
+ CopyCString(to + 528, from + 528);
+ *(int*) (to + 784) = *(int*) (from + 784);
+ *(int*) (to + 788) = *(int*) (from + 788);
+ *(double*) (to + 792) = *(double*) (from + 792);
+ *(double*) (to + 800) = *(double*) (from + 800);
+ *(double*) (to + 808) = *(double*) (from + 808);
+ *(double*) (to + 816) = *(double*) (from + 816);
+ CopyCString(to + 824, from + 824);
+ to[1080] = from[1080];
+ *(double*) (to + 1088) = *(double*) (from + 1088);
+ // The byte at 1096 is cleared rather than copied, unlike bbd and bbe, which copy it.
+ to[1096] = 0;
+ return a;
+}
+
+ internal static unsafe CTerrenoInterseccion* bbd(CTerrenoInterseccion* a, CVarTerrenoInterseccion* b){
+ byte* to = (byte*) a;
+ byte* from = (byte*) b;
+ to[8] = from[8];
+ *(int*) (to + 12) = *(int*) (from + 12);
+ CopyCString(to + 16, from + 16);
+ CopyCString(to + 272, from + 272);
+ CopyCString(to + 528, from + 528);
+ *(int*) (to + 784) = *(int*) (from + 784);
+ *(int*) (to + 788) = *(int*) (from + 788);
+ *(double*) (to + 792) = *(double*) (from + 792);
+ *(double*) (to + 800) = *(double*) (from + 800);
+ *(double*) (to + 808) = *(double*) (from + 808);
+ *(double*) (to + 816) = *(double*) (from + 816);
+ CopyCString(to + 824, from + 824);
+ to[1080] = from[1080];
+ *(double*) (to + 1088) = *(double*) (from + 1088);
+ to[1096] = from[1096];
+ return a;
+}
+
+ internal static unsafe CTerrenoInterseccion* bbe(CTerrenoInterseccion* a, CTerrenoInterseccion* b){
+ byte* to = (byte*) a;
+ byte* from = (byte*) b;
+ // Calls bim on the profile at 1908 first, using the count at 1112 of the source, before the
+ // scalar fields are copied.
+ bim(( CPerfill*) (to + 1908), ( _PERFILL**) (to + 1112), *(( int*) (from + 1112)), 0d);
+ to[8] = from[8];
+ *(int*) (to + 12) = *(int*) (from + 12);
+ CopyCString(to + 16, from + 16);
+ CopyCString(to + 272, from + 272);
+ CopyCString(to + 528, from + 528);
+ *(int*) (to + 784) = *(int*) (from + 784);
+ *(int*) (to + 788) = *(int*) (from + 788);
+ *(double*) (to + 792) = *(double*) (from + 792);
+ *(double*) (to + 800) = *(double*) (from + 800);
+ *(double*) (to + 808) = *(double*) (from + 808);
+ *(int*) (to + 1116) = *(int*) (from + 1116);
+ *(double*) (to + 816) = *(double*) (from + 816);
+ CopyCString(to + 824, from + 824);
+ to[1080] = from[1080];
+ *(double*) (to + 1088) = *(double*) (from + 1088);
+ to[1096] = from[1096];
+ return a;
+}
+
+ internal static unsafe void bbj(AcRxObject* a){
+}
+
+ internal static unsafe void bbl(AcRxEventReactor* a){
+}
+
+ internal static unsafe void bbm(AcEditorReactor* a){
+}
+
+ internal static unsafe AcGiDrawable.DrawableType bbw(AcGiDrawable* a){
+AcGiDrawable.DrawableType result = AcGiDrawable.DrawableType.kGeometry;
+return result;
+}
+
+ internal static unsafe int bbx(AcGiDrawable* a, uint nSubentId, uint nMouseFlags, int bReset){
+int result = 0;
+return result;
+}
+
+ internal static unsafe uint bby(AcGiDrawable* a, AcGiViewportDraw* vd){
+uint result = 0;
+return result;
+}
+
+ internal static unsafe int bbz(AcDbEntity* a){
+int result = 0;
+return result;
+}
+
+ internal static unsafe Acad.ErrorStatus bca(AcDbEntity* a, AcGePlane* b, AcDb.Planarity* c){
+Acad.ErrorStatus result = Acad.ErrorStatus.eNotApplicable;
+return result;
+}
+
+ internal static unsafe void bcb(AcDbEntity* a){
+cho(( AcDbObject*) a);
+}
+
+ internal static unsafe int bcn(CEntidadPunto* a, AcGiWorldDraw* b){
+cic(( AcDbObject*) a);
+int result = 0;
+return result;
+}
+
+ internal static unsafe Acad.ErrorStatus bcs(CEntidadPunto* a, AcGeMatrix3d* b){
+cid(( AcDbObject*) a, 1, 1);
+// Transforms the point stored at offset 8 by the matrix, after cid prepares the object for
+// writing.
+ceb(( AcGePoint3d*) (((byte*) a) + 8), b);
+Acad.ErrorStatus result = Acad.ErrorStatus.eOk;
+return result;
+}
+
+ /// <summary>
+ /// Repeats while bdn and bdp both return 5100, freeing the selection set at offset 816 after each
+ /// bdp. The loop exits with -5001 only when one of them does not return 5100.
+ /// </summary>
+ internal static unsafe short bdq(CCuadricula* a){
+short result;
+ do {
+  if (bdn(a) != 5100)
+  {
+     result = -5001;
+  }
+  else
+  {
+     if (bdp(a) == 5100)
+     {
+       // Frees the previous selection set before asking again, so each pass holds at most one set.
+       acedSSFree(( int*) (((byte*) a) + 816));
+       continue;
+     }
+     acedSSFree(( int*) (((byte*) a) + 816));
+     result = -5001;
+  }
+ break;
+ } while (true);
+return result;
+}
+
+ /// <summary>
+ /// Both steps must return 5100 for the grid selection to succeed; bdt is skipped when bdr fails.
+ /// </summary>
+ internal static unsafe short bdu(CCuadricula* a){
+ short result;
+
+ if (bdr(a) != 5100)
+ {
+    result = -5001;
+ }
+ else
+ {
+  if (bdt(a) != 5100)
+  {
+   result = -5001;
+  }
+  else
+  {
+   result = 5100;
+  }
+ }
+ return result;
+}
+
+ internal static unsafe double bdz(CGeometria* a, double* b, double* c, double* d){
+ double result;
+ double distBC, distBD;
+ double distCD = bec(a, c, d);
+ distBD = bec(a, b, d);
+ distBC = bec(a, b, c);
+ // Any side shorter than 0.001 would make the divisor near zero or the angle meaningless, so a
+ // degenerate triangle returns 0.
+ if (distCD < 0.001 || distBD < 0.001 || distBC < 0.001)
+ {
+    result = 0.0;
+ }
+ else
+ {
+  // Returns the angle at b between b→c and b→d, in grads (400 per turn), by the law of cosines;
+  // Acos(0)*2 is pi, so *200/pi converts radians to grads. A right angle gives 100.0.
+  result = System.Math.Acos((distBD * distBD + distBC * distBC - distCD * distCD) / (2.0 * distBD * distBC)) * 200.0 / (System.Math.Acos(0.0) * 2.0);
+ }
+return result;
+}
+
+ /// <summary>
+ /// Bearing from b to c in grads, measured clockwise from +Y (north) with X as east: c straight
+ /// above b gives 0, straight right gives 100, below gives 200, left gives 300.
+ /// </summary>
+ internal static unsafe double bea(CGeometria* a, double* b, double* c){
+ double result;
+ double angle, adjusted;
+ if (c[1] != b[1])
+ {
+  // Atan of dx/dy only covers -100..100 grads, so the quadrant is fixed below from the signs of dx
+  // and dy.
+  angle = System.Math.Atan((*c - (*b)) / (c[1] - b[1])) * 200.0 / (System.Math.Acos(0.0) * 2.0);
+  if (*b > *c)
+  {
+     if (b[1] > c[1])
+     {
+        adjusted = angle + 200.0;
+     }
+     else
+     {
+        // Up-and-left gives a negative Atan, e.g. -50, and adding 400 maps it to 350.
+        adjusted = angle + 400.0;
+     }
+  }
+  else
+  {
+     if (b[1] > c[1])
+     {
+        adjusted = angle + 200.0;
+     }
+     else
+     {
+        adjusted = angle;
+     }
+  }
+  angle = adjusted;
+ }
+ else
+ {
+  // Equal Y means a horizontal direction, where dx/dy would divide by zero; equal points fall into
+  // the else branch and give 100.
+  if (*b > *c)
+  {
+   angle = 300.0;
+  }
+  else
+  {
+   angle = 100.0;
+  }
+ }
+ // Rounding can leave a value just under 400; it is folded to 0 so the result stays in [0, 400).
+ if (angle >= 399.99999999)
+ {
+    angle = 0.0;
+ }
+ result = angle;
+ return result;
+}
+
+ /// <summary>
+ /// Writes into c the point at distance |d| from b along bearing angle (grads, clockwise from +Y);
+ /// the sign of d is ignored. For example, angle 100 and d 5 from (0,0) gives (5,0).
+ /// </summary>
+ internal static unsafe void beb(CGeometria* a, double* c, double* b, double d, double angle){
+ *c = (*b) + System.Math.Abs(d) * System.Math.Sin(angle * (System.Math.Acos(0.0) * 2.0) / 200.0);
+ c[1] = b[1] + System.Math.Abs(d) * System.Math.Cos(angle * (System.Math.Acos(0.0) * 2.0) / 200.0);
+}
+
+ internal static unsafe double bec(CGeometria* a, double* b, double* c){
+ double result;
+ double distance;
+ distance = System.Math.Sqrt((*c - (*b)) * (*c - (*b)) + (c[1] - b[1]) * (c[1] - b[1]));
+ result = distance;
+ return result;
+}
+
+ /// <summary>
+ /// Signed perpendicular distance from (x, y) to the line through b and c; the sign tells the side.
+ /// A zero-length line returns 0 instead of dividing by zero.
+ /// </summary>
+ internal static unsafe double bed(CGeometria* a, double* b, double* c, double x, double y){
+double result;
+double lineA, lineB;
+lineA = c[1] - b[1];
+lineB = *b - (*c);
+double offset;
+double lineC = -((*b) * lineA + b[1] * lineB);
+ if (lineA * lineA + lineB * lineB == 0.0)
+ {
+    offset = 0.0;
+ }
+ else
+ {
+  // For b (0,0), c (0,10) and the point (3,5) this gives 30/10 = 3.
+  offset = (lineA * x + lineB * y + lineC) / System.Math.Sqrt(lineA * lineA + lineB * lineB);
+ }
+result = offset;
+return result;
+}
+
+ /// <summary>
+ /// True when the distance from b to d equals |c| within precision, strictly on both sides, so the
+ /// test fails when precision is 0.
+ /// </summary>
+ internal static unsafe bool bef(CGeometria* a, double* b, double c, double* d, double precision){
+int result;
+double distance = bec(a, b, d);
+ if (distance + precision > System.Math.Abs(c) && distance - precision < System.Math.Abs(c))
+ {
+  result = 1;
+ }
+ else
+ {
+  result = 0;
+ }
+return result != 0;
+}
+
+ /// <summary>
+ /// True when d lies on the segment from b to c: first collinear, then DB + DC must equal BC within
+ /// precision. A point past either end makes the sum exceed BC.
+ /// </summary>
+ internal static unsafe bool beg(CGeometria* a, double* b, double* c, double* d, double precision){
+ bool result;
+
+ if (beh(a, b, c, d, precision) == 0)
+ {
+    result = false;
+ }
+ else
+ {
+  double distBC, distDC;
+  double distDB = bec(a, d, b);
+  distDC = bec(a, d, c);
+  distBC = bec(a, b, c);
+  // Like bef, both bounds are strict.
+  if (distDB + distDC + precision > distBC && distDB + distDC - precision < distBC)
+  {
+   result = true;
+  }
+  else
+  {
+   result = false;
+  }
+ }
+return result;
+}
+
+ /// <summary>
+ /// Collinearity test that uses the unnormalised line equation. The deviation scales with the
+ /// length of b–c, so precision is not a plain distance.
+ /// </summary>
+ internal static unsafe sbyte beh(CGeometria* a, double* b, double* c, double* d, double precision){
+sbyte result;
+double deviation, lineC, lineB;
+double lineA = c[1] - b[1];
+lineB = -(*c - (*b));
+lineC = *b * (c[1] - b[1]) - b[1] * (*c - (*b));
+deviation = System.Math.Abs(lineA * *d + lineB * d[1] - lineC);
+ if (deviation < precision)
+ {
+  result = 1;
+ }
+ else
+ {
+  result = 0;
+ }
+return result;
+}
+
+ /// <summary>
+ /// Intersects the infinite lines b–c and d–e by Cramer's rule and writes x, y and z = 0 into
+ /// result. The three slots are always written, even when false is returned.
+ /// </summary>
+ internal static unsafe bool bei(CGeometria* a, double* b, double* c, double* d, double* e, double* result){
+ bool found;
+ double lineA2;
+
+ *result = 0;
+ result[1] = 0;
+ result[2] = 0;
+ double lineA1 = c[1] - b[1];
+ lineA2 = e[1] - d[1];
+double determinant;
+double lineB1 = -(*c - (*b));
+double lineC1;
+double lineC2;
+double lineB2 = -(*e - (*d));
+ lineC1 = *b * (c[1] - b[1]) - b[1] * (*c - (*b));
+ lineC2 = *d * (e[1] - d[1]) - d[1] * (*e - (*d));
+ determinant = lineA1 * lineB2 - lineB1 * lineA2;
+ // Parallel or near-parallel lines (|det| < 0.001) give false. This threshold is absolute, so for
+ // long lines it is in squared length units.
+ if (determinant + 0.001 > 0.0 && determinant - 0.001 < 0.0)
+ {
+    found = false;
+ }
+ else
+ {
+  *result = (lineC1 * lineB2 - lineB1 * lineC2) / determinant;
+  result[1] = (lineA1 * lineC2 - lineC1 * lineA2) / determinant;
+  result[2] = 0;
+  found = true;
+ }
+return found;
+}
+}

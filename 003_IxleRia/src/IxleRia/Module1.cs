@@ -1,0 +1,1314 @@
+using System;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+
+
+namespace IxleRia
+{
+    partial class Module1
+    {
+        internal unsafe static void bhg(CArchive* ar, void** pElements, int nCount)
+        {
+            uint lCountLong;
+            uint lCountRemaining;
+            uint nElementRead;
+            byte* pElementNext;
+            uint nElementWrite;
+
+            if (nCount != 0 && pElements == null)
+            {
+                AfxThrowInvalidArgException();
+            }
+            if ((*(int*)((int)ar + 24) & 1) == 0)
+            {
+                lCountLong = (uint)nCount;
+                pElementNext = (byte*)pElements;
+                while (lCountLong > 0)
+                {
+                    if (lCountLong > 536870911)
+                    {
+                        nElementWrite = 536870911;
+                    }
+                    else
+                    {
+                        nElementWrite = lCountLong;
+                    }
+                    byl(ar, pElementNext, nElementWrite * 4);
+                    lCountLong = lCountLong - nElementWrite;
+                    pElementNext = pElementNext + nElementWrite * 4;
+                }
+            }
+            else
+            {
+                lCountRemaining = (uint)nCount;
+                pElementNext = (byte*)pElements;
+                while (lCountRemaining > 0)
+                {
+                    if (lCountRemaining > 536870911)
+                    {
+                        nElementRead = 536870911;
+                    }
+                    else
+                    {
+                        nElementRead = lCountRemaining;
+                    }
+                    if (byk(ar, pElementNext, nElementRead * 4) != nElementRead * 4)
+                    {
+                        AfxThrowArchiveException(3, 0);
+                        return;
+                    }
+                    lCountRemaining = lCountRemaining - nElementRead;
+                    pElementNext = pElementNext + nElementRead * 4;
+                }
+            }
+        }
+        internal unsafe static void bhh(CArchive* ar, CTreeCtrlX.Color_Font* pElements, int nCount)
+        {
+            uint lCountLong, lCountLong1;
+            uint nElementWrite, nElementWrite1;
+            CTreeCtrlX.Color_Font* pElementNext;
+            CTreeCtrlX.Color_Font* pElementTemp;
+
+            if (nCount != 0 && pElements == null)
+            {
+                AfxThrowInvalidArgException();
+            }
+
+
+            if ((*(int*)((int)ar + 24) & 1) == 0)
+            {
+                lCountLong = (uint)nCount;
+                pElementNext = pElements;
+                while (lCountLong > 0)
+                {
+                    if (lCountLong > 22369621)
+                    {
+                        nElementWrite = 22369621;
+                    }
+                    else
+                    {
+                        nElementWrite = lCountLong;
+                    }
+                    uint cx = nElementWrite * 96;
+                    byl(ar, (void*)pElementNext, cx);
+                    lCountLong = lCountLong - nElementWrite;
+                    pElementNext = (CTreeCtrlX.Color_Font*)((byte*)pElementNext + cx);
+                }
+            }
+            else
+            {
+                lCountLong1 = (uint)nCount;
+                pElementTemp = pElements;
+                while (lCountLong1 > 0)
+                {
+                    if (lCountLong1 > 22369621)
+                    {
+                        nElementWrite1 = 22369621;
+                    }
+                    else
+                    {
+                        nElementWrite1 = lCountLong1;
+                    }
+                    uint cx = nElementWrite1 * 96; uint cy = cx;
+                    if (byk(ar, (void*)pElementTemp, cy) != cy)
+                    {
+                        AfxThrowArchiveException(3, 0);
+                        return;
+                    }
+                    lCountLong1 = lCountLong1 - nElementWrite1;
+                    pElementTemp = (CTreeCtrlX.Color_Font*)((byte*)pElementTemp + cx);
+                }
+            }
+        }
+        internal static unsafe int bho(CTRN* trn, sbyte* linea, double* valor)
+        {
+            double h;
+            double f;
+            sbyte* p;
+            int retval;
+
+            bif((CLeerLineaFichero*)trn, linea);
+            sbyte d = *linea;
+            if (d == '*')
+            {
+                return 20;
+            }
+
+            if (d == 34)
+            {
+                p = bzy(linea, 44);
+                if (p == null)
+                {
+                    return 0x1394;
+                }
+                *valor = atof(p + 1);
+                return 0x1394;
+            }
+
+            p = bzy(linea, 44);
+            if (p == null)
+            {
+                return 0x1394;
+            }
+            *p = 0;
+            f = atof(p + 1);
+            h = atof(linea);
+            if (*valor == (double)1E+09)
+            {
+                return 0x1394;
+            }
+
+            if (bhm(trn, *valor, h, f, *(int*)((int)trn + 0xEC)) == 0x1394)
+            {
+                retval = 0x1394;
+            }
+            else
+            {
+                retval = -5001;
+            }
+            return retval;
+        }
+        internal static unsafe int bhp(CTRN* trn, sbyte* linea)
+        {
+            int ultimo;
+            int nPuntos;
+            double pk;
+            double xe;
+            double ye;
+            int* pt;
+
+            bif((CLeerLineaFichero*)trn, linea);
+            sbyte* pp = bzx(linea, 44);
+            if (pp == null)
+            {
+                return 0x1394;
+            }
+            *pp = 0;
+            pk = atof(linea);
+            nPuntos = atoi(pp + 1);
+            ultimo = 0;
+            if (0 < nPuntos)
+            {
+                pt = (int*)((int)trn + 4);
+                do
+                {
+                    if (feof(*pt) != 0)
+                    {
+                        break;
+                    }
+                    *linea = 0;
+                    if (!bie((CLeerLineaFichero*)trn, linea))
+                    {
+                        return -5001;
+                    }
+                    pp = bzy(linea, 44);
+                    if (pp == null)
+                    {
+                        return 0x1394;
+                    }
+                    *pp = 0;
+                    ye = atof(pp + 1);
+                    xe = atof(linea);
+                    if (bhm(trn, pk, xe, ye, *(int*)((int)trn + 0xEC)) != 0x1394)
+                    {
+                        return -5001;
+                    }
+                    ultimo = ultimo + 1;
+                }
+                while (ultimo < nPuntos);
+            }
+            return 0x1394;
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal static unsafe bool bie(CLeerLineaFichero* lector, sbyte* linea)
+        {
+            sbyte c;
+            sbyte* p;
+
+            c = 0;
+            p = linea;
+            while (true)
+            {
+                if (c == -1)
+                {
+                    break;
+                }
+                c = (sbyte)fgetc(*(int*)((int)lector + 4));
+                if (feof(*(int*)((int)lector + 4)) != 0)
+                {
+                    break;
+                }
+
+                switch (c)
+                {
+                    case 10:
+                    case 12:
+                    case 13:
+                    case 0:
+                        break;
+                    default:
+                        *p = c;
+                        p = p + 1;
+                        break;
+                }
+
+                if (ferror(*(int*)((int)lector + 4)) != 0)
+                {
+                    return false;
+                }
+                if (c == 10)
+                {
+                    break;
+                }
+            }
+
+            *p = 0;
+
+            return true;
+        }
+        internal unsafe static short bik(CCoordenadas* coordenadas, _EDITOR** lista)
+        {
+            _EDITOR* this_EDITOR;
+            _EDITOR* next_EDITOR;
+
+            this_EDITOR = *lista;
+            if (this_EDITOR != null)
+            {
+                while (true)
+                {
+                    next_EDITOR = (_EDITOR*)(*(int*)((int)this_EDITOR + 108));
+                    free(this_EDITOR);
+                    if (next_EDITOR == null)
+                    {
+                        break;
+                    }
+                    this_EDITOR = next_EDITOR;
+                }
+            }
+            *(int*)lista = 0;
+            return 0x1394;
+        }
+        internal unsafe static int biw(libreria* libreria, Planta** lista)
+        {
+            Planta* this_Planta;
+            Planta* next_Planta;
+
+            this_Planta = *lista;
+            if (this_Planta != null)
+            {
+                while (true)
+                {
+                    next_Planta = (Planta*)(*(int*)((int)this_Planta + 104));
+                    free(this_Planta);
+                    if (next_Planta == null)
+                    {
+                        break;
+                    }
+                    this_Planta = next_Planta;
+                }
+            }
+            *(int*)lista = 0;
+            return 0x1394;
+        }
+        internal unsafe static short bjg(CObservaciones* observaciones, _RADIAR** radiaciones, _CALCULO** calculos)
+        {
+            _RADIAR* this_RADIAR;
+            _RADIAR* next_RADIAR;
+            _CALCULO* this_CALCULO;
+            _CALCULO* next_CALCULO;
+
+            this_RADIAR = *radiaciones;
+            if (this_RADIAR != null)
+            {
+                while (true)
+                {
+                    next_RADIAR = (_RADIAR*)(*(int*)((int)this_RADIAR + 92));
+                    free(this_RADIAR);
+                    if (next_RADIAR == null)
+                    {
+                        break;
+                    }
+                    this_RADIAR = next_RADIAR;
+                }
+            }
+            *(int*)radiaciones = 0;
+            this_CALCULO = *calculos;
+            if (this_CALCULO != null)
+            {
+                while (true)
+                {
+                    next_CALCULO = (_CALCULO*)(*(int*)((int)this_CALCULO + 64));
+                    free(this_CALCULO);
+                    if (next_CALCULO == null)
+                    {
+                        break;
+                    }
+                    this_CALCULO = next_CALCULO;
+                }
+            }
+            *(int*)calculos = 0;
+            return 0x1394;
+        }
+        internal unsafe static int bjn(CLongitudinal* longitudinal, _PERFILES* perfil)
+        {
+            int n = 0;
+            if (perfil != null)
+            {
+                do
+                {
+                    perfil = (_PERFILES*)(*(int*)((int)perfil + 60));
+                    n = n + 1;
+                }
+                while (perfil != null);
+            }
+            return n;
+        }
+        internal unsafe static short bjo(CLongitudinal* longitudinal, _PERFILES** lista)
+        {
+            _PERFILES* this_PERFILES;
+            _PERFILES* next_PERFILES;
+
+            this_PERFILES = *lista;
+            if (this_PERFILES != null)
+            {
+                while (true)
+                {
+                    next_PERFILES = (_PERFILES*)(*(int*)((int)this_PERFILES + 60));
+                    free(this_PERFILES);
+                    if (next_PERFILES == null)
+                    {
+                        break;
+                    }
+                    this_PERFILES = next_PERFILES;
+                }
+            }
+            *(int*)lista = 0;
+            return 0x1394;
+        }
+        internal unsafe static double bjq(CLongitudinal* longitudinal, _PERFILES* perfil, double pk)
+        {
+            _PERFILES* this_PERFILES;
+            _PERFILES* next_PERFILES;
+            double d;
+            double d1;
+            double e;
+            double pe;
+            double pd;
+
+            this_PERFILES = *(_PERFILES**)((int)perfil + 0x40);
+            next_PERFILES = *(_PERFILES**)((int)perfil + 60);
+            d = (*(double*)((int)perfil + 16) - *(double*)((int)this_PERFILES + 16)) / (*(double*)((int)perfil + 8) - *(double*)((int)this_PERFILES + 8));
+            e = System.Math.Abs(*(double*)((int)perfil + 40));
+            pd = (*(double*)((int)next_PERFILES + 16) - *(double*)((int)perfil + 16)) / (*(double*)((int)next_PERFILES + 8) - *(double*)((int)perfil + 8));
+            if (pd < d)
+            {
+                e = e * -1;
+            }
+            pe = *(double*)((int)perfil + 32) * 0.5;
+            d1 = pk - (*(double*)((int)perfil + 8) - pe);
+            return *(double*)((int)perfil + 16) - pe * d + d1 * d + d1 * d1 / (e * 2);
+        }
+        internal unsafe static double bjr(CLongitudinal* longitudinal, sbyte tramo, double pk, sbyte sinAjuste)
+        {
+            _PERFILES* this_PERFILES;
+            _PERFILES* pc;
+            double dpk;
+            double xdif;
+            double j;
+            double k;
+            double cdis;
+            double dras;
+            double pan;
+
+            if (*(int*)((int)longitudinal + tramo * 8 + 0x30) < 2) // si hay menos de dos perfiles
+            {
+                return (double)(0);
+            }
+
+            // puntero donde comenzar a mirar los pks
+            this_PERFILES = (_PERFILES*)(*(int*)((int)longitudinal + tramo * 8 + 52));
+            while (this_PERFILES != null)
+            {
+                if (!(*(double*)((int)this_PERFILES + 8) + 0.0009 < pk))
+                {
+                    break;
+                }
+                this_PERFILES = (_PERFILES*)(*(int*)((int)this_PERFILES + 0x3C));
+            }
+            if (this_PERFILES == null)
+            {
+                return -1;
+            }
+
+            dpk = *(double*)((int)this_PERFILES + 8);
+            if (dpk - 0.0009 < pk && dpk + 0.0009 > pk)
+            {
+                if (sinAjuste != 0)
+                {
+                    pan = *(double*)((int)this_PERFILES + 0x10);
+                }
+                else
+                {
+                    pan = *(double*)((int)this_PERFILES + 0x10) - *(double*)((int)this_PERFILES + 0x30);
+                }
+                return pan;
+            }
+
+            pc = *(_PERFILES**)((int)this_PERFILES + 0x40);
+            if (pc == null)
+            {
+                if (dpk - 0.001 < pk && dpk + 0.001 > pk)
+                {
+                    return *(double*)((int)this_PERFILES + 0x10);
+                }
+                else
+                {
+                    return -1;
+                }
+            }
+
+            if (*(int*)((int)this_PERFILES + 0x3C) == 0)
+            {
+                *(double*)((int)this_PERFILES + 0x20) = 0;
+            }
+
+            cdis = dpk - *(double*)((int)pc + 8);
+            dras = *(double*)((int)this_PERFILES + 0x10) - *(double*)((int)pc + 16);
+            k = cdis == 0 ? (double)(1E-05) : cdis;
+
+            xdif = dpk - pk;
+            j = *(double*)((int)this_PERFILES + 0x10) - xdif * dras / k;
+
+            if (sinAjuste != 0)
+            {
+                return j;
+            }
+            if (*(double*)((int)pc + 32) != 0 || *(double*)((int)this_PERFILES + 0x20) != 0)
+            {
+                if (*(sbyte*)((int)pc + 57) == 0 && *(sbyte*)((int)this_PERFILES + 56) == 0)
+                {
+                    if (*(double*)((int)pc + 32) != 0 && *(double*)((int)pc + 32) * 0.5 > pk - *(double*)((int)pc + 8))
+                    {
+                        return bjq(longitudinal, pc, pk);
+                    }
+                    if (*(double*)((int)this_PERFILES + 32) != 0 && *(double*)((int)this_PERFILES + 32) * 0.5 > xdif)
+                    {
+                        return bjq(longitudinal, this_PERFILES, pk);
+                    }
+                }
+            }
+            return j;
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal unsafe static bool bjv(CLongitudinal* longitudinal, _PERFILES* perfil)
+        {
+            _PERFILES* pc;
+            _PERFILES* pa;
+            double dpre = 0, dpos = 0;
+            double radv, d;
+
+            if (perfil == null) { return false; }
+
+            *(sbyte*)((int)perfil + 0x39) = 0;
+            *(sbyte*)((int)perfil + 0x38) = 0;
+
+            if (*(double*)((int)perfil + 0x28) == 0)
+            {
+                return true;
+            }
+
+            if (*(double*)((int)perfil + 0x20) < 0)
+            {
+                *(sbyte*)((int)perfil + 0x39) = 3;
+                *(sbyte*)((int)perfil + 0x38) = 3;
+                return true;
+            }
+
+            pc = *(_PERFILES**)((int)perfil + 0x40);
+            if (pc != null)
+            {
+                dpre = *(double*)((int)perfil + 8) - *(double*)((int)pc + 8);
+                if ((double)(*(double*)((int)perfil + 32) * 0.5) > dpre)
+                {
+                    *(sbyte*)((int)perfil + 0x38) = 2;
+                }
+            }
+            pa = *(_PERFILES**)((int)perfil + 0x3C);
+            if (pa != null)
+            {
+                dpos = *(double*)((int)pa + 8) - *(double*)((int)perfil + 8);
+                if ((double)(*(double*)((int)perfil + 32) * 0.5) > dpos)
+                {
+                    *(sbyte*)((int)perfil + 0x39) = 2;
+                    if (*(sbyte*)((int)perfil + 0x38) == 2) { return true; }
+                }
+            }
+
+            if (*(sbyte*)((int)perfil + 0x38) == 0 && pc != null && *(double*)((int)pc + 40) != 0)
+            {
+                radv = (double)(*(double*)((int)pc + 32) * 0.5);
+                if (radv < dpre && (double)(*(double*)((int)perfil + 32) * 0.5 + radv) > dpre)
+                {
+                    *(sbyte*)((int)perfil + 0x38) = 1;
+                }
+            }
+
+            if (*(sbyte*)((int)perfil + 0x39) == 0 && pa != null && *(double*)((int)pa + 40) != 0)
+            {
+                d = (double)(*(double*)((int)pa + 32) * 0.5);
+                if (d < dpos && (double)(*(double*)((int)perfil + 32) * 0.5 + d) > dpos)
+                {
+                    *(sbyte*)((int)perfil + 0x39) = 1;
+                }
+            }
+            return true;
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal unsafe static bool bjw(CLongitudinal* longitudinal, _PERFILES* perfil, int modo)
+        {
+            _PERFILES* pc;
+            _PERFILES* pa;
+            double dpre;
+
+            if (perfil == null) { return false; }
+
+            pc = *(_PERFILES**)((int)perfil + 0x40);
+            pa = *(_PERFILES**)((int)perfil + 0x3C);
+
+            if (modo >= 0)
+            {
+                if (modo <= 1)
+                {
+                    if (pc != null)
+                    {
+                        dpre = *(double*)((int)perfil + 8) - *(double*)((int)pc + 8);
+                        double pre = dpre == 0 ? (double)(0.0001) : dpre;
+                        *(double*)((int)perfil + 0x18) = (*(double*)((int)perfil + 0x10) - *(double*)((int)pc + 0x10)) / pre * 100;
+                    }
+                }
+                else
+                {
+                    if (modo == 2)
+                    {
+                        if (pc == null)
+                        {
+                            *(double*)((int)perfil + 0x18) = 0;
+                        }
+                        else
+                        {
+                            *(double*)((int)perfil + 0x10) = (*(double*)((int)perfil + 8) - *(double*)((int)pc + 8)) * (*(double*)((int)perfil + 0x18) / 100) + *(double*)((int)pc + 0x10);
+                        }
+                    }
+                }
+            }
+
+            bjv(longitudinal, pc);
+            bjv(longitudinal, perfil);
+            bjv(longitudinal, pa);
+
+            return true;
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal unsafe static bool bjx(CLongitudinal* longitudinal, _PERFILES* perfil, int modo)
+        {
+            _PERFILES* pc;
+            _PERFILES* pa;
+            double d_vfp;
+            double k;
+            double dpre, dpos;
+            double drasa, drasd, drasp;
+
+            if (perfil == null) { return false; }
+            pc = *(_PERFILES**)((int)perfil + 0x40);
+            if (pc == null)
+            {
+                *(double*)((int)perfil + 0x30) = 0;
+                *(double*)((int)perfil + 0x20) = 0;
+                *(double*)((int)perfil + 0x28) = 0;
+                return true;
+            }
+            pa = *(_PERFILES**)((int)perfil + 0x3C);
+            if (pa == null) { return true; }
+
+            dpre = (double)(*(double*)((int)perfil + 8) - *(double*)((int)pc + 8));
+            dpos = (double)(*(double*)((int)pa + 8) - *(double*)((int)perfil + 8));
+            drasa = (double)(*(double*)((int)perfil + 16) - *(double*)((int)pc + 16));
+            drasp = (double)(*(double*)((int)pa + 16) - *(double*)((int)perfil + 16));
+            d_vfp = dpre <= 0 ? (double)(0.0001) : dpre;
+            drasd = dpos <= 0 ? (double)(0.0001) : dpos;
+            k = drasa / d_vfp - drasp / drasd;
+
+            switch (modo)
+            {
+                case 3:
+                    double aux = *(double*)((int)perfil + 0x20) / (k == 0 ? (double)(0.0001) : k);
+                    *(double*)((int)perfil + 0x28) = aux;
+                    *(double*)((int)perfil + 0x30) = aux * k * k * 0.125;
+                    break;
+                case 4:
+                    *(double*)((int)perfil + 0x20) = *(double*)((int)perfil + 0x28) * k;
+                    *(double*)((int)perfil + 0x30) = *(double*)((int)perfil + 0x28) * k * k * 0.125;
+                    break;
+                case 5:
+                    double e = k == 0 ? (double)(0.0001) : k * k;
+                    double dclmR = *((double*)((int)perfil + 0x30)) * 8 / e;
+                    *(double*)((int)perfil + 0x28) = dclmR;
+                    *((double*)((int)perfil + 0x20)) = dclmR * k;
+                    break;
+            }
+            bjv(longitudinal, pc);
+            bjv(longitudinal, perfil);
+            bjv(longitudinal, pa);
+            return true;
+        }
+        // Liberar memoria de perfiles transversales
+
+        internal unsafe static short bkc(CLibTrans* libTrans, _TRANSV** lista)
+        {
+            _TRANSV* this_TRANSV;
+            _TRANSV* next_TRANSV;
+            CPerfill* v;
+
+            this_TRANSV = *lista;
+            if (this_TRANSV != null)
+            {
+                v = (CPerfill*)((int)libTrans + 16);
+                while (true)
+                {
+                    next_TRANSV = (_TRANSV*)(*(int*)((int)this_TRANSV + 12));
+                    bmd(v, (_PERFILL**)((int)this_TRANSV + 8));
+                    free(this_TRANSV);
+                    if (next_TRANSV == null)
+                    {
+                        break;
+                    }
+                    this_TRANSV = next_TRANSV;
+                }
+            }
+            *(int*)lista = 0;
+            return 0x1394;
+        }
+
+        internal unsafe static double bkl(CClotoide* clotoide, double arco, double radio, double longitud)
+        {
+            if (arco == 0)
+            {
+                return 0;
+            }
+
+            double d = (double)(radio * 2 * longitud);
+            double q;
+            if (d == 0)
+            {
+                q = 0.001;
+            }
+            else
+            {
+                q = d;
+            }
+            return arco - System.Math.Pow(arco, (double)5) / (System.Math.Pow(q, (double)2) * 10) + System.Math.Pow(arco, (double)9) / (System.Math.Pow(q, (double)4) * 216) - System.Math.Pow(arco, (double)13) / (System.Math.Pow(q, (double)6) * 9360) + System.Math.Pow(arco, (double)17) / (System.Math.Pow(q, (double)8) * 685440) - System.Math.Pow(arco, (double)21) / (System.Math.Pow(q, (double)10) * 76204800);
+        }
+        internal unsafe static double bkm(CClotoide* clotoide, double arco, double radio, double longitud)
+        {
+            if (arco == 0)
+            {
+                return 0;
+            }
+            double d = radio * 2 * longitud;
+            double q;
+            if (d == 0)
+            {
+                q = 0.001;
+            }
+            else
+            {
+                q = d;
+            }
+            return System.Math.Pow(arco, (double)3) / (q * 3) - System.Math.Pow(arco, (double)7) / (System.Math.Pow(q, (double)3) * 42) + System.Math.Pow(arco, (double)11) / (System.Math.Pow(q, (double)5) * 1320) - System.Math.Pow(arco, (double)15) / (System.Math.Pow(q, (double)7) * 75600) + System.Math.Pow(arco, (double)19) / (System.Math.Pow(q, (double)9) * 6894720) - System.Math.Pow(arco, (double)23) / (System.Math.Pow(q, (double)11) * 918086400);
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal unsafe static bool bko(CClotoide* clotoide, double longitud, double radio, double* x, double* y, double* tau, double* xCentro, double* retranqueo, double* tangenteCorta, double* tangenteLarga)
+        {
+            double parametro;
+            double dx;
+            double d;
+            radio = System.Math.Abs(radio);
+            longitud = System.Math.Abs(longitud);
+            d = (double)(longitud * radio);
+            if (d == 0)
+            {
+                parametro = 0.0001;
+            }
+            else
+            {
+                parametro = System.Math.Sqrt((double)d);
+            }
+            *x = bkl(clotoide, longitud, radio, longitud);
+            *y = bkm(clotoide, longitud, radio, longitud);
+            dx = (double)(longitud * 0.5 / parametro * longitud / parametro);
+            *tau = dx;
+            if (dx == 0)
+            {
+                *tau = (double)0.000001;
+            }
+            *xCentro = (double)(*x - System.Math.Sin(*tau) * radio);
+            *retranqueo = (double)((System.Math.Cos(*tau) - 1) * radio + *y);
+            *tangenteCorta = (double)(*y / System.Math.Sin(*tau));
+            *tangenteLarga = (double)(*x - *y / System.Math.Tan(*tau));
+            *tau = (double)(200 / (System.Math.Acos((double)0) * 2) * *tau);
+            return true;
+        }
+        // Función de inicialización de la estructura RPKS
+
+        internal unsafe static _RPKS* bkq(_RPKS* rpks)
+        {
+            *(double*)rpks = 0;
+            *(sbyte*)((int)rpks + 8) = 0;
+            *(sbyte*)((int)rpks + 9) = 3;
+            *(double*)((int)rpks + 16) = 0;
+            *(double*)((int)rpks + 24) = 0;
+            *(int*)((int)rpks + 32) = 0;
+            *(int*)((int)rpks + 36) = 0;
+            return rpks;
+        }
+        internal unsafe static double bku(CGeometria* geometria, double* p1, double* p2)
+        {
+            // Vectores tienen la X como 0 y la Y como 1
+            double acimut;
+            if (p2[1] != p1[1])
+            {
+                acimut = System.Math.Atan((p2[0] - p1[0]) / (p2[1] - p1[1])) * 200 / (System.Math.Acos((double)0) * 2);
+                if (p1[0] > p2[0])
+                {
+                    if (p1[1] > p2[1])
+                    {
+                        acimut = acimut + 200;
+                    }
+                    else
+                    {
+                        acimut = acimut + 400;
+                    }
+                }
+                else
+                {
+                    if (p1[1] > p2[1])
+                    {
+                        acimut = acimut + 200;
+                    }
+                }
+            }
+            else
+            {
+                if (p1[0] > p2[0])
+                {
+                    acimut = 300;
+                }
+                else
+                {
+                    acimut = 100;
+                }
+            }
+            return acimut;
+        }
+
+        internal unsafe static void bkv(CGeometria* geometria, double* P1, double* P2, double D, double Ang)
+        {
+            double an;
+            double dist;
+            an = System.Math.Acos(0) * 2 * Ang / 200;
+            dist = System.Math.Abs(D);
+            P1[0] = System.Math.Sin(an) * dist + P2[0];
+            P1[1] = System.Math.Cos(an) * dist + P2[1];
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal unsafe static bool bkw(CGeometria* geometria, _RPKS** lista)
+        {
+            _RPKS* this_RPKS;
+            _RPKS* next_RPKS;
+
+            this_RPKS = *lista;
+            if (this_RPKS != null)
+            {
+                while (true)
+                {
+                    next_RPKS = (_RPKS*)(*(int*)((int)this_RPKS + 36));
+                    free(this_RPKS);
+                    if (next_RPKS == null)
+                    {
+                        break;
+                    }
+                    this_RPKS = next_RPKS;
+                }
+            }
+            *(int*)lista = 0;
+            return true;
+        }
+        internal unsafe static _RPKS* bkx(CGeometria* geometria, _RPKS** ini, _RPKS* indice, [MarshalAs(UnmanagedType.U1)] bool insertar, double pk, [MarshalAs(UnmanagedType.U1)] bool marcado, sbyte codigo, double izquierda, double derecha)
+        {
+            _RPKS* nuevo;
+            uint sig_indice;
+            uint temp;
+            _RPKS* sizeof_RPKS = (_RPKS*)@new(40);
+            bool flag = false;
+
+
+            try
+            {
+                if (sizeof_RPKS != null)
+                {
+                    nuevo = bkq(sizeof_RPKS);
+                }
+                else
+                {
+                    nuevo = (_RPKS*)0;
+                }
+                flag = true;
+            }
+            finally
+            {
+                if (flag == false)
+                {
+                    delete(sizeof_RPKS);
+                }
+            }
+
+
+            if (nuevo == null)
+            {
+                return (_RPKS*)0;
+            }
+
+
+
+            *(double*)nuevo = pk;
+            *(bool*)((int)nuevo + 8) = marcado;
+            *(sbyte*)((int)nuevo + 9) = codigo;
+            *(double*)((int)nuevo + 16) = izquierda;
+            *(double*)((int)nuevo + 24) = derecha;
+            *(int*)((int)nuevo + 36) = 0;
+            *(int*)((int)nuevo + 32) = 0;
+
+            sig_indice = (uint)(*(int*)ini);
+            if (sig_indice == 0)
+            {
+                *(int*)ini = (int)nuevo;
+                return nuevo;
+            }
+            if (indice == null)
+            {
+                indice = (_RPKS*)sig_indice;
+                temp = (uint)(*(int*)((int)indice + 36));
+                if (temp != 0)
+                {
+                    do
+                    {
+                        indice = (_RPKS*)temp;
+                        temp = (uint)(*(int*)((int)indice + 36));
+                    }
+                    while (temp != 0);
+                }
+            }
+            if (*(int*)((int)indice + 36) == 0 && !insertar)
+            {
+                *(int*)((int)indice + 36) = (int)nuevo;
+                *(int*)((int)nuevo + 32) = (int)indice;
+                return nuevo;
+            }
+            sig_indice = (uint)(*(int*)((int)indice + 32));
+            if (sig_indice == 0)
+            {
+                *(int*)ini = (int)nuevo;
+                *(int*)((int)nuevo + 36) = (int)indice;
+                *(int*)((int)indice + 32) = (int)nuevo;
+                return nuevo;
+            }
+            _RPKS* nuevo1 = (_RPKS*)sig_indice;
+            *(int*)((int)nuevo1 + 36) = (int)nuevo;
+            *(int*)((int)nuevo + 32) = (int)nuevo1;
+            *(int*)((int)nuevo + 36) = (int)indice;
+            *(int*)((int)indice + 32) = (int)nuevo;
+            return nuevo;
+        }
+        internal unsafe static int bky(CGeometria* geometria, _RPKS* rpks)
+        {
+            int n = 0;
+
+            if (rpks != null)
+            {
+                do
+                {
+                    rpks = (_RPKS*)(*(int*)((int)rpks + 36));
+                    n = n + 1;
+                }
+                while (rpks != null);
+            }
+
+            return n;
+        }
+        internal unsafe static short bkz(CGeometria* geometria, double distancia, double* origen, double acimut, double* destino)
+        {
+
+            double angulo;
+
+            if (distancia == 0)
+            {
+                return -5001;
+            }
+            if (distancia < 0)
+            {
+                angulo = ((double)acimut - (double)100);
+                if (angulo < 0)
+                {
+                    angulo = ((double)(angulo + 400));
+                }
+                distancia = ((double)(distancia * -1));
+            }
+            else
+            {
+                angulo = ((double)acimut + (double)100);
+                if (angulo >= 400)
+                {
+                    angulo = ((double)(angulo - 400));
+                }
+            }
+            bkv(geometria, destino, origen, distancia, angulo);
+            return 0x1394;
+        }
+        internal unsafe static short bla(CGeometria* geometria, double* p1, double lado, double* p2, double* acimut)
+        {
+            double giro;
+            double angulo;
+            if (lado == 0)
+            {
+                return -5001;
+            }
+            if (lado > 0)
+            {
+                giro = (double)100;
+            }
+            else
+            {
+                giro = (double)(-100);
+            }
+            angulo = (double)(bku(geometria, p1, p2) + giro);
+
+            *acimut = angulo;
+
+            if (angulo < 0)
+            {
+                *acimut = angulo + 400;
+            }
+
+            if (*acimut >= 400)
+            {
+                *acimut = *acimut - 400;
+            }
+
+            return 0x1394;
+        }
+        internal unsafe static short blb(CGeometria* geometria, double* punto, double arco, double radio, double* centro, double* resultado)
+        {
+
+            double angulo;
+            double radioAbs;
+            double giro;
+            double arcoAbs;
+
+            arcoAbs = (double)arco;
+            radioAbs = (double)radio;
+            if (arco < 0)
+            {
+                arcoAbs = ((double)(arco * -1));
+            }
+            if (radio < 0)
+            {
+                radioAbs = ((double)(radio * -1));
+            }
+            giro = (double)(arcoAbs / radioAbs);
+            if (radio > 0)
+            {
+                angulo = ((double)(bku(geometria, centro, punto) + (giro * 200) / (System.Math.Acos((double)0) * 2)));
+                if (angulo >= 400)
+                {
+                    angulo = ((double)(angulo - 400));
+                }
+            }
+            else
+            {
+                angulo = ((double)(bku(geometria, centro, punto) - (giro * 200) / (System.Math.Acos((double)0) * 2)));
+                if (angulo < 0)
+                {
+                    angulo = ((double)(angulo + 400));
+                }
+            }
+            bkv(geometria, resultado, centro, radioAbs, angulo);
+            return 0x1394;
+        }
+        // Función de inicialización de la cadena doble
+
+        internal unsafe static _CADENA* ble(_CADENA* cadena)
+        {
+            *(int*)cadena = 0;
+            *(int*)((int)cadena + 4) = 0;
+            *(int*)((int)cadena + 8) = 0;
+            *(int*)((int)cadena + 12) = 0;
+            return cadena;
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal unsafe static bool bli(CFicheroIdioma* idioma)
+        {
+            _CADENA* this_CADENA;
+            _CADENA* next_CADENA;
+
+            this_CADENA = *(_CADENA**)((int)idioma + 8);
+            if (this_CADENA != null)
+            {
+                while (true)
+                {
+                    next_CADENA = (_CADENA*)(*(int*)((int)this_CADENA + 8));
+                    delete(this_CADENA);
+                    if (next_CADENA == null)
+                    {
+                        break;
+                    }
+                    this_CADENA = next_CADENA;
+                }
+            }
+            *(int*)((int)idioma + 8) = 0;
+            return true;
+        }
+        internal unsafe static _CADENA* blj(CFicheroIdioma* idioma, _CADENA** ini, _CADENA* indice, [MarshalAs(UnmanagedType.U1)] bool insertar, char* sp, char* ng)
+        {
+            _CADENA* nuevo;
+            uint sig_indice;
+            uint temp;
+            _CADENA* sizeof_CADENA = (_CADENA*)@new(16);
+            bool flag = false;
+
+
+            try
+            {
+                if (sizeof_CADENA != null)
+                {
+                    nuevo = ble(sizeof_CADENA);
+                }
+                else
+                {
+                    nuevo = (_CADENA*)0;
+                }
+                flag = true;
+            }
+            finally
+            {
+                if (flag == false)
+                {
+                    delete(sizeof_CADENA);
+                }
+            }
+
+
+            if (nuevo == null)
+            {
+                return (_CADENA*)0;
+            }
+
+
+
+
+            *(int*)nuevo = ((int)sp);
+            *(int*)((int)nuevo + 4) = ((int)ng);
+            *(int*)((int)nuevo + 8) = 0;
+            *(int*)((int)nuevo + 12) = 0;
+
+            sig_indice = (uint)(*(int*)ini);
+            if (sig_indice == 0)
+            {
+                *(int*)ini = (int)nuevo;
+                return nuevo;
+            }
+            if (indice == null)
+            {
+                indice = (_CADENA*)sig_indice;
+                temp = (uint)(*(int*)((int)indice + 8));
+                if (temp != 0)
+                {
+                    do
+                    {
+                        indice = (_CADENA*)temp;
+                        temp = (uint)(*(int*)((int)indice + 8));
+                    }
+                    while (temp != 0);
+                }
+            }
+            if (*(int*)((int)indice + 8) == 0 && !insertar)
+            {
+                *(int*)((int)indice + 8) = (int)nuevo;
+                *(int*)((int)nuevo + 12) = (int)indice;
+                return nuevo;
+            }
+            sig_indice = (uint)(*(int*)((int)indice + 12));
+            if (sig_indice == 0)
+            {
+                *(int*)ini = (int)nuevo;
+                *(int*)((int)nuevo + 8) = (int)indice;
+                *(int*)((int)indice + 12) = (int)nuevo;
+                return nuevo;
+            }
+            _CADENA* nuevo1 = (_CADENA*)sig_indice;
+            *(int*)((int)nuevo1 + 8) = (int)nuevo;
+            *(int*)((int)nuevo + 12) = (int)nuevo1;
+            *(int*)((int)nuevo + 8) = (int)indice;
+            *(int*)((int)indice + 12) = (int)nuevo;
+            return nuevo;
+        }
+        internal unsafe static _CADENA* blk(CFicheroIdioma* idioma, _CADENA* inicio)
+        {
+            if (inicio == null)
+            {
+                return (_CADENA*)0;
+            }
+            uint siguiente;
+            _CADENA* indice = inicio;
+            siguiente = (uint)(*(int*)((int)inicio + 8));
+            if (siguiente != 0)
+            {
+                do
+                {
+                    indice = (_CADENA*)siguiente;
+                    siguiente = (uint)(*(int*)((int)indice + 8));
+                }
+                while (siguiente != 0);
+            }
+            return indice;
+        }
+
+        internal unsafe static char* bll(CFicheroIdioma* idioma, char* texto, char* linea)
+        {
+            ushort c;
+            int lng;
+            char* r;
+            char* ar;
+
+            r = linea;
+            c = *(ushort*)texto;
+            if (c != 13)
+            {
+                lng = 0;
+                while (c != 10
+                    && !((((int)texto - *(int*)((int)idioma + 4)) >> 1) >= *(int*)((int)idioma + 12))
+                    && (lng & -2) < 998)
+                {
+                    *(ushort*)r = c;
+                    texto = texto + 1;
+                    r = r + 1;
+                    lng = lng + 2;
+                    c = *(ushort*)texto;
+                    if (c == 13)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            *(short*)r = 0;
+            if (*(ushort*)texto == 10 && !((((int)texto - *(int*)((int)idioma + 4)) >> 1) >= *(int*)((int)idioma + 12)))
+            {
+                texto = texto + 1;
+            }
+
+            if (*(ushort*)texto == 13 && !((((int)texto - *(int*)((int)idioma + 4)) >> 1) >= *(int*)((int)idioma + 12)))
+            {
+                texto = texto + 1;
+            }
+
+            if (*(ushort*)texto == 10 && !((((int)texto - *(int*)((int)idioma + 4)) >> 1) >= *(int*)((int)idioma + 12)))
+            {
+                texto = texto + 1;
+            }
+
+            if (*(ushort*)linea != 0 && !((((int)r - (int)linea) & -2) >= 998))
+            {
+                ar = texto;
+            }
+            else
+            {
+                ar = (char*)0;
+            }
+            return ar;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal unsafe static bool blu(CPuntoProp* puntoProp)
+        {
+            _PUNTOPROP* next_PUNTOPROP;
+            _PUNTOPROP* this_PUNTOPROP;
+
+            this_PUNTOPROP = *(_PUNTOPROP**)((int)puntoProp + 4);
+            if (this_PUNTOPROP != null)
+            {
+                while (true)
+                {
+                    next_PUNTOPROP = (_PUNTOPROP*)(*(int*)((int)this_PUNTOPROP + 296));
+                    bol((CPunto*)((int)this_PUNTOPROP + 24));
+                    delete(this_PUNTOPROP);
+                    if (next_PUNTOPROP == null)
+                    {
+                        break;
+                    }
+                    this_PUNTOPROP = next_PUNTOPROP;
+                }
+            }
+            *(int*)((int)puntoProp + 4) = 0;
+            return true;
+        }
+        // Función de destrucción de la estructura _PERFILL (Perfil Longitudinal)
+
+        internal unsafe static short bmd(CPerfill* perfill, _PERFILL** lista)
+        {
+            _PERFILL* this_PERFILL;
+            _PERFILL* next_PERFILL;
+
+            this_PERFILL = *lista;
+            if (this_PERFILL != null)
+            {
+                while (true)
+                {
+                    next_PERFILL = (_PERFILL*)(*(int*)((int)this_PERFILL + 36));
+                    free(this_PERFILL);
+                    if (next_PERFILL == null)
+                    {
+                        break;
+                    }
+                    this_PERFILL = next_PERFILL;
+                }
+            }
+            *(int*)lista = 0;
+            return 0x1394;
+        }
+        // Función de destrucción de la estructura _ALINEACION (Alineación)
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal unsafe static bool bmm(CAlineaciones* alineaciones, _ALINEACION** lista)
+        {
+            _ALINEACION* this_ALINEACION;
+            _ALINEACION* next_ALINEACION;
+
+            this_ALINEACION = *lista;
+            if (this_ALINEACION != null)
+            {
+                while (true)
+                {
+                    next_ALINEACION = (_ALINEACION*)(*(int*)((int)this_ALINEACION + 144));
+                    free(this_ALINEACION);
+                    if (next_ALINEACION == null)
+                    {
+                        break;
+                    }
+                    this_ALINEACION = next_ALINEACION;
+                }
+            }
+            *(int*)lista = 0;
+            return true;
+        }
+    }
+}
