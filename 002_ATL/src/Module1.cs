@@ -2,39 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 
 partial class Module1{
- [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
- public static unsafe extern void DDX_Text(CDataExchange* p0, int p1, int* p2);
-
- [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
- public static unsafe extern void DDV_MinMaxInt(CDataExchange* p0, int p1, int p2, int p3);
-
- [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
- public static unsafe extern CRuntimeClass* bwv();
-
- [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
- public static unsafe extern void DDX_Control(CDataExchange* p0, int p1, CWnd* p2);
-
- [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
- public static unsafe extern CRuntimeClass* byl();
-
- [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
- public static unsafe extern int acedSSFree(int* p0);
-
- [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
- public static unsafe extern AcGePoint3d* ceb(AcGePoint3d* p0, AcGeMatrix3d* p1);
-
- [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
- public static unsafe extern void cho(AcDbObject* p0);
-
- [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
- public static unsafe extern void cic(AcDbObject* p0);
-
- [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
- public static unsafe extern void cid(AcDbObject* p0, int p1, int p2);
-
- [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
- public static unsafe extern void DDX_Text(CDataExchange* p0, int p1, ATL.ay* p2);
-
  /// <summary>
  /// Copies up to and including the terminating zero; the destination must be large enough for the
  /// source string.
