@@ -9,17 +9,18 @@ using Microsoft.VisualC;
 internal struct CPunto
 {
 	/// <summary>
-	/// The struct is 272 bytes, and copy and release are delegated to awf and bkk.
+	/// The struct is 272 bytes; copy is bkl (the full point copy) and release is the empty CObject
+	/// destructor azg, since a point owns no memory.
 	/// </summary>
 	[SpecialName]
 	public static unsafe void CopyFrom(CPunto* target, CPunto* source)
 	{
-		Module1.awf(target, source);
+		Module1.bkl(target, source);
 	}
 
 	[SpecialName]
 	public static unsafe void Release(CPunto* target)
 	{
-		Module1.bkk(target);
+		Module1.azg((CObject*)target);
 	}
 }

@@ -22,6 +22,19 @@ internal partial class Module1
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern unsafe void free(void* p0);
 
+	/// <summary>
+	/// operator new: nodes made with it are released with free or delete (which is free), so it is
+	/// libc malloc.
+	/// </summary>
+	[DllImport("msvcrt.dll", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	public static extern unsafe void* @new(uint p0);
+
+	/// <summary>
+	/// The default number hook of the shapefile reader (see SASetupDefaultHooks).
+	/// </summary>
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	public static extern unsafe double atof(sbyte* p0);
+
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern unsafe void* realloc(void* p0, uint p1);
 

@@ -922,7 +922,7 @@ internal partial class Module1
             tmp = tmp3;
             if (tmp != null)
             {
-                bkk((CPunto*)((nint)(tmp) + 24));
+                azg((CObject*)((nint)(tmp) + 24));
                 delete(tmp);
             }
             tmp3 = tmp2;
@@ -1131,8 +1131,8 @@ internal partial class Module1
                 {
                     *(sbyte*)((nint)(tmp2) + 257) = 1;
                     _PUNTOS* tmp3 = tmp;
-                    // The successor is read before free. Clearing its link at offset 32 makes it
-                    // the new tail.
+                    // The predecessor (link at 36) is read before free. Clearing its link at offset
+                    // 32 makes it the new tail.
                     tmp = *(_PUNTOS**)((nint)(tmp) + 36);
                     free(tmp3);
                     *(int*)((nint)(tmp) + 32) = 0;

@@ -103,15 +103,15 @@ return a;
 }
 
  internal static unsafe void bap(_DGENERAL* a){
-bkg(( CPosicion*) (((byte*) a) + 516));
+azg(( CObject*) (((byte*) a) + 516));
 }
 
  internal static unsafe void baq(_DEFECTOCOPIARPPUNTO* a){
-bkk(( CPunto*) (((byte*) a) + 264));
+azg(( CObject*) (((byte*) a) + 264));
 }
 
  internal static unsafe void bar(_DEFECTOPROPIEDADESPORCAPAS* a){
-bkk(( CPunto*) (((byte*) a) + 1000));
+azg(( CObject*) (((byte*) a) + 1000));
 }
 
  internal static unsafe CVarTerrenoInterseccion* baz(CVarTerrenoInterseccion* a, CVarTerrenoInterseccion* b){
@@ -160,8 +160,8 @@ bkk(( CPunto*) (((byte*) a) + 1000));
  internal static unsafe CTerrenoInterseccion* bbe(CTerrenoInterseccion* a, CTerrenoInterseccion* b){
  byte* to = (byte*) a;
  byte* from = (byte*) b;
- // Calls bim on the profile at 1908 first, using the count at 1112 of the source, before the
- // scalar fields are copied.
+ // Calls bim on the profile at 1908 first, copying the source's profile list (head at 1112)
+ // into this one, before the scalar fields are copied.
  bim(( CPerfill*) (to + 1908), ( _PERFILL**) (to + 1112), *(( int*) (from + 1112)), 0d);
  to[8] = from[8];
  *(int*) (to + 12) = *(int*) (from + 12);

@@ -45,7 +45,7 @@ public struct CCuadricula
 public struct CDirIni
 {}
 
-[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 32), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct CEntidadPunto
@@ -75,7 +75,7 @@ public struct CGeometria
 public struct CImportarFicherosShapeDbf
 {}
 
-[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 672), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct CJuntar
@@ -201,7 +201,8 @@ public struct CVarTerrenoInterseccion
 public struct Cbspline
 {}
 
-[StructLayout(LayoutKind.Sequential, Size = 64), NativeCppClass]
+// 120 bytes hold the 32-bit record; 001_ATL's 64-bit record (8-byte links) reads up to 192.
+[StructLayout(LayoutKind.Sequential, Size = 192), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct DBFInfo
@@ -225,13 +226,13 @@ public struct PARCELA
 public struct Planta
 {}
 
-[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 40), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct SAHooks
 {}
 
-[StructLayout(LayoutKind.Sequential, Size = 112), NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 136), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct SHPInfo
@@ -261,19 +262,19 @@ public struct _CADENA
 public struct _CONTORNOS
 {}
 
-[StructLayout(LayoutKind.Sequential, Size = 272), NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 536), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct _DEFECTOCOPIARPPUNTO
 {}
 
-[StructLayout(LayoutKind.Sequential, Size = 1008), NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 1272), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct _DEFECTOPROPIEDADESPORCAPAS
 {}
 
-[StructLayout(LayoutKind.Sequential, Size = 528), NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 532), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct _DGENERAL
@@ -297,7 +298,7 @@ public struct _LINEASS
 public struct _MDTCONFIGURACION
 {}
 
-[StructLayout(LayoutKind.Sequential, Size = 48), NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 40), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct _PERFILL
@@ -353,7 +354,7 @@ public struct libreria
 
 namespace d
 {
-[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct Point2D

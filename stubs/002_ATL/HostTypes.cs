@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Microsoft.VisualC;
 
-[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct AFX_MSGMAP
@@ -40,7 +40,7 @@ public struct AcDbSpline
 public struct AcEditorReactor
 {}
 
-[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 128), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct AcGeMatrix3d
@@ -90,7 +90,7 @@ public struct AcRxObject
 public struct CArchive
 {}
 
-[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct CDataExchange
@@ -114,7 +114,7 @@ public struct CException
 public struct CObject
 {}
 
-[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 24), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct CRuntimeClass
@@ -126,7 +126,7 @@ public struct CRuntimeClass
 public struct CWnd
 {}
 
-[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct MessageMap
@@ -149,7 +149,7 @@ public struct ay
 
 namespace Acad
 {
-public enum ErrorStatus { eOk = 0, eNotApplicable = 3 }
+public enum ErrorStatus { eOk = 0, eNotApplicable = 3, eNotOpenForRead = 4, eWasOpenForWrite = 5, eNullObjectId = 6, eWasErased = 7, eNotThatKindOfClass = 8 }
 }
 
 namespace AcDb

@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-
-namespace IxleRia
-{
-    partial class Module1
+// One Module1 per part: these members join the global partial class Module1 (src/Module1.cs).
+    internal partial class Module1
     {
         internal unsafe static void bhg(CArchive* ar, void** pElements, int nCount)
         {
@@ -1311,4 +1309,3 @@ namespace IxleRia
             return true;
         }
     }
-}

@@ -1,0 +1,125 @@
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// List helpers that the files call and no file held: the sort of the property points (bff), the
+/// copy of a profile list (bim), and the two contour helpers of the contour join (axc, axe).
+/// </summary>
+internal partial class Module1
+{
+	/// <summary>
+	/// Sorts the property-point list (head at offset 4, next at 296, previous at 300) in ascending
+	/// order of the double at index Cual (offset Cual*8), as bfj needs before it drops neighbours
+	/// closer than the precision. The nodes are relinked, not copied; equal values keep their order.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool bff(CPuntoProp* lista, int Cual)
+	{
+		_PUNTOPROP* ordenada = null;
+		_PUNTOPROP* nodo = *(_PUNTOPROP**)((nint)(lista) + 4);
+		while (nodo != null)
+		{
+			_PUNTOPROP* siguiente = *(_PUNTOPROP**)((nint)(nodo) + 296);
+			double valor = *(double*)((nint)(nodo) + Cual * 8);
+			_PUNTOPROP* previo = null;
+			_PUNTOPROP* tmp = ordenada;
+			while (tmp != null && *(double*)((nint)(tmp) + Cual * 8) <= valor)
+			{
+				previo = tmp;
+				tmp = *(_PUNTOPROP**)((nint)(tmp) + 296);
+			}
+			*(_PUNTOPROP**)((nint)(nodo) + 300) = previo;
+			*(_PUNTOPROP**)((nint)(nodo) + 296) = tmp;
+			if (previo == null)
+			{
+				ordenada = nodo;
+			}
+			else
+			{
+				*(_PUNTOPROP**)((nint)(previo) + 296) = nodo;
+			}
+			if (tmp != null)
+			{
+				*(_PUNTOPROP**)((nint)(tmp) + 300) = nodo;
+			}
+			nodo = siguiente;
+		}
+		*(_PUNTOPROP**)((nint)(lista) + 4) = ordenada;
+		return true;
+	}
+
+	/// <summary>
+	/// Replaces the profile list at lista with a copy of the list whose head origen holds (the
+	/// record keeps that head as a 4-byte int, as bbe passes it). The old list is freed first (bik),
+	/// then each source node is appended at the tail with bin; the double is added to each station
+	/// (bbe passes 0). Returns 5100, or -5001 when a node cannot be allocated.
+	/// </summary>
+	internal static unsafe short bim(CPerfill* objeto, _PERFILL** lista, int origen, double desplazamiento)
+	{
+		bik(objeto, lista);
+		_PERFILL* nodo = (_PERFILL*)(nint)origen;
+		_PERFILL* ultimo = null;
+		while (nodo != null)
+		{
+			ultimo = bin(objeto, lista, ultimo, false, (double*)nodo, *(double*)((byte*)nodo + 24) + desplazamiento);
+			if (ultimo == null)
+			{
+				return -5001;
+			}
+			nodo = *(_PERFILL**)((byte*)nodo + 36);
+		}
+		return 5100;
+	}
+
+	/// <summary>
+	/// Last node of the point list that starts at inicio (a head kept as a 4-byte int), following
+	/// the next link at 32; null for an empty list.
+	/// </summary>
+	internal static unsafe _PUNTOS* axc(CMDTVar* mdt, int inicio)
+	{
+		_PUNTOS* nodo = (_PUNTOS*)(nint)inicio;
+		if (nodo == null)
+		{
+			return null;
+		}
+		while (*(_PUNTOS**)((byte*)nodo + 32) != null)
+		{
+			nodo = *(_PUNTOS**)((byte*)nodo + 32);
+		}
+		return nodo;
+	}
+
+	/// <summary>
+	/// Takes the contour nodo out of the list at lista (next link at 264), frees its point list (head
+	/// at 260, next at 32) and the node, and returns the contour that followed it, so bgi can keep
+	/// walking.
+	/// </summary>
+	internal static unsafe _CONTORNOS* axe(CMDTVar* mdt, _CONTORNOS** lista, _CONTORNOS* nodo)
+	{
+		_CONTORNOS* siguiente = *(_CONTORNOS**)((byte*)nodo + 264);
+		if (*lista == nodo)
+		{
+			*lista = siguiente;
+		}
+		else
+		{
+			_CONTORNOS* previo = *lista;
+			while (previo != null && *(_CONTORNOS**)((byte*)previo + 264) != nodo)
+			{
+				previo = *(_CONTORNOS**)((byte*)previo + 264);
+			}
+			if (previo != null)
+			{
+				*(_CONTORNOS**)((byte*)previo + 264) = siguiente;
+			}
+		}
+		_PUNTOS* punto = *(_PUNTOS**)((byte*)nodo + 260);
+		while (punto != null)
+		{
+			_PUNTOS* puntoSiguiente = *(_PUNTOS**)((byte*)punto + 32);
+			free((void*)punto);
+			punto = puntoSiguiente;
+		}
+		free((void*)nodo);
+		return siguiente;
+	}
+}

@@ -1,0 +1,33 @@
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+/// <summary>
+/// The program's own native members whose bodies the files do not show: the four steps of the grid
+/// selection (CCuadricula, each answering 5100 or -5001 as bdq and bdu read them), the shapefile
+/// import dialog's fill and save of its two controls, and the window translation of the program's
+/// library. They stay native, declared as the part declares its other native members; no library
+/// holding them is part of this build, so calling one ends in DllNotFoundException.
+/// </summary>
+internal partial class Module1
+{
+	[DllImport("002_ATL.native.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	public static extern unsafe short bdn(CCuadricula* p0);
+
+	[DllImport("002_ATL.native.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	public static extern unsafe short bdp(CCuadricula* p0);
+
+	[DllImport("002_ATL.native.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	public static extern unsafe short bdr(CCuadricula* p0);
+
+	[DllImport("002_ATL.native.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	public static extern unsafe short bdt(CCuadricula* p0);
+
+	[DllImport("002_ATL.native.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	public static extern unsafe void bjx(CLibConfigurarImportarFicheroShapeDbf* p0);
+
+	[DllImport("002_ATL.native.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	public static extern unsafe void bjz(CLibConfigurarImportarFicheroShapeDbf* p0);
+
+	[DllImport("002_ATL.native.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	public static extern unsafe void LibTraducirVentana(CDialog* p0);
+}
