@@ -1,9 +1,5 @@
 using Acad;
 using AcDb;
-using AcGe;
-using AcGi;
-using AcRx;
-using Ai;
 using System;
 using System.Runtime.InteropServices;
 using d;

@@ -14,10 +14,6 @@ using Microsoft.VisualC.MFC;
 internal partial class Module1
 {
     // Déclarations
-    [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe CRuntimeClass* nzb();
-
     /// <summary>
     /// These C runtime entry points are imported from ZentaTec.dll, so memory from malloc or realloc
     /// and handles from fopen must go back only through these same imports.

@@ -29,27 +29,3 @@ namespace ATL {
         private long value;
     }
 }
-
-namespace Microsoft.VisualC.MFC {
-    /// <summary>
-    /// Wraps a native window handle so it can be passed where Windows Forms expects an
-    /// IWin32Window, such as a dialog owner. The wrapper never destroys the window.
-    /// </summary>
-    public class CWin32Window : IWin32Window
-    {
-        private unsafe HWND__* m_hWnd;
-
-        public virtual unsafe IntPtr Handle
-        {
-            get
-            {
-                return (IntPtr)(void*)this.m_hWnd;
-            }
-        }
-
-        public unsafe CWin32Window(HWND__* hWnd)
-        {
-            this.m_hWnd = hWnd;
-        }
-    }
-}
