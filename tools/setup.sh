@@ -9,14 +9,14 @@ need=""
 command -v mono >/dev/null || need=1
 command -v xvfb-run >/dev/null || need=1
 dpkg -s libgdiplus >/dev/null 2>&1 || need=1
-dpkg -s printer-driver-cups-pdf >/dev/null 2>&1 || need=1
+dpkg -s printer-driver-cups-pdf openbox wmctrl >/dev/null 2>&1 || need=1
 dpkg --print-foreign-architectures | grep -q i386 || need=1
 dpkg -s libc6:i386 >/dev/null 2>&1 || need=1
 if [ -n "$need" ]; then
   dpkg --add-architecture i386
   apt-get update -qq
   apt-get install -y -qq mono-runtime mono-devel libmono-system-windows-forms4.0-cil \
-    libgdiplus xvfb xauth x11-apps imagemagick cups printer-driver-cups-pdf \
+    libgdiplus xvfb xauth x11-apps imagemagick openbox wmctrl cups printer-driver-cups-pdf \
     libc6:i386 libgcc-s1:i386 zlib1g:i386 libgssapi-krb5-2:i386 >/dev/null
 fi
 M32="$PWD/mono32"
