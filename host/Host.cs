@@ -10,12 +10,16 @@ using Zentatec;
 
 static class Host
 {
-	/// <summary>Argument: the stored map provider index (0 to 17); none gives DameProveedor's own default.</summary>
+	/// <summary>
+	/// Arguments: the stored map provider index (0 to 17; none gives DameProveedor's own default)
+	/// and the stored zoom (none keeps the map's own, 12).
+	/// </summary>
 	[STAThread]
 	static int Main(string[] args)
 	{
 		AppDomain plugin = AppDomain.CreateDomain("ATL");
 		plugin.SetData("proveedor", args.Length > 0 ? int.Parse(args[0]) : -1);
+		plugin.SetData("zoom", args.Length > 1 ? double.Parse(args[1], System.Globalization.CultureInfo.InvariantCulture) : 0.0);
 		plugin.DoCallBack(Run);
 		AppDomain.Unload(plugin);
 		return 0;
@@ -49,6 +53,9 @@ static class Host
 		mapa.gMapControl1.OnMapTypeChanged += p => informa();
 		mapa.gMapControl1.MouseClick += (s, e) => informa();
 		mapa.gMapControl1.MapProvider = mapa.DameProveedor((int)AppDomain.CurrentDomain.GetData("proveedor"));
+		double zoom = (double)AppDomain.CurrentDomain.GetData("zoom");
+		if (zoom != 0.0)
+			mapa.gMapControl1.Zoom = zoom;
 		Application.Run(form);
 	}
 }
