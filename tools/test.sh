@@ -7,6 +7,8 @@ ROOT="$PWD"
 [ -n "$UNDER_XVFB" ] || dotnet build ATL.slnx -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export MONO_IOMAP=all
+# The print preview test prints its page, and Mono prints only with a printer installed.
+[ -n "$UNDER_XVFB" ] || bash tools/printer.sh
 # The Windows Forms tests need a display: start one under Xvfb when there is none.
 if [ -z "$DISPLAY" ] && [ -z "$UNDER_XVFB" ]; then UNDER_XVFB=1 exec xvfb-run -a "$0" "$@"; fi
 passed=0; failed=0; rc=0
