@@ -112,14 +112,33 @@ internal partial class Module1
 				*(_CONTORNOS**)((byte*)previo + 264) = siguiente;
 			}
 		}
-		_PUNTOS* punto = *(_PUNTOS**)((byte*)nodo + 260);
-		while (punto != null)
-		{
-			_PUNTOS* puntoSiguiente = *(_PUNTOS**)((byte*)punto + 32);
-			free((void*)punto);
-			punto = puntoSiguiente;
-		}
+		bou(mdt, (_PUNTOS**)((byte*)nodo + 260), true);
 		free((void*)nodo);
 		return siguiente;
+	}
+
+	/// <summary>
+	/// Releases a terrain-model point list with free(), following the next link at 32 (the link
+	/// 003_IxleRia's CountList follows), then clears the head, as the other FreeList members do, so
+	/// ClearMdt can run twice; axe releases a contour's points with it. Every caller passes true
+	/// for the flag; what false would change can't be told from the files, so it changes nothing.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool bou(CMDTVar* mdt, _PUNTOS** head, [MarshalAs(UnmanagedType.U1)] bool todos)
+	{
+		_PUNTOS* ptr = *head;
+		if (ptr != null)
+		{
+			_PUNTOS* ptr2;
+			do
+			{
+				ptr2 = *(_PUNTOS**)((byte*)ptr + 32);
+				free((void*)ptr);
+				ptr = ptr2;
+			}
+			while (ptr2 != null);
+		}
+		*(int*)head = 0;
+		return true;
 	}
 }

@@ -1,3 +1,4 @@
+extern alias atl2;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
@@ -25,29 +26,11 @@ internal partial class Module1
 		return talud;
 	}
 
-	/// <summary>
-	/// Releases a terrain-model point list with free(), following the next link at 32 (the link
-	/// CountList follows), then clears the head, as the other FreeList members do, so ClearMdt can
-	/// run twice. Every caller passes true for the flag; what false would change can't be told
-	/// from the files, so it changes nothing here.
-	/// </summary>
+	/// <summary>The terrain-model point list release, held by 002_ATL (one loop for both parts).</summary>
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool bou(CMDTVar* mdt, _PUNTOS** head, [MarshalAs(UnmanagedType.U1)] bool todos)
 	{
-		_PUNTOS* ptr = *head;
-		if (ptr != null)
-		{
-			_PUNTOS* ptr2;
-			do
-			{
-				ptr2 = *(_PUNTOS**)((byte*)ptr + 32);
-				free((void*)ptr);
-				ptr = ptr2;
-			}
-			while (ptr2 != null);
-		}
-		*(int*)head = 0;
-		return true;
+		return atl2::Module1.bou(mdt, head, todos);
 	}
 
 	/// <summary>

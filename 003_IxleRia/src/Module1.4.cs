@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 // The C runtime that 003_IxleRia calls: the machine's libc through the "msvcrt.dll" name that Mono
-// maps to it, and the heap routines that 002_ATL already holds (one heap for both parts). FILE
+// maps to it, and the heap routines and atof that 002_ATL already holds (one heap for both parts). FILE
 // pointers are kept in ints by the callers (a 32-bit build).
 internal partial class Module1
 {
@@ -22,8 +22,10 @@ internal partial class Module1
 		atl2::Module1.free(p);
 	}
 
-	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe double atof(sbyte* p0);
+	internal static unsafe double atof(sbyte* p)
+	{
+		return atl2::Module1.atof(p);
+	}
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern unsafe int atoi(sbyte* p0);
