@@ -798,10 +798,9 @@ internal partial class Module1
 			}
 			else
 			{
-				// Collinear case: opposite signs on both axes mean p2 is on the far side of p0
-				// from p1. A purely horizontal or vertical line makes one product zero, so this
-				// test fails there and the length test below decides.
-				if (dx2 * dx1 < 0.0 && dy2 * dy1 < 0.0)
+				// Collinear case: an opposite sign on either axis means p2 is on the far side of
+				// p0 from p1, also on a purely horizontal or vertical line.
+				if (dx2 * dx1 < 0.0 || dy2 * dy1 < 0.0)
 				{
 					result = -1;
 				}
@@ -841,8 +840,8 @@ internal partial class Module1
 		else
 		{
 			// Math.Acos(0.0)*2 is pi, so *200/pi converts radians to gradians. Rounding can push
-			// the cosine slightly past +/-1, and Acos then returns NaN.
-			result = Math.Acos((distance01 * distance01 + distance02 * distance02 - distance12 * distance12) / (distance02 * 2.0 * distance01)) * 200.0 / (Math.Acos(0.0) * 2.0);
+			// the cosine of collinear points slightly past +/-1, so it is held to [-1, 1].
+			result = Math.Acos(Math.Max(-1.0, Math.Min(1.0, (distance01 * distance01 + distance02 * distance02 - distance12 * distance12) / (distance02 * 2.0 * distance01)))) * 200.0 / (Math.Acos(0.0) * 2.0);
 		}
 		return result;
 	}
@@ -1033,9 +1032,13 @@ internal partial class Module1
 			else
 			{
 				double pi = Math.Acos(0.0) * 2.0;
-				// When the chord exceeds 2|Lo|, the ratio is above 1, Acos returns NaN and so does
-				// the resulting point. Example: chord 10 with Lo 10 gives acos(0.5) = 66.67
-				// gradians.
+				// A chord at most 0.001 over 2|Lo| (a half circle, after rounding) is taken as 2|Lo|.
+				// A longer chord makes the ratio above 1, Acos returns NaN and so does the
+				// resulting point. Example: chord 10 with Lo 10 gives acos(0.5) = 66.67 gradians.
+				if (chord > length * 2.0 && chord < length * 2.0 + 0.001)
+				{
+					chord = length * 2.0;
+				}
 				double offset = Math.Acos(chord / (length * 2.0)) * 200.0 / pi;
 				double acimut;
 				// When angle/length exceeds pi, the turn direction flips so the point falls on the

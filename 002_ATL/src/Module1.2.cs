@@ -648,11 +648,13 @@ partial class Module1
 
 
                     // If bec(l1p,l2p) is near zero and the other bec values fit the sums e and
-                    // e+ut2ap within precision, the pieces are rejected instead of returning a
-                    // shared point.
+                    // e+ut2ap within precision, the pieces touch end to end at l1p and l2p. As in
+                    // the horizontal and vertical branches, the touch is rejected when a flag
+                    // marks either end open; otherwise l2p is returned below.
                     if (((ut1ap < precision && ut1ap > -precision &&
                         f < e + precision &&
-                        f > e - precision && n < e + ut2ap + precision && n > e + ut2ap - precision)))
+                        f > e - precision && n < e + ut2ap + precision && n > e + ut2ap - precision)) &&
+                        (tl1i == 0 || tl1i == 2 || tl2i == 0 || tl2i == 2))
                     {
                         return false;
                     }
@@ -664,21 +666,19 @@ partial class Module1
                         // is recomputed from l2u first, so the test pairs l1p with l2u.
                         if ((f < precision && f > -precision &&
                             ut1ap < e + precision &&
-                            ut1ap > e - precision && n < e + ut2ap + precision && n > e + ut2ap - precision))
+                            ut1ap > e - precision && n < e + ut2ap + precision && n > e + ut2ap - precision) &&
+                            (tl1i == 0 || tl1i == 3 || tl2i == 0 || tl2i == 2))
                         {
                             return false;
                         }
                         else
                         {
                             // l2p is returned only when the two bec values from it to each end of
-                            // line 1 add up to e within precision. This is the only path that
-                            // copies a z value, so each point must have a readable third element
-                            // here.
+                            // line 1 add up to e within precision.
                             if ((ut1ap + f < e + precision && ut1ap + f > e - precision))
                             {
                                 *p = *l2p;
                                 *(p + 1) = *(l2p + 1);
-                                *(p + 2) = *(l2p + 2);
                                 return true;
                             }
                             else
@@ -693,7 +693,8 @@ partial class Module1
 
                                 if ((ut1ap < precision && ut1ap > -precision &&
                                             f < e + precision &&
-                                            f > e - precision && n < e + ut2ap + precision && n > e + ut2ap - precision))
+                                            f > e - precision && n < e + ut2ap + precision && n > e + ut2ap - precision) &&
+                                            (tl1i == 0 || tl1i == 2 || tl2i == 0 || tl2i == 3))
                                 {
                                     return false;
                                 }
@@ -703,20 +704,27 @@ partial class Module1
 
                                     if ((f < precision && f > -precision &&
                                             ut1ap < e + precision &&
-                                            ut1ap > e - precision && n < e + ut2ap + precision && n > e + ut2ap - precision))
+                                            ut1ap > e - precision && n < e + ut2ap + precision && n > e + ut2ap - precision) &&
+                                            (tl1i == 0 || tl1i == 3 || tl2i == 0 || tl2i == 3))
                                     {
                                         return false;
                                     }
                                     else
                                     {
                                         // l2u is returned when its two bec values to line 1 add up
-                                        // to e. Otherwise the parallel pieces share no point that
-                                        // is accepted, and the method returns false.
+                                        // to e. With neither end of line 2 on line 1, l1p is
+                                        // returned when line 2 covers it (n + ut1ap = ut2ap);
+                                        // otherwise the parallel pieces share no point.
                                         if ((ut1ap + f < e + precision && ut1ap + f > e - precision))
                                         {
                                             *p = *l2u;
                                             *(p + 1) = *(l2u + 1);
-                                            *(p + 2) = *(l2u + 2);
+                                            return true;
+                                        }
+                                        else if (n + ut1ap < ut2ap + precision && n + ut1ap > ut2ap - precision)
+                                        {
+                                            *p = *l1p;
+                                            *(p + 1) = *(l1p + 1);
                                             return true;
                                         }
                                         else

@@ -545,7 +545,12 @@ internal partial class Module1
             {
                 // Half the angle at inicio between the chord and the line to the centre, converted
                 // from radians to gons. Example: chord 10 with radius 10 gives acos(0.5) = 66.667
-                // gons. A chord longer than 2*|radio| makes Acos return NaN.
+                // gons. A chord at most 0.001 longer than 2*|radio| (a half circle, after rounding)
+                // is taken as the diameter; a longer one makes Acos return NaN.
+                if (tmp2 > 2 * tmp3 && tmp2 < 2 * tmp3 + 0.001)
+                {
+                    tmp2 = 2 * tmp3;
+                }
                 tmp4 = System.Math.Acos(tmp2 / (2 * tmp3)) * 200 / (System.Math.Acos(0.0) * 2);
                 if (tmp5 / tmp3 > System.Math.Acos(0.0) * 2)
                 {
@@ -738,15 +743,15 @@ internal partial class Module1
                         *(double*)((nint)(min) + 8) = *(double*)((nint)(p3) + 8);
                     }
                 }
-                // Strict > means ties fall through to a later point. Because the tied values are
-                // equal, the maximum is still correct.
-                if (*(p1) > *(p2) && *(p1) > *(p3))
+                // As for the minimum, >= lets a point that ties for the largest value take it, so
+                // a smaller later point is never taken as the maximum.
+                if (*(p1) >= *(p2) && *(p1) >= *(p3))
                 {
                     *(max) = *(p1);
                 }
                 else
                 {
-                    if (*(p2) > *(p1) && *(p2) > *(p3))
+                    if (*(p2) >= *(p1) && *(p2) >= *(p3))
                     {
                         *(max) = *(p2);
                     }
@@ -755,13 +760,13 @@ internal partial class Module1
                         *(max) = *(p3);
                     }
                 }
-                if (*(double*)((nint)(p1) + 8) > *(double*)((nint)(p2) + 8) && *(double*)((nint)(p1) + 8) > *(double*)((nint)(p3) + 8))
+                if (*(double*)((nint)(p1) + 8) >= *(double*)((nint)(p2) + 8) && *(double*)((nint)(p1) + 8) >= *(double*)((nint)(p3) + 8))
                 {
                     *(double*)((nint)(max) + 8) = *(double*)((nint)(p1) + 8);
                 }
                 else
                 {
-                    if (*(double*)((nint)(p2) + 8) > *(double*)((nint)(p1) + 8) && *(double*)((nint)(p2) + 8) > *(double*)((nint)(p3) + 8))
+                    if (*(double*)((nint)(p2) + 8) >= *(double*)((nint)(p1) + 8) && *(double*)((nint)(p2) + 8) >= *(double*)((nint)(p3) + 8))
                     {
                         *(double*)((nint)(max) + 8) = *(double*)((nint)(p2) + 8);
                     }
@@ -794,19 +799,19 @@ internal partial class Module1
                         }
                     }
                 }
-                if (*(p1) > *(p2) && *(p1) > *(p3) && *(p1) > *(p4))
+                if (*(p1) >= *(p2) && *(p1) >= *(p3) && *(p1) >= *(p4))
                 {
                     *(max) = *(p1);
                 }
                 else
                 {
-                    if (*(p2) > *(p1) && *(p2) > *(p3) && *(p2) > *(p4))
+                    if (*(p2) >= *(p1) && *(p2) >= *(p3) && *(p2) >= *(p4))
                     {
                         *(max) = *(p2);
                     }
                     else
                     {
-                        if (*(p3) > *(p1) && *(p3) > *(p2) && *(p3) > *(p4))
+                        if (*(p3) >= *(p1) && *(p3) >= *(p2) && *(p3) >= *(p4))
                         {
                             *(max) = *(p3);
                         }
@@ -838,19 +843,19 @@ internal partial class Module1
                         }
                     }
                 }
-                if (*(double*)((nint)(p1) + 8) > *(double*)((nint)(p2) + 8) && *(double*)((nint)(p1) + 8) > *(double*)((nint)(p3) + 8) && *(double*)((nint)(p1) + 8) > *(double*)((nint)(p4) + 8))
+                if (*(double*)((nint)(p1) + 8) >= *(double*)((nint)(p2) + 8) && *(double*)((nint)(p1) + 8) >= *(double*)((nint)(p3) + 8) && *(double*)((nint)(p1) + 8) >= *(double*)((nint)(p4) + 8))
                 {
                     *(double*)((nint)(max) + 8) = *(double*)((nint)(p1) + 8);
                 }
                 else
                 {
-                    if (*(double*)((nint)(p2) + 8) > *(double*)((nint)(p1) + 8) && *(double*)((nint)(p2) + 8) > *(double*)((nint)(p3) + 8) && *(double*)((nint)(p2) + 8) > *(double*)((nint)(p4) + 8))
+                    if (*(double*)((nint)(p2) + 8) >= *(double*)((nint)(p1) + 8) && *(double*)((nint)(p2) + 8) >= *(double*)((nint)(p3) + 8) && *(double*)((nint)(p2) + 8) >= *(double*)((nint)(p4) + 8))
                     {
                         *(double*)((nint)(max) + 8) = *(double*)((nint)(p2) + 8);
                     }
                     else
                     {
-                        if (*(double*)((nint)(p3) + 8) > *(double*)((nint)(p1) + 8) && *(double*)((nint)(p3) + 8) > *(double*)((nint)(p2) + 8) && *(double*)((nint)(p3) + 8) > *(double*)((nint)(p4) + 8))
+                        if (*(double*)((nint)(p3) + 8) >= *(double*)((nint)(p1) + 8) && *(double*)((nint)(p3) + 8) >= *(double*)((nint)(p2) + 8) && *(double*)((nint)(p3) + 8) >= *(double*)((nint)(p4) + 8))
                         {
                             *(double*)((nint)(max) + 8) = *(double*)((nint)(p3) + 8);
                         }
@@ -1127,7 +1132,7 @@ internal partial class Module1
             {
                 tmp4 = *(_PUNTOS**)((nint)(tmp2) + 260);
                 tmp = axc((CMDTVar*)((nint)(juntar) + 16), *(int*)((nint)(tmp2) + 260));
-                while (*(double*)(tmp4) + 0.001 > *(double*)(tmp) && *(double*)(tmp4) - 0.001 < *(double*)(tmp) && (*(double*)((nint)(tmp4) + 8) + 0.001) > *(double*)((nint)(tmp) + 8) && (*(double*)((nint)(tmp4) + 8) - 0.001) < *(double*)((nint)(tmp) + 8))
+                while (tmp != tmp4 && *(double*)(tmp4) + 0.001 > *(double*)(tmp) && *(double*)(tmp4) - 0.001 < *(double*)(tmp) && (*(double*)((nint)(tmp4) + 8) + 0.001) > *(double*)((nint)(tmp) + 8) && (*(double*)((nint)(tmp4) + 8) - 0.001) < *(double*)((nint)(tmp) + 8))
                 {
                     *(sbyte*)((nint)(tmp2) + 257) = 1;
                     _PUNTOS* tmp3 = tmp;

@@ -301,8 +301,9 @@ return result;
  else
  {
   // Returns the angle at b between b→c and b→d, in grads (400 per turn), by the law of cosines;
-  // Acos(0)*2 is pi, so *200/pi converts radians to grads. A right angle gives 100.0.
-  result = System.Math.Acos((distBD * distBD + distBC * distBC - distCD * distCD) / (2.0 * distBD * distBC)) * 200.0 / (System.Math.Acos(0.0) * 2.0);
+  // Acos(0)*2 is pi, so *200/pi converts radians to grads. A right angle gives 100.0. Rounding can
+  // push the cosine of collinear points slightly past +/-1, so it is held to [-1, 1].
+  result = System.Math.Acos(System.Math.Max(-1.0, System.Math.Min(1.0, (distBD * distBD + distBC * distBC - distCD * distCD) / (2.0 * distBD * distBC)))) * 200.0 / (System.Math.Acos(0.0) * 2.0);
  }
 return result;
 }

@@ -19,6 +19,9 @@ public unsafe class GeometryTests
         var g = (CGeometria*)Module1.malloc(8);
         double* p = Points(0, 0, 3, 0, 0, 4, 0, 0);
         Assert.Equal(100.0, Module1.ComputeTriangleAngle(g, p, p + 2, p + 4), 9);
+        double* line = Points(0, 0, 0.1, 0, 0.3, 0);
+        Assert.Equal(0.0, Module1.ComputeTriangleAngle(g, line, line + 2, line + 4));
+        Module1.delete(line);
         Assert.True(Module1.IsDistanceEqual(g, p, -5.0, p + 2, 2.01));
         Assert.Equal(5100, Module1.ComputeArcEndpoint(g, -5.0, p, 100.0, p + 6));
         Assert.Equal(0.0, p[6], 9);
@@ -56,6 +59,16 @@ public unsafe class GeometryTests
     }
 
     [Fact]
+    public void ArcOverAHalfCircleTurnsNoAngle()
+    {
+        double* p = Points(0, 20.7, 3.3, 25.1, 0, 0);
+        Assert.Equal(5100, Module1.ComputeArcBetweenPoints(null, 2.75, 8.64, p, p + 2, p + 4));
+        Assert.Equal(1.65, p[4], 6);
+        Assert.Equal(22.9, p[5], 6);
+        Module1.delete(p);
+    }
+
+    [Fact]
     public void ArcOffsetPointRotatesAwayFromPa()
     {
         double* p = Points(0, 10, 0, 0, 0, 0);
@@ -72,6 +85,8 @@ public unsafe class GeometryTests
     [InlineData(0, 0, 10, 10, -1, -1, -1)]
     [InlineData(0, 0, 10, 0, 12, 0, 1)]
     [InlineData(0, 0, 10, 0, 5, 0, 0)]
+    [InlineData(0, 0, 10, 0, -12, 0, -1)]
+    [InlineData(0, 0, 0, 10, 0, -3, -1)]
     public void OrientationOfThirdPoint(double x0, double y0, double x1, double y1, double x2, double y2, int expected)
     {
         Assert.Equal(expected, Module1.ComputeOrientation(null, x0, y0, x1, y1, x2, y2));

@@ -27,6 +27,8 @@ public unsafe class GeometryTests
 		Assert.Equal(0.0, r[0], 9); Assert.Equal(-10.0, r[1], 9);
 		Assert.Equal(5100, Module1.bep(G, 10, 15.7, N.Pt(10, 0), N.Pt(0, -10), r));
 		Assert.Equal(0.0, r[0], 6); Assert.Equal(0.0, r[1], 6);
+		Assert.Equal(5100, Module1.bep(G, 2.75, 8.64, N.Pt(0, 20.7), N.Pt(3.3, 25.1), r));
+		Assert.Equal(1.65, r[0], 6); Assert.Equal(22.9, r[1], 6);
 		double* square = N.Pt(0, 0); double* v = (double*)N.Alloc(4 * 24);
 		v[0] = 0; v[1] = 0; v[3] = 10; v[4] = 0; v[6] = 10; v[7] = 10; v[9] = 0; v[10] = 10;
 		Assert.True(Module1.bem(G, N.Pt(5, 5), (sbyte*)v, 4, 24));
@@ -43,6 +45,7 @@ public unsafe class GeometryTests
 	[InlineData(0, 0, 0, 0, 1, 1)]
 	[InlineData(0, 0, 1, 1, 0, 0)]
 	[InlineData(0, 0, 1, 1, 1, 1.0005)]
+	[InlineData(0, 0, 0.1, 0, 0.3, 0)]
 	public void DegenerateTriangleHasNoAngle(double bx, double by, double cx, double cy, double dx, double dy)
 	{
 		Assert.Equal(0.0, Module1.bdz(G, N.Pt(bx, by), N.Pt(cx, cy), N.Pt(dx, dy)));
@@ -73,6 +76,33 @@ public unsafe class GeometryTests
 	{
 		double* r = N.Pt(0, 0);
 		Assert.Equal(meets, Module1.bej(G, N.Pt(0, 0), N.Pt(1, 1), N.Pt(1, 1), N.Pt(2, 0), r, (sbyte)first, (sbyte)second, 0.001));
+	}
+
+	// Collinear slanted pieces, the second given as a polyline's two-double vertices: an end to
+	// end touch follows the flags as on level lines, a piece inside the other meets it, z stays 0.
+	[Theory]
+	[InlineData(0, 0, 1, 1, 1, 1, 2, 2, 1, true)]
+	[InlineData(0, 0, 1, 1, 1, 1, 2, 2, 3, false)]
+	[InlineData(1, 1, 2, 2, 0, 0, 1, 1, 1, true)]
+	[InlineData(1, 1, 2, 2, 0, 0, 3, 3, 1, true)]
+	[InlineData(0, 0, 3, 3, 1, 1, 2, 2, 1, true)]
+	public void CollinearSlantedPieces(double ax, double ay, double bx, double by, double cx, double cy, double dx, double dy, int first, bool meets)
+	{
+		double* r = N.Pt(7, 7, 7); double* v = (double*)N.Alloc(32);
+		v[0] = cx; v[1] = cy; v[2] = dx; v[3] = dy;
+		Assert.Equal(meets, Module1.bej(G, N.Pt(ax, ay), N.Pt(bx, by), v, v + 2, r, (sbyte)first, 1, 0.001));
+		if (meets) { Assert.Equal(1.0, r[0], 9); Assert.Equal(1.0, r[1], 9); Assert.Equal(0.0, r[2]); }
+	}
+
+	// Points that tie for the largest coordinate keep it as the box's maximum.
+	[Fact]
+	public void BoundingBoxKeepsTiedMaximum()
+	{
+		double* min = N.Pt(0, 0), max = N.Pt(0, 0);
+		Assert.True(Module1.bes(G, N.Pt(5, 0), N.Pt(5, 1), N.Pt(1, 3), null, min, max, 3));
+		Assert.Equal(5.0, max[0]); Assert.Equal(3.0, max[1]);
+		Assert.True(Module1.bes(G, N.Pt(0, 0), N.Pt(9, 9), N.Pt(9, 9), N.Pt(1, 1), min, max, 4));
+		Assert.Equal(9.0, max[0]); Assert.Equal(9.0, max[1]);
 	}
 
 	// A segment keeps only the hits between its ends; v1 2/3/0 drops a hit on its start/end/both.

@@ -128,11 +128,12 @@ public unsafe class ListTests
 	public void ContourJoin()
 	{
 		byte* juntar = N.Alloc(672);
-		byte* closed = N.Alloc(272), open = N.Alloc(272), point = N.Alloc(272);
+		byte* closed = N.Alloc(272), open = N.Alloc(272), point = N.Alloc(272), single = N.Alloc(272);
 		*(byte**)(closed + 260) = Points(0, 0, 1, 0, 1, 1, 0, 0.0005);
 		*(byte**)(point + 260) = Points(5, 5, 5, 5);
+		*(byte**)(single + 260) = Points(7, 7);
 		*(byte**)(open + 260) = Points(0, 0, 1, 0);
-		*(byte**)(juntar + 8) = closed; *(byte**)(closed + 264) = point; *(byte**)(point + 264) = open;
+		*(byte**)(juntar + 8) = closed; *(byte**)(closed + 264) = point; *(byte**)(point + 264) = single; *(byte**)(single + 264) = open;
 		Assert.True(Module1.bgi((CJuntar*)juntar));
 		Assert.True(*(byte**)(juntar + 8) == closed && *(byte**)(closed + 264) == open);
 		Assert.Equal(1, closed[257]); Assert.Equal(0, open[257]);

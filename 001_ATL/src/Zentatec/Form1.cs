@@ -437,6 +437,8 @@ namespace Zentatec {
             e.Graphics.DrawString(text, font, Brushes.Black, 10f, 10f);
             pen = new Pen(Color.DarkRed, 10f);
             e.Graphics.DrawLine(pen, 0, 0, 100, 100);
+            pen.Dispose();
+            font.Dispose();
         }
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
