@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 14: record copies.
+// Record copies.
 public unsafe class CopyTests
 {
 	static byte* Pattern(int size)

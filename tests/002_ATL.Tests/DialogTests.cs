@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 15: dialog data exchange and validation, runtime classes, message maps, point entity.
+// Dialog data exchange and validation, runtime classes, message maps, point entity.
 public unsafe class DialogTests
 {
 	[Fact]

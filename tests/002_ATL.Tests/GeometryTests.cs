@@ -1,6 +1,6 @@
 using Xunit;
 
-// Jobs 9 and 10: plane geometry; clothoid, ellipsoid/UTM and B-spline.
+// Plane geometry; clothoid, ellipsoid/UTM and B-spline.
 public unsafe class GeometryTests
 {
 	static readonly CGeometria* G = (CGeometria*)N.Alloc(8);

@@ -1,7 +1,6 @@
 using Xunit;
 
-// Job 11: profile, property-point, text and contour lists, and the frees; job 12: language file
-// and INI path.
+// Profile, property-point, text and contour lists, and the frees; language file and INI path.
 public unsafe class ListTests
 {
 	static double Pk(_PERFILL* n) => *(double*)((byte*)n + 24);

@@ -2,7 +2,7 @@ using System.IO;
 using System.Text;
 using Xunit;
 
-// Job 13: shapefile and DBF reads through the default file hooks, byte reversal, resizing.
+// Shapefile and DBF reads through the default file hooks, byte reversal, resizing.
 public unsafe class ShapeTests
 {
 	// A DBF record as the reader lays it out: hooks at 0, file at 40, two records of 15 bytes after
