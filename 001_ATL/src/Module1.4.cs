@@ -14,13 +14,13 @@ internal partial class Module1
 
 	// ---- Geometry: 002_ATL's bec (distance), bea (bearing), beb (polar point) and beh (collinearity).
 
-	internal static unsafe double mxj(CGeometria* self, double* p1, double* p2) => atl2::Module1.bec(self, p1, p2);
+	internal static unsafe double mxj(CGeometria* self, double* p1, double* p2) => atl2::Module1.ComputeDistance(self, p1, p2);
 
-	internal static unsafe double mxh(CGeometria* self, double* p1, double* p2) => atl2::Module1.bea(self, p1, p2);
+	internal static unsafe double mxh(CGeometria* self, double* p1, double* p2) => atl2::Module1.ComputeBearing(self, p1, p2);
 
-	internal static unsafe void mxi(CGeometria* self, double* result, double* origin, double distance, double bearing) => atl2::Module1.beb(self, result, origin, distance, bearing);
+	internal static unsafe void mxi(CGeometria* self, double* result, double* origin, double distance, double bearing) => atl2::Module1.ComputePolarPoint(self, result, origin, distance, bearing);
 
-	internal static unsafe sbyte mxq(CGeometria* self, double* p0, double* p1, double* p2, double precision) => atl2::Module1.beh(self, p0, p1, p2, precision);
+	internal static unsafe sbyte mxq(CGeometria* self, double* p0, double* p1, double* p2, double precision) => atl2::Module1.IsCollinear(self, p0, p1, p2, precision);
 
 	// ---- The shapefile import dialog's fill and save, and the library's window translation (002_ATL).
 

@@ -673,9 +673,9 @@ internal partial class Module1 {
         }
         *(double*)((byte*)geo + 32) = Math.Sqrt(*(double*)((byte*)geo + 24) * (2 - *(double*)((byte*)geo + 24)));
         double numerador;
-        numerador = bet(*(double*)((byte*)geo + 32), 2);
+        numerador = PowerDouble(*(double*)((byte*)geo + 32), 2);
         double excentricidad2;
-        excentricidad2 = bet(*(double*)((byte*)geo + 32), 2);
+        excentricidad2 = PowerDouble(*(double*)((byte*)geo + 32), 2);
         *(double*)((byte*)geo + 40) = Math.Sqrt(numerador / (1 - excentricidad2));
     }
 
@@ -698,14 +698,14 @@ internal partial class Module1 {
         double arco;
         excentricidad = *(double*)((byte*)geo + 32);
         semiejeMayor = *(double*)((byte*)geo + 16);
-        coefA = 1 + 0.75 * bet(excentricidad, 2) + 0.703125 * bet(excentricidad, 4) + 0.68359375 * bet(excentricidad, 6);
-        coefB = 0.75 * bet(excentricidad, 2) + 0.9375 * bet(excentricidad, 4) + 1.025390625 * bet(excentricidad, 6);
-        coefC = 0.234375 * bet(excentricidad, 4) + 0.41015625 * bet(excentricidad, 6);
-        coefD = 0.068359375 * bet(excentricidad, 6);
-        terminoA = coefA * semiejeMayor * (1 - bet(excentricidad, 2));
-        terminoB = coefB / 2 * semiejeMayor * (1 - bet(excentricidad, 2));
-        terminoC = coefC / 4 * semiejeMayor * (1 - bet(excentricidad, 2));
-        terminoD = coefD / 6 * semiejeMayor * (1 - bet(excentricidad, 2));
+        coefA = 1 + 0.75 * PowerDouble(excentricidad, 2) + 0.703125 * PowerDouble(excentricidad, 4) + 0.68359375 * PowerDouble(excentricidad, 6);
+        coefB = 0.75 * PowerDouble(excentricidad, 2) + 0.9375 * PowerDouble(excentricidad, 4) + 1.025390625 * PowerDouble(excentricidad, 6);
+        coefC = 0.234375 * PowerDouble(excentricidad, 4) + 0.41015625 * PowerDouble(excentricidad, 6);
+        coefD = 0.068359375 * PowerDouble(excentricidad, 6);
+        terminoA = coefA * semiejeMayor * (1 - PowerDouble(excentricidad, 2));
+        terminoB = coefB / 2 * semiejeMayor * (1 - PowerDouble(excentricidad, 2));
+        terminoC = coefC / 4 * semiejeMayor * (1 - PowerDouble(excentricidad, 2));
+        terminoD = coefD / 6 * semiejeMayor * (1 - PowerDouble(excentricidad, 2));
         arco = terminoA * (latitudGrados * (Math.Acos(0) * 2) / 180) - terminoB * Math.Sin(2 * latitudRadianes) + terminoC * Math.Sin(4 * latitudRadianes) - terminoD * Math.Sin(6 * latitudRadianes);
         double resultado = *(double*)((byte*)geo + 8) * arco;
         return resultado;

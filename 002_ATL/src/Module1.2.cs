@@ -13,20 +13,20 @@ partial class Module1
     /// meeting at both ends, at the first point, or at the second point respectively.
     /// </summary>
     [return:MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool bej(CGeometria* a, double* l1p, double* l1u, double* l2p, double* l2u, double* p, sbyte tl1i, sbyte tl2i, double precision)
+    internal unsafe static bool IntersectSegments(CGeometria* geometria, double* start1, double* end1, double* start2, double* end2, double* p, sbyte kind1, sbyte kind2, double precision)
     {
         *p = 0.0;
         *(p+1) = 0.0;
         *(p+2) = 0.0;
 
-        double ut1ap = *(l1u+1) - *(l1p+1);
+        double ut1ap = *(end1+1) - *(start1+1);
         double c;
         double d;
         double e;
         double f;
         double n;
         double t;
-        double ut2ap = *(l2u+1) - *(l2p+1);
+        double ut2ap = *(end2+1) - *(start2+1);
 
         // Both pieces count as horizontal when their y change lies strictly inside (-precision,
         // precision). A change of exactly precision does not count.
@@ -34,30 +34,30 @@ partial class Module1
         {
             // This y comparison is exact and has no tolerance. Two near-horizontal pieces whose
             // start y values differ slightly are reported as not meeting.
-            if (*(l1p+1) != *(l2p+1))
+            if (*(start1+1) != *(start2+1))
             {
                 return false;
             }
-            else if (tl1i == 4)
+            else if (kind1 == 4)
             {
-                *p = *l2u;
-                // For an unbounded first line, the point returned is l2u's x. If l2u touches an
-                // end of line 1, the point switches to l2p. y is always taken from l2p.
-                if ((*l1p + precision > *l2u && *l1p - precision < *l2u) || (*l1u + precision > *l2u && *l1u - precision < *l2u))
+                *p = *end2;
+                // For an unbounded first line, the point returned is end2's x. If end2 touches an
+                // end of line 1, the point switches to start2. y is always taken from start2.
+                if ((*start1 + precision > *end2 && *start1 - precision < *end2) || (*end1 + precision > *end2 && *end1 - precision < *end2))
                 {
-                    *p = *l2p;
+                    *p = *start2;
                 }
-                *(p + 1) = *(l2p + 1);
+                *(p + 1) = *(start2 + 1);
                 return true;
             }
-            else if (tl2i == 4)
+            else if (kind2 == 4)
             {
-                *p = *l1u;
-                if ((*l2p + precision > *l1u && *l2p - precision < *l1u) || (*l2u + precision > *l1u && *l2u - precision < *l1u))
+                *p = *end1;
+                if ((*start2 + precision > *end1 && *start2 - precision < *end1) || (*end2 + precision > *end1 && *end2 - precision < *end1))
                 {
-                    *p = *l1p;
+                    *p = *start1;
                 }
-                *(p + 1) = *(l2p + 1);
+                *(p + 1) = *(start2 + 1);
                 return true;
             }
             else
@@ -65,241 +65,241 @@ partial class Module1
                 // In the collinear horizontal case, the code branches on the direction of each
                 // piece. That decides which endpoints face each other, so each touch test below
                 // pairs the endpoints appropriately.
-                if (*l1u > *l1p)
+                if (*end1 > *start1)
                 {
-                    if (*l2p < *l2u)
+                    if (*start2 < *end2)
                     {
                         // Endpoint touches within tolerance are checked before any containment
                         // test. This way a meeting at an open end is rejected by its flag instead
                         // of being accepted by the containment fallback below.
-                        if (*l2p + precision > *l1p && *l2p - precision < *l1p)
+                        if (*start2 + precision > *start1 && *start2 - precision < *start1)
                         {
-                            *p = *l2p;
-                            *(p + 1) = *(l2p + 1);
+                            *p = *start2;
+                            *(p + 1) = *(start2 + 1);
                             return true;
                         }
-                        else if (*l2u + precision > *l1p && *l2u - precision < *l1p)
+                        else if (*end2 + precision > *start1 && *end2 - precision < *start1)
                         {
                             // Here the end of line 2 touches the start of line 1. The meeting is
                             // rejected when line 1 is open at its start (flag 0 or 2) or line 2 is
                             // open at its end (flag 0 or 3).
-                            if (tl1i == 0 || tl1i == 2 || tl2i == 0 || tl2i == 3)
+                            if (kind1 == 0 || kind1 == 2 || kind2 == 0 || kind2 == 3)
                             {
                                 return false;
                             }
                             else
                             {
-                                *p = *l2u;
-                                *(p + 1) = *(l2u + 1);
+                                *p = *end2;
+                                *(p + 1) = *(end2 + 1);
                                 return true;
                             }
                         }
-                        else if (*l2p + precision > *l1u && *l2p - precision < *l1u)
+                        else if (*start2 + precision > *end1 && *start2 - precision < *end1)
                         {
-                            if (tl1i == 0 || tl1i == 3 || tl2i == 0 || tl2i == 2)
+                            if (kind1 == 0 || kind1 == 3 || kind2 == 0 || kind2 == 2)
                             {
                                 return false;
                             }
                             else
                             {
-                                *p = *l2p;
-                                *(p + 1) = *(l2p + 1);
+                                *p = *start2;
+                                *(p + 1) = *(start2 + 1);
                                 return true;
                             }
                         }
-                        else if (*l2u + precision > *l1u && *l2u - precision < *l1u)
+                        else if (*end2 + precision > *end1 && *end2 - precision < *end1)
                         {
-                            *p = *l2u;
-                            *(p + 1) = *(l2u + 1);
+                            *p = *end2;
+                            *(p + 1) = *(end2 + 1);
                             return true;
                         }
                     }
                     else
                     {
-                        if (*l2u + precision > *l1p && *l2u - precision < *l1p)
+                        if (*end2 + precision > *start1 && *end2 - precision < *start1)
                         {
-                            *p = *l2u;
-                            *(p + 1) = *(l2u + 1);
+                            *p = *end2;
+                            *(p + 1) = *(end2 + 1);
                             return true;
                         }
-                        else if (*l2p + precision > *l1p && *l2p - precision < *l1p)
+                        else if (*start2 + precision > *start1 && *start2 - precision < *start1)
                         {
-                            if (tl1i == 0 || tl1i == 2 || tl2i == 0 || tl2i == 2)
+                            if (kind1 == 0 || kind1 == 2 || kind2 == 0 || kind2 == 2)
                             {
                                 return false;
                             }
                             else
                             {
-                                *p = *l2p;
-                                *(p + 1) = *(l2p + 1);
+                                *p = *start2;
+                                *(p + 1) = *(start2 + 1);
                                 return true;
                             }
                         }
-                        else if (*l2u + precision > *l1u && *l2u - precision < *l1u)
+                        else if (*end2 + precision > *end1 && *end2 - precision < *end1)
                         {
-                            if (tl1i == 0 || tl1i == 3 || tl2i == 0 || tl2i == 3)
+                            if (kind1 == 0 || kind1 == 3 || kind2 == 0 || kind2 == 3)
                             {
                                 return false;
                             }
                             else
                             {
-                                *p = *l2u;
-                                *(p + 1) = *(l2u + 1);
+                                *p = *end2;
+                                *(p + 1) = *(end2 + 1);
                                 return true;
                             }
                         }
-                        else if (*l2p + precision > *l1u && *l2p - precision < *l1u)
+                        else if (*start2 + precision > *end1 && *start2 - precision < *end1)
                         {
-                            *p = *l2p;
-                            *(p + 1) = *(l2p + 1);
+                            *p = *start2;
+                            *(p + 1) = *(start2 + 1);
                             return true;
                         }
                     }
                     // This fallback uses exact comparisons with no tolerance. It returns the first
-                    // endpoint of line 2 that lies inside line 1, or else l1p when line 2 covers
-                    // l1p.
-                    if (*l2p >= *l1p && *l2p <= *l1u)
+                    // endpoint of line 2 that lies inside line 1, or else start1 when line 2 covers
+                    // start1.
+                    if (*start2 >= *start1 && *start2 <= *end1)
                     {
-                        *p = *l2p;
-                        *(p + 1) = *(l2p + 1);
+                        *p = *start2;
+                        *(p + 1) = *(start2 + 1);
                         return true;
                     }
-                    else if (*l2u >= *l1p && *l2u <= *l1u)
+                    else if (*end2 >= *start1 && *end2 <= *end1)
                     {
-                        *p = *l2u;
-                        *(p + 1) = *(l2u + 1);
+                        *p = *end2;
+                        *(p + 1) = *(end2 + 1);
                         return true;
                     }
-                    else if (*l2p < *l2u)
+                    else if (*start2 < *end2)
                     {
-                        if (*l2p <= *l1p && *l2u >= *l1p)
+                        if (*start2 <= *start1 && *end2 >= *start1)
                         {
-                            *p = *l1p;
-                            *(p + 1) = *(l1p + 1);
+                            *p = *start1;
+                            *(p + 1) = *(start1 + 1);
                             return true;
                         }
                     }
                     else
                     {
-                        if (*l2u <= *l1p && *l2p >= *l1p)
+                        if (*end2 <= *start1 && *start2 >= *start1)
                         {
-                            *p = *l1p;
-                            *(p + 1) = *(l1p + 1);
+                            *p = *start1;
+                            *(p + 1) = *(start1 + 1);
                             return true;
                         }
                     }
                 }
                 else
                 {
-                    if (*l2p < *l2u)
+                    if (*start2 < *end2)
                     {
-                        if (*l2p + precision > *l1u && *l2p - precision < *l1u)
+                        if (*start2 + precision > *end1 && *start2 - precision < *end1)
                         {
-                            *p = *l2p;
-                            *(p + 1) = *(l2p + 1);
+                            *p = *start2;
+                            *(p + 1) = *(start2 + 1);
                             return true;
                         }
-                        else if (*l2u + precision > *l1u && *l2u - precision < *l1u)
+                        else if (*end2 + precision > *end1 && *end2 - precision < *end1)
                         {
-                            if (tl1i == 0 || tl1i == 3 || tl2i == 0 || tl2i == 3)
+                            if (kind1 == 0 || kind1 == 3 || kind2 == 0 || kind2 == 3)
                             {
                                 return false;
                             }
                             else
                             {
-                                *p = *l2u;
-                                *(p + 1) = *(l2u + 1);
+                                *p = *end2;
+                                *(p + 1) = *(end2 + 1);
                                 return true;
                             }
                         }
-                        else if (*l2p + precision > *l1p && *l2p - precision < *l1p)
+                        else if (*start2 + precision > *start1 && *start2 - precision < *start1)
                         {
-                            if (tl1i == 0 || tl1i == 2 || tl2i == 0 || tl2i == 2)
+                            if (kind1 == 0 || kind1 == 2 || kind2 == 0 || kind2 == 2)
                             {
                                 return false;
                             }
                             else
                             {
-                                *p = *l2p;
-                                *(p + 1) = *(l2p + 1);
+                                *p = *start2;
+                                *(p + 1) = *(start2 + 1);
                                 return true;
                             }
                         }
-                        else if (*l2u + precision > *l1p && *l2u - precision < *l1p)
+                        else if (*end2 + precision > *start1 && *end2 - precision < *start1)
                         {
-                            *p = *l2u;
-                            *(p + 1) = *(l2u + 1);
+                            *p = *end2;
+                            *(p + 1) = *(end2 + 1);
                             return true;
                         }
                     }
                     else
                     {
-                        if (*l2u + precision > *l1u && *l2u - precision < *l1u)
+                        if (*end2 + precision > *end1 && *end2 - precision < *end1)
                         {
-                            *p = *l2u;
-                            *(p + 1) = *(l2u + 1);
+                            *p = *end2;
+                            *(p + 1) = *(end2 + 1);
                             return true;
                         }
-                        else if (*l2p + precision > *l1u && *l2p - precision < *l1u)
+                        else if (*start2 + precision > *end1 && *start2 - precision < *end1)
                         {
-                            if (tl1i == 0 || tl1i == 3 || tl2i == 0 || tl2i == 2)
+                            if (kind1 == 0 || kind1 == 3 || kind2 == 0 || kind2 == 2)
                             {
                                 return false;
                             }
                             else
                             {
-                                *p = *l2p;
-                                *(p + 1) = *(l2p + 1);
+                                *p = *start2;
+                                *(p + 1) = *(start2 + 1);
                                 return true;
                             }
                         }
-                        else if (*l2u + precision > *l1p && *l2u - precision < *l1p)
+                        else if (*end2 + precision > *start1 && *end2 - precision < *start1)
                         {
-                            if (tl1i == 0 || tl1i == 2 || tl2i == 0 || tl2i == 3)
+                            if (kind1 == 0 || kind1 == 2 || kind2 == 0 || kind2 == 3)
                             {
                                 return false;
                             }
                             else
                             {
-                                *p = *l2u;
-                                *(p + 1) = *(l2u + 1);
+                                *p = *end2;
+                                *(p + 1) = *(end2 + 1);
                                 return true;
                             }
                         }
-                        else if (*l2p + precision > *l1p && *l2p - precision < *l1p)
+                        else if (*start2 + precision > *start1 && *start2 - precision < *start1)
                         {
-                            *p = *l2p;
-                            *(p + 1) = *(l2p + 1);
+                            *p = *start2;
+                            *(p + 1) = *(start2 + 1);
                             return true;
                         }
                     }
-                    if (*l2p >= *l1u && *l2p <= *l1p)
+                    if (*start2 >= *end1 && *start2 <= *start1)
                     {
-                        *p = *l2p;
-                        *(p + 1) = *(l2p + 1);
+                        *p = *start2;
+                        *(p + 1) = *(start2 + 1);
                         return true;
                     }
-                    else if (*l2u >= *l1u && *l2u <= *l1p)
+                    else if (*end2 >= *end1 && *end2 <= *start1)
                     {
-                        *p = *l2u;
-                        *(p + 1) = *(l2u + 1);
+                        *p = *end2;
+                        *(p + 1) = *(end2 + 1);
                         return true;
                     }
-                    else if (*l2p < *l2u)
+                    else if (*start2 < *end2)
                     {
-                        if (*l2p <= *l1u && *l2u >= *l1u)
+                        if (*start2 <= *end1 && *end2 >= *end1)
                         {
-                            *p = *l1u;
-                            *(p + 1) = *(l1u + 1);
+                            *p = *end1;
+                            *(p + 1) = *(end1 + 1);
                             return true;
                         }
                     }
                     else
                     {
-                        if (*l2u <= *l1u && *l2p >= *l1u)
+                        if (*end2 <= *end1 && *start2 >= *end1)
                         {
-                            *p = *l1u;
-                            *(p + 1) = *(l1u + 1);
+                            *p = *end1;
+                            *(p + 1) = *(end1 + 1);
                             return true;
                         }
                     }
@@ -314,36 +314,36 @@ partial class Module1
         {
             // c and n are the negated x changes. They also serve as the y coefficients in the line
             // equations below.
-            c = -(*l1u - *l1p);
-            n = -(*l2u - *l2p);
+            c = -(*end1 - *start1);
+            n = -(*end2 - *start2);
 
             // Both pieces count as vertical when their x change lies strictly within precision.
             // The x comparison below is exact, just as the y comparison is in the horizontal case.
             if (c - precision < 0 && c + precision > 0 && n - precision < 0 && n + precision > 0)
             {
-                if (*l1p != *l2p)
+                if (*start1 != *start2)
                 {
                     return false;
                 }
-                else if (tl1i == 4)
+                else if (kind1 == 4)
                 {
-                    *p = *l2p;
-                    *(p + 1) = *(l2u + 1);
-                    // For an unbounded first line, y is taken from l2u. It switches to l2p's y
-                    // when l2u touches an end of line 1. x always comes from l2p.
-                    if ((*(l1p + 1) + precision > *(l2u + 1) && *(l1p + 1) - precision < *(l2u + 1)) || (*(l1u + 1) + precision > *(l2u + 1) && *(l1u + 1) - precision < *(l2u + 1)))
+                    *p = *start2;
+                    *(p + 1) = *(end2 + 1);
+                    // For an unbounded first line, y is taken from end2. It switches to start2's y
+                    // when end2 touches an end of line 1. x always comes from start2.
+                    if ((*(start1 + 1) + precision > *(end2 + 1) && *(start1 + 1) - precision < *(end2 + 1)) || (*(end1 + 1) + precision > *(end2 + 1) && *(end1 + 1) - precision < *(end2 + 1)))
                     {
-                        *(p + 1) = *(l2p + 1);
+                        *(p + 1) = *(start2 + 1);
                     }
                     return true;
                 }
-                else if (tl2i == 4)
+                else if (kind2 == 4)
                 {
-                    *p = *l2p;
-                    *(p + 1) = *(l1u + 1);
-                    if ((*(l2p + 1) + precision > *(l1u + 1) && *(l2p + 1) - precision < *(l1u + 1)) || (*(l2u + 1) + precision > *(l1u + 1) && *(l2u + 1) - precision < *(l1u + 1)))
+                    *p = *start2;
+                    *(p + 1) = *(end1 + 1);
+                    if ((*(start2 + 1) + precision > *(end1 + 1) && *(start2 + 1) - precision < *(end1 + 1)) || (*(end2 + 1) + precision > *(end1 + 1) && *(end2 + 1) - precision < *(end1 + 1)))
                     {
-                        *(p + 1) = *(l1p + 1);
+                        *(p + 1) = *(start1 + 1);
                     }
                     return true;
                 }
@@ -351,234 +351,234 @@ partial class Module1
                 {
                     // This block mirrors the horizontal block on y, including the same flag pairs
                     // for each kind of endpoint touch.
-                    if (*(l1u + 1) > *(l1p + 1))
+                    if (*(end1 + 1) > *(start1 + 1))
                     {
-                        if (*(l2p + 1) < *(l2u + 1))
+                        if (*(start2 + 1) < *(end2 + 1))
                         {
-                            if (*(l2p + 1) + precision > *(l1p + 1) && *(l2p + 1) - precision < *(l1p + 1))
+                            if (*(start2 + 1) + precision > *(start1 + 1) && *(start2 + 1) - precision < *(start1 + 1))
                             {
-                                *p = *l2p;
-                                *(p + 1) = *(l2p + 1);
+                                *p = *start2;
+                                *(p + 1) = *(start2 + 1);
                                 return true;
                             }
-                            else if (*(l2u + 1) + precision > *(l1p + 1) && *(l2u + 1) - precision < *(l1p + 1))
+                            else if (*(end2 + 1) + precision > *(start1 + 1) && *(end2 + 1) - precision < *(start1 + 1))
                             {
-                                if (tl1i == 0 || tl1i == 2 || tl2i == 0 || tl2i == 3)
+                                if (kind1 == 0 || kind1 == 2 || kind2 == 0 || kind2 == 3)
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    *p = *l2u;
-                                    *(p + 1) = *(l2u + 1);
+                                    *p = *end2;
+                                    *(p + 1) = *(end2 + 1);
                                     return true;
                                 }
                             }
-                            else if (*(l2p + 1) + precision > *(l1u + 1) && *(l2p + 1) - precision < *(l1u + 1))
+                            else if (*(start2 + 1) + precision > *(end1 + 1) && *(start2 + 1) - precision < *(end1 + 1))
                             {
-                                if (tl1i == 0 || tl1i == 3 || tl2i == 0 || tl2i == 2)
+                                if (kind1 == 0 || kind1 == 3 || kind2 == 0 || kind2 == 2)
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    *p = *l2p;
-                                    *(p + 1) = *(l2p + 1);
+                                    *p = *start2;
+                                    *(p + 1) = *(start2 + 1);
                                     return true;
                                 }
                             }
-                            else if (*(l2u + 1) + precision > *(l1u + 1) && *(l2u + 1) - precision < *(l1u + 1))
+                            else if (*(end2 + 1) + precision > *(end1 + 1) && *(end2 + 1) - precision < *(end1 + 1))
                             {
-                                *p = *l2u;
-                                *(p + 1) = *(l2u + 1);
+                                *p = *end2;
+                                *(p + 1) = *(end2 + 1);
                                 return true;
                             }
                         }
                         else
                         {
-                            if (*(l2u + 1) + precision > *(l1p + 1) && *(l2u + 1) - precision < *(l1p + 1))
+                            if (*(end2 + 1) + precision > *(start1 + 1) && *(end2 + 1) - precision < *(start1 + 1))
                             {
-                                *p = *l2u;
-                                *(p + 1) = *(l2u + 1);
+                                *p = *end2;
+                                *(p + 1) = *(end2 + 1);
                                 return true;
                             }
-                            else if (*(l2p + 1) + precision > *(l1p + 1) && *(l2p + 1) - precision < *(l1p + 1))
+                            else if (*(start2 + 1) + precision > *(start1 + 1) && *(start2 + 1) - precision < *(start1 + 1))
                             {
-                                if (tl1i == 0 || tl1i == 2 || tl2i == 0 || tl2i == 2)
+                                if (kind1 == 0 || kind1 == 2 || kind2 == 0 || kind2 == 2)
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    *p = *l2p;
-                                    *(p + 1) = *(l2p + 1);
+                                    *p = *start2;
+                                    *(p + 1) = *(start2 + 1);
                                     return true;
                                 }
                             }
-                            else if (*(l2u + 1) + precision > *(l1u + 1) && *(l2u + 1) - precision < *(l1u + 1))
+                            else if (*(end2 + 1) + precision > *(end1 + 1) && *(end2 + 1) - precision < *(end1 + 1))
                             {
-                                if (tl1i == 0 || tl1i == 3 || tl2i == 0 || tl2i == 3)
+                                if (kind1 == 0 || kind1 == 3 || kind2 == 0 || kind2 == 3)
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    *p = *l2u;
-                                    *(p + 1) = *(l2u + 1);
+                                    *p = *end2;
+                                    *(p + 1) = *(end2 + 1);
                                     return true;
                                 }
                             }
-                            else if (*(l2p + 1) + precision > *(l1u + 1) && *(l2p + 1) - precision < *(l1u + 1))
+                            else if (*(start2 + 1) + precision > *(end1 + 1) && *(start2 + 1) - precision < *(end1 + 1))
                             {
-                                *p = *l2p;
-                                *(p + 1) = *(l2p + 1);
+                                *p = *start2;
+                                *(p + 1) = *(start2 + 1);
                                 return true;
                             }
                         }
                         // This is the exact-comparison containment fallback on y, used once no
                         // endpoint touch has matched.
-                        if (*(l2p + 1) >= *(l1p + 1) && *(l2p + 1) <= *(l1u + 1))
+                        if (*(start2 + 1) >= *(start1 + 1) && *(start2 + 1) <= *(end1 + 1))
                         {
-                            *p = *l2p;
-                            *(p + 1) = *(l2p + 1);
+                            *p = *start2;
+                            *(p + 1) = *(start2 + 1);
                             return true;
                         }
-                        else if (*(l2u + 1) >= *(l1p + 1) && *(l2u + 1) <= *(l1u + 1))
+                        else if (*(end2 + 1) >= *(start1 + 1) && *(end2 + 1) <= *(end1 + 1))
                         {
-                            *p = *l2u;
-                            *(p + 1) = *(l2u + 1);
+                            *p = *end2;
+                            *(p + 1) = *(end2 + 1);
                             return true;
                         }
-                        else if (*(l2p + 1) < *(l2u + 1))
+                        else if (*(start2 + 1) < *(end2 + 1))
                         {
-                            if (*(l2p + 1) <= *(l1p + 1) && *(l2u + 1) >= *(l1p + 1))
+                            if (*(start2 + 1) <= *(start1 + 1) && *(end2 + 1) >= *(start1 + 1))
                             {
-                                *p = *l1p;
-                                *(p + 1) = *(l1p + 1);
+                                *p = *start1;
+                                *(p + 1) = *(start1 + 1);
                                 return true;
                             }
                         }
                         else
                         {
-                            if (*(l2u + 1) <= *(l1p + 1) && *(l2p + 1) >= *(l1p + 1))
+                            if (*(end2 + 1) <= *(start1 + 1) && *(start2 + 1) >= *(start1 + 1))
                             {
-                                *p = *l1p;
-                                *(p + 1) = *(l1p + 1);
+                                *p = *start1;
+                                *(p + 1) = *(start1 + 1);
                                 return true;
                             }
                         }
                     }
                     else
                     {
-                        if (*(l2p + 1) < *(l2u + 1))
+                        if (*(start2 + 1) < *(end2 + 1))
                         {
-                            if (*(l2p + 1) + precision > *(l1u + 1) && *(l2p + 1) - precision < *(l1u + 1))
+                            if (*(start2 + 1) + precision > *(end1 + 1) && *(start2 + 1) - precision < *(end1 + 1))
                             {
-                                *p = *l2p;
-                                *(p + 1) = *(l2p + 1);
+                                *p = *start2;
+                                *(p + 1) = *(start2 + 1);
                                 return true;
                             }
-                            else if (*(l2u + 1) + precision > *(l1u + 1) && *(l2u + 1) - precision < *(l1u + 1))
+                            else if (*(end2 + 1) + precision > *(end1 + 1) && *(end2 + 1) - precision < *(end1 + 1))
                             {
-                                if (tl1i == 0 || tl1i == 3 || tl2i == 0 || tl2i == 3)
+                                if (kind1 == 0 || kind1 == 3 || kind2 == 0 || kind2 == 3)
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    *p = *l2u;
-                                    *(p + 1) = *(l2u + 1);
+                                    *p = *end2;
+                                    *(p + 1) = *(end2 + 1);
                                     return true;
                                 }
                             }
-                            else if (*(l2p + 1) + precision > *(l1p + 1) && *(l2p + 1) - precision < *(l1p + 1))
+                            else if (*(start2 + 1) + precision > *(start1 + 1) && *(start2 + 1) - precision < *(start1 + 1))
                             {
-                                if (tl1i == 0 || tl1i == 2 || tl2i == 0 || tl2i == 2)
+                                if (kind1 == 0 || kind1 == 2 || kind2 == 0 || kind2 == 2)
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    *p = *l2p;
-                                    *(p + 1) = *(l2p + 1);
+                                    *p = *start2;
+                                    *(p + 1) = *(start2 + 1);
                                     return true;
                                 }
                             }
-                            else if (*(l2u + 1) + precision > *(l1p + 1) && *(l2u + 1) - precision < *(l1p + 1))
+                            else if (*(end2 + 1) + precision > *(start1 + 1) && *(end2 + 1) - precision < *(start1 + 1))
                             {
-                                *p = *l2u;
-                                *(p + 1) = *(l2u + 1);
+                                *p = *end2;
+                                *(p + 1) = *(end2 + 1);
                                 return true;
                             }
                         }
                         else
                         {
-                            if (*(l2u + 1) + precision > *(l1u + 1) && *(l2u + 1) - precision < *(l1u + 1))
+                            if (*(end2 + 1) + precision > *(end1 + 1) && *(end2 + 1) - precision < *(end1 + 1))
                             {
-                                *p = *l2u;
-                                *(p + 1) = *(l2u + 1);
+                                *p = *end2;
+                                *(p + 1) = *(end2 + 1);
                                 return true;
                             }
-                            else if (*(l2p + 1) + precision > *(l1u + 1) && *(l2p + 1) - precision < *(l1u + 1))
+                            else if (*(start2 + 1) + precision > *(end1 + 1) && *(start2 + 1) - precision < *(end1 + 1))
                             {
-                                if (tl1i == 0 || tl1i == 3 || tl2i == 0 || tl2i == 2)
+                                if (kind1 == 0 || kind1 == 3 || kind2 == 0 || kind2 == 2)
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    *p = *l2p;
-                                    *(p + 1) = *(l2p + 1);
+                                    *p = *start2;
+                                    *(p + 1) = *(start2 + 1);
                                     return true;
                                 }
                             }
-                            else if (*(l2u + 1) + precision > *(l1p + 1) && *(l2u + 1) - precision < *(l1p + 1))
+                            else if (*(end2 + 1) + precision > *(start1 + 1) && *(end2 + 1) - precision < *(start1 + 1))
                             {
-                                if (tl1i == 0 || tl1i == 2 || tl2i == 0 || tl2i == 3)
+                                if (kind1 == 0 || kind1 == 2 || kind2 == 0 || kind2 == 3)
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    *p = *l2u;
-                                    *(p + 1) = *(l2u + 1);
+                                    *p = *end2;
+                                    *(p + 1) = *(end2 + 1);
                                     return true;
                                 }
                             }
-                            else if (*(l2p + 1) + precision > *(l1p + 1) && *(l2p + 1) - precision < *(l1p + 1))
+                            else if (*(start2 + 1) + precision > *(start1 + 1) && *(start2 + 1) - precision < *(start1 + 1))
                             {
-                                *p = *l2p;
-                                *(p + 1) = *(l2p + 1);
+                                *p = *start2;
+                                *(p + 1) = *(start2 + 1);
                                 return true;
                             }
                         }
-                        if (*(l2p + 1) >= *(l1u + 1) && *(l2p + 1) <= *(l1p + 1))
+                        if (*(start2 + 1) >= *(end1 + 1) && *(start2 + 1) <= *(start1 + 1))
                         {
-                            *p = *l2p;
-                            *(p + 1) = *(l2p + 1);
+                            *p = *start2;
+                            *(p + 1) = *(start2 + 1);
                             return true;
                         }
-                        else if (*(l2u + 1) >= *(l1u + 1) && *(l2u + 1) <= *(l1p + 1))
+                        else if (*(end2 + 1) >= *(end1 + 1) && *(end2 + 1) <= *(start1 + 1))
                         {
-                            *p = *l2u;
-                            *(p + 1) = *(l2u + 1);
+                            *p = *end2;
+                            *(p + 1) = *(end2 + 1);
                             return true;
                         }
-                        else if (*(l2p + 1) < *(l2u + 1))
+                        else if (*(start2 + 1) < *(end2 + 1))
                         {
-                            if (*(l2p + 1) <= *(l1u + 1) && *(l2u + 1) >= *(l1u + 1))
+                            if (*(start2 + 1) <= *(end1 + 1) && *(end2 + 1) >= *(end1 + 1))
                             {
-                                *p = *l1u;
-                                *(p + 1) = *(l1u + 1);
+                                *p = *end1;
+                                *(p + 1) = *(end1 + 1);
                                 return true;
                             }
                         }
                         else
                         {
-                            if (*(l2u + 1) <= *(l1u + 1) && *(l2p + 1) >= *(l1u + 1))
+                            if (*(end2 + 1) <= *(end1 + 1) && *(start2 + 1) >= *(end1 + 1))
                             {
-                                *p = *l1u;
-                                *(p + 1) = *(l1u + 1);
+                                *p = *end1;
+                                *(p + 1) = *(end1 + 1);
                                 return true;
                             }
                         }
@@ -591,8 +591,8 @@ partial class Module1
                 // Each line is written as dy*x - dx*y = e, with e taken from the first point. With
                 // c = -dx, line 1 is ut1ap*x + c*y = e and line 2 is ut2ap*x + n*y = f. The
                 // non-parallel branch solves these two equations by Cramer's rule.
-                e = *l1p * (*(l1u + 1) - *(l1p + 1)) - *(l1p + 1) * (*l1u - *l1p);
-                f = *l2p * (*(l2u + 1) - *(l2p + 1)) - *(l2p + 1) * (*l2u - *l2p);
+                e = *start1 * (*(end1 + 1) - *(start1 + 1)) - *(start1 + 1) * (*end1 - *start1);
+                f = *start2 * (*(end2 + 1) - *(start2 + 1)) - *(start2 + 1) * (*end2 - *start2);
 
                 // d is the determinant of the two line equations. Example: line 1 runs (0,0)-(2,2)
                 // and line 2 runs (0,2)-(2,0). Then ut1ap=2, c=-2, e=0, ut2ap=-2, n=-2, f=-4 and
@@ -604,127 +604,127 @@ partial class Module1
                 // there can give very large coordinates.
                 if (d < 0.0000001 && d > -0.0000001)
                 {
-                    // bed is given the first line and the start of the second line. If its
+                    // ComputeDistanceToLine is given the first line and the start of the second line. If its
                     // absolute value is above precision, the parallel pieces are treated as not
                     // meeting. d is reused here and no longer holds the determinant.
-                    d = Math.Abs(bed(a, l1p, l1u, *l2p, *(l2p + 1)));
+                    d = Math.Abs(ComputeDistanceToLine(geometria, start1, end1, *start2, *(start2 + 1)));
                     if (d > precision)
                     {
                         return false;
                     }
-                    else if (tl1i == 4)
+                    else if (kind1 == 4)
                     {
-                        *p = *l2u;
-                        *(p + 1) = *(l2u + 1);
-                        if ((*l1p + precision > *l2u && *l1p - precision < *l2u) || 
-                            (*l1u + precision > *l2u && *l1u - precision < *l2u))
+                        *p = *end2;
+                        *(p + 1) = *(end2 + 1);
+                        if ((*start1 + precision > *end2 && *start1 - precision < *end2) || 
+                            (*end1 + precision > *end2 && *end1 - precision < *end2))
                         {
-                            *p = *l2p;
-                            *(p + 1) = *(l2p + 1);
+                            *p = *start2;
+                            *(p + 1) = *(start2 + 1);
                         }
                         return true;
                     }
-                    else if (tl2i == 4)
+                    else if (kind2 == 4)
                     {
-                        *p = *l1u;
-                        *(p + 1) = *(l1u + 1);
-                        if ((*l2p + precision > *l1u && *l2p - precision < *l1u) || 
-                            (*l2u + precision > *l1u && *l2u - precision < *l1u))
+                        *p = *end1;
+                        *(p + 1) = *(end1 + 1);
+                        if ((*start2 + precision > *end1 && *start2 - precision < *end1) || 
+                            (*end2 + precision > *end1 && *end2 - precision < *end1))
                         {
-                            *p = *l1p;
-                            *(p + 1) = *(l1p + 1);
+                            *p = *start1;
+                            *(p + 1) = *(start1 + 1);
                         }
                         return true;
                     }
 
-                    // ut1ap, f, e, n and ut2ap are overwritten here with bec results. From this
+                    // ut1ap, f, e, n and ut2ap are overwritten here with distance results. From this
                     // point on they no longer hold line coefficients.
-                    ut1ap = bec(a, l1p, l2p);
-                    f = bec(a, l1u, l2p);
-                    e = bec(a, l1p, l1u);
+                    ut1ap = ComputeDistance(geometria, start1, start2);
+                    f = ComputeDistance(geometria, end1, start2);
+                    e = ComputeDistance(geometria, start1, end1);
 
-                    n = bec(a, l1u, l2u);
-                    ut2ap = bec(a, l2p, l2u);
+                    n = ComputeDistance(geometria, end1, end2);
+                    ut2ap = ComputeDistance(geometria, start2, end2);
 
 
-                    // If bec(l1p,l2p) is near zero and the other bec values fit the sums e and
-                    // e+ut2ap within precision, the pieces touch end to end at l1p and l2p. As in
+                    // If distance(start1,start2) is near zero and the other distance values fit the sums e and
+                    // e+ut2ap within precision, the pieces touch end to end at start1 and start2. As in
                     // the horizontal and vertical branches, the touch is rejected when a flag
-                    // marks either end open; otherwise l2p is returned below.
+                    // marks either end open; otherwise start2 is returned below.
                     if (((ut1ap < precision && ut1ap > -precision &&
                         f < e + precision &&
                         f > e - precision && n < e + ut2ap + precision && n > e + ut2ap - precision)) &&
-                        (tl1i == 0 || tl1i == 2 || tl2i == 0 || tl2i == 2))
+                        (kind1 == 0 || kind1 == 2 || kind2 == 0 || kind2 == 2))
                     {
                         return false;
                     }
                     else
                     {
-                        n = bec(a, l1p, l2u);
+                        n = ComputeDistance(geometria, start1, end2);
 
-                        // This is the same rejection test with the roles of l1p and l1u swapped. n
-                        // is recomputed from l2u first, so the test pairs l1p with l2u.
+                        // This is the same rejection test with the roles of start1 and end1 swapped. n
+                        // is recomputed from end2 first, so the test pairs start1 with end2.
                         if ((f < precision && f > -precision &&
                             ut1ap < e + precision &&
                             ut1ap > e - precision && n < e + ut2ap + precision && n > e + ut2ap - precision) &&
-                            (tl1i == 0 || tl1i == 3 || tl2i == 0 || tl2i == 2))
+                            (kind1 == 0 || kind1 == 3 || kind2 == 0 || kind2 == 2))
                         {
                             return false;
                         }
                         else
                         {
-                            // l2p is returned only when the two bec values from it to each end of
+                            // start2 is returned only when the two distance values from it to each end of
                             // line 1 add up to e within precision.
                             if ((ut1ap + f < e + precision && ut1ap + f > e - precision))
                             {
-                                *p = *l2p;
-                                *(p + 1) = *(l2p + 1);
+                                *p = *start2;
+                                *(p + 1) = *(start2 + 1);
                                 return true;
                             }
                             else
                             {
-                                // The same three tests are repeated with l2u in place of l2p. All
+                                // The same three tests are repeated with end2 in place of start2. All
                                 // five values are recomputed because the earlier tests overwrote
                                 // them.
-                                ut1ap = bec(a, l1p, l2u);
-                                f = bec(a, l1u, l2u);
-                                n = bec(a, l1u, l2p);
-                                ut2ap = bec(a, l2p, l2u);
+                                ut1ap = ComputeDistance(geometria, start1, end2);
+                                f = ComputeDistance(geometria, end1, end2);
+                                n = ComputeDistance(geometria, end1, start2);
+                                ut2ap = ComputeDistance(geometria, start2, end2);
 
                                 if ((ut1ap < precision && ut1ap > -precision &&
                                             f < e + precision &&
                                             f > e - precision && n < e + ut2ap + precision && n > e + ut2ap - precision) &&
-                                            (tl1i == 0 || tl1i == 2 || tl2i == 0 || tl2i == 3))
+                                            (kind1 == 0 || kind1 == 2 || kind2 == 0 || kind2 == 3))
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    n = bec(a, l1p, l2p);
+                                    n = ComputeDistance(geometria, start1, start2);
 
                                     if ((f < precision && f > -precision &&
                                             ut1ap < e + precision &&
                                             ut1ap > e - precision && n < e + ut2ap + precision && n > e + ut2ap - precision) &&
-                                            (tl1i == 0 || tl1i == 3 || tl2i == 0 || tl2i == 3))
+                                            (kind1 == 0 || kind1 == 3 || kind2 == 0 || kind2 == 3))
                                     {
                                         return false;
                                     }
                                     else
                                     {
-                                        // l2u is returned when its two bec values to line 1 add up
-                                        // to e. With neither end of line 2 on line 1, l1p is
+                                        // end2 is returned when its two distance values to line 1 add up
+                                        // to e. With neither end of line 2 on line 1, start1 is
                                         // returned when line 2 covers it (n + ut1ap = ut2ap);
                                         // otherwise the parallel pieces share no point.
                                         if ((ut1ap + f < e + precision && ut1ap + f > e - precision))
                                         {
-                                            *p = *l2u;
-                                            *(p + 1) = *(l2u + 1);
+                                            *p = *end2;
+                                            *(p + 1) = *(end2 + 1);
                                             return true;
                                         }
                                         else if (n + ut1ap < ut2ap + precision && n + ut1ap > ut2ap - precision)
                                         {
-                                            *p = *l1p;
-                                            *(p + 1) = *(l1p + 1);
+                                            *p = *start1;
+                                            *(p + 1) = *(start1 + 1);
                                             return true;
                                         }
                                         else
@@ -747,47 +747,47 @@ partial class Module1
                     // Each of the four endpoint tests rejects the crossing only when it falls on
                     // an end that the matching flag marks as open. Flag 4, and any flag other than
                     // 0, 2 and 3, accepts it.
-                    if ((*p + precision > *l1p && *p - precision < *l1p &&
-                            *(p + 1) + precision > *(l1p + 1) && *(p + 1) - precision < *(l1p + 1)))
+                    if ((*p + precision > *start1 && *p - precision < *start1 &&
+                            *(p + 1) + precision > *(start1 + 1) && *(p + 1) - precision < *(start1 + 1)))
                     {
-                        if (tl1i == 0 || tl1i == 2)
+                        if (kind1 == 0 || kind1 == 2)
                         {
                             return false;
                         }
                     }
-                    if ((*p + precision > *l1u && *p - precision < *l1u &&
-                            *(p + 1) + precision > *(l1u + 1) && *(p + 1) - precision < *(l1u + 1)))
+                    if ((*p + precision > *end1 && *p - precision < *end1 &&
+                            *(p + 1) + precision > *(end1 + 1) && *(p + 1) - precision < *(end1 + 1)))
                     {
-                        if (tl1i == 0 || tl1i == 3)
+                        if (kind1 == 0 || kind1 == 3)
                         {
                             return false;
                         }
                     }
-                    if ((*p + precision > *l2p && *p - precision < *l2p &&
-                            *(p + 1) + precision > *(l2p + 1) && *(p + 1) - precision < *(l2p + 1)))
+                    if ((*p + precision > *start2 && *p - precision < *start2 &&
+                            *(p + 1) + precision > *(start2 + 1) && *(p + 1) - precision < *(start2 + 1)))
                     {
-                        if (tl2i == 0 || tl2i == 2)
+                        if (kind2 == 0 || kind2 == 2)
                         {
                             return false;
                         }
                     }
-                    if ((*p + precision > *l2u && *p - precision < *l2u &&
-                            *(p + 1) + precision > *(l2u + 1) && *(p + 1) - precision < *(l2u + 1)))
+                    if ((*p + precision > *end2 && *p - precision < *end2 &&
+                            *(p + 1) + precision > *(end2 + 1) && *(p + 1) - precision < *(end2 + 1)))
                     {
-                        if (tl2i == 0 || tl2i == 3)
+                        if (kind2 == 0 || kind2 == 3)
                         {
                             return false;
                         }
                     }
 
                     // An unbounded line skips the range check. A bounded piece rejects the
-                    // crossing when either bec value from an end to p exceeds e by more than
+                    // crossing when either distance value from an end to p exceeds e by more than
                     // precision, or when the two values together exceed e by more than precision.
-                    if (tl1i != 4)
+                    if (kind1 != 4)
                     {
-                        e = bec(a, l1p, l1u);
-                        ut1ap = bec(a, l1p, p);
-                        ut2ap = bec(a, l1u, p);
+                        e = ComputeDistance(geometria, start1, end1);
+                        ut1ap = ComputeDistance(geometria, start1, p);
+                        ut2ap = ComputeDistance(geometria, end1, p);
                         if (ut1ap > e || ut2ap > e)
                         {
                             if (ut1ap > e && ut1ap > e + precision)
@@ -808,12 +808,12 @@ partial class Module1
                         }
                     }
 
-                    // This is the same range check for line 2, using n, t and f as its bec values.
-                    if (tl2i != 4)
+                    // This is the same range check for line 2, using n, t and f as its distance values.
+                    if (kind2 != 4)
                     {
-                        n = bec(a, l2p, l2u);
-                        t = bec(a, l2p, p);
-                        f = bec(a, l2u, p);
+                        n = ComputeDistance(geometria, start2, end2);
+                        t = ComputeDistance(geometria, start2, p);
+                        f = ComputeDistance(geometria, end2, p);
 
                         if (t > n || f > n)
                         {

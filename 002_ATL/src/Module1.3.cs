@@ -6,10 +6,10 @@ internal partial class Module1
     /// <summary>
     /// Intersects the line through p1,p2 with the circle at centro and returns how many solutions
     /// were kept (0, 1 or 2). Both sol1 and sol2 are zeroed first, so unused slots read as the
-    /// origin. When recta is false the line is treated as the segment p1-p2. In that case v1 of 2
-    /// or 0 discards a hit on p1, and v1 of 3 or 0 discards a hit on p2.
+    /// origin. When recta is false the line is treated as the segment p1-p2. In that case kind of 2
+    /// or 0 discards a hit on p1, and kind of 3 or 0 discards a hit on p2.
     /// </summary>
-    internal static unsafe sbyte bek(CGeometria* geometria, double* p1, double* p2, double radio, double* centro, double* sol1, double* sol2, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool recta, sbyte v1)
+    internal static unsafe sbyte IntersectLineCircle(CGeometria* geometria, double* p1, double* p2, double radio, double* centro, double* sol1, double* sol2, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool recta, sbyte kind)
     {
         *(double*)((nint)(sol1) + 16) = 0.0;
         *(double*)((nint)(sol1) + 8) = 0.0;
@@ -20,53 +20,53 @@ internal partial class Module1
         // r is the Y difference between the two points. s and t below complete the line as r*x +
         // s*y + t = 0. For p1=(0,0), p2=(10,10) this gives r=10, s=-10, t=0.
         var r = (*(double*)((nint)(p2) + 8) - *(double*)((nint)(p1) + 8));
-        double num, num2;
-        sbyte cant, cant2, r10;
-        double tmp, tmp2;
+        double y2, y1;
+        sbyte count1, count2, count;
+        double x2, x1;
         var s = (*(p1) - *(p2));
         var t = (((-*(p1)) * r) + (*(double*)((nint)(p1) + 8) * (*(p2) - *(p1))));
-        double r30, lado = default(double), xtmp = default(double);
+        double discriminant, lado = default(double), midY = default(double);
         // Near-horizontal lines (Y difference under 0.001) are treated as exactly horizontal at
         // the mid Y. Without this, the later division by r would blow up.
         if (System.Math.Abs(r) < 0.001)
         {
             r = 0.0;
-            xtmp = *(double*)((nint)(p1) + 8) + ((*(double*)((nint)(p2) + 8) - *(double*)((nint)(p1) + 8)) / 2);
+            midY = *(double*)((nint)(p1) + 8) + ((*(double*)((nint)(p2) + 8) - *(double*)((nint)(p1) + 8)) / 2);
         }
-        // Circle written as x^2 + y^2 + x40*x + x50*y + r36 = 0, so x40 = -2*cx, x50 = -2*cy and
-        // r36 = cx^2 + cy^2 - radio^2.
-        var x40 = -2.0 * *(centro);
-        double tmp4, tmp5, ytmp, yytmp, r36;
-        var x50 = -2.0 * *(double*)((nint)(centro) + 8);
-        r36 = (*(centro) * *(centro)) + (*(double*)((nint)(centro) + 8) * *(double*)((nint)(centro) + 8)) - (radio * radio);
+        // Circle written as x^2 + y^2 + coefD*x + coefE*y + coefF = 0, so coefD = -2*cx, coefE = -2*cy and
+        // coefF = cx^2 + cy^2 - radio^2.
+        var coefD = -2.0 * *(centro);
+        double quadB, quadA, distP2, distP1, coefF;
+        var coefE = -2.0 * *(double*)((nint)(centro) + 8);
+        coefF = (*(centro) * *(centro)) + (*(double*)((nint)(centro) + 8) * *(double*)((nint)(centro) + 8)) - (radio * radio);
         // Coincident endpoints define no line, so no intersection is reported.
         if (r == 0.0 && s == 0.0)
         {
-            r10 = 0;
+            count = 0;
         }
         else
         {
             if (r == 0.0)
             {
-                // With y fixed at xtmp, the circle becomes a quadratic in x with coefficients 1,
-                // x40 and r36 + xtmp^2 + x50*xtmp.
-                tmp5 = 1.0;
-                tmp4 = x40;
-                r36 = xtmp * xtmp + x50 * xtmp + r36;
+                // With y fixed at midY, the circle becomes a quadratic in x with coefficients 1,
+                // coefD and coefF + midY^2 + coefE*midY.
+                quadA = 1.0;
+                quadB = coefD;
+                coefF = midY * midY + coefE * midY + coefF;
             }
             else
             {
                 // Substituting x = -(s*y + t)/r into the circle and multiplying by r^2 gives a
                 // quadratic in y with these coefficients.
-                tmp5 = s * s + r * r;
-                tmp4 = 2.0 * s * t - r * x40 * s + x50 * r * r;
-                r36 = t * t - x40 * t * r + r * r * r36;
+                quadA = s * s + r * r;
+                quadB = 2.0 * s * t - r * coefD * s + coefE * r * r;
+                coefF = t * t - coefD * t * r + r * r * coefF;
             }
             // Discriminant of the quadratic. A negative value means the line misses the circle.
-            r30 = tmp4 * tmp4 - 4.0 * tmp5 * r36;
-            if (r30 < 0)
+            discriminant = quadB * quadB - 4.0 * quadA * coefF;
+            if (discriminant < 0)
             {
-                r10 = 0;
+                count = 0;
             }
             else
             {
@@ -74,46 +74,46 @@ internal partial class Module1
                 // the root is the Y and X is recovered from the line equation.
                 if (r == 0.0)
                 {
-                    num2 = xtmp;
+                    y1 = midY;
                 }
                 else
                 {
-                    num2 = (-tmp4 + System.Math.Sqrt(r30)) / (2.0 * tmp5);
+                    y1 = (-quadB + System.Math.Sqrt(discriminant)) / (2.0 * quadA);
                 }
-                *(double*)((nint)(sol1) + 8) = num2;
+                *(double*)((nint)(sol1) + 8) = y1;
                 if (r == 0.0)
                 {
-                    tmp2 = (-tmp4 + System.Math.Sqrt(r30)) / (2.0 * tmp5);
+                    x1 = (-quadB + System.Math.Sqrt(discriminant)) / (2.0 * quadA);
                 }
                 else
                 {
-                    tmp2 = -(s * *(double*)((nint)(sol1) + 8) + t) / r;
+                    x1 = -(s * *(double*)((nint)(sol1) + 8) + t) / r;
                 }
-                *(sol1) = tmp2;
+                *(sol1) = x1;
                 // Rebuilds sol1 from the centre, |radio| and the bearing to the computed point.
                 // This snaps it exactly onto the circle and removes rounding drift.
-                beb(geometria, sol1, centro, System.Math.Abs(radio), bea(geometria, centro, sol1));
-                cant = 1;
+                ComputePolarPoint(geometria, sol1, centro, System.Math.Abs(radio), ComputeBearing(geometria, centro, sol1));
+                count1 = 1;
                 if (!recta)
                 {
-                    yytmp = bec(geometria, p1, sol1);
-                    ytmp = bec(geometria, p2, sol1);
+                    distP1 = ComputeDistance(geometria, p1, sol1);
+                    distP2 = ComputeDistance(geometria, p2, sol1);
                     // lado is the segment length, used for the between-endpoints test below.
-                    lado = bec(geometria, p1, p2);
-                    if (yytmp < 0.001 || ytmp < 0.001)
+                    lado = ComputeDistance(geometria, p1, p2);
+                    if (distP1 < 0.001 || distP2 < 0.001)
                     {
-                        if (v1 == 2 || v1 == 0)
+                        if (kind == 2 || kind == 0)
                         {
-                            if (yytmp < 0.001)
+                            if (distP1 < 0.001)
                             {
-                                cant = 0;
+                                count1 = 0;
                             }
                         }
-                        if (v1 == 3 || v1 == 0)
+                        if (kind == 3 || kind == 0)
                         {
-                            if (ytmp < 0.001)
+                            if (distP2 < 0.001)
                             {
-                                cant = 0;
+                                count1 = 0;
                             }
                         }
                     }
@@ -122,272 +122,272 @@ internal partial class Module1
                         // A point lies on the segment only when its distances to both ends add up
                         // to the length within 0.001. Otherwise it is on the extension and is
                         // rejected.
-                        if ((yytmp + ytmp + 0.001) > lado && (yytmp + ytmp - 0.001) < lado)
+                        if ((distP1 + distP2 + 0.001) > lado && (distP1 + distP2 - 0.001) < lado)
                         {
-                            if (v1 == 2 || v1 == 0)
+                            if (kind == 2 || kind == 0)
                             {
                                 // This inner endpoint test can never succeed here, because the
                                 // enclosing else already requires both distances to be at least
                                 // 0.001.
-                                if (yytmp < 0.001)
+                                if (distP1 < 0.001)
                                 {
-                                    cant = 0;
+                                    count1 = 0;
                                 }
                             }
-                            if (v1 == 3 || v1 == 0)
+                            if (kind == 3 || kind == 0)
                             {
-                                if (ytmp < 0.001)
+                                if (distP2 < 0.001)
                                 {
-                                    cant = 0;
+                                    count1 = 0;
                                 }
                             }
                         }
                         else
                         {
-                            cant = 0;
+                            count1 = 0;
                         }
                     }
                 }
                 // A zero discriminant means tangency. Both roots coincide, so only sol1 is
                 // counted.
-                if (r30 == 0.0)
+                if (discriminant == 0.0)
                 {
-                    if (cant != 0)
+                    if (count1 != 0)
                     {
-                        r10 = 1;
+                        count = 1;
                     }
                     else
                     {
-                        r10 = 0;
+                        count = 0;
                     }
                 }
                 else
                 {
                     if (r == 0.0)
                     {
-                        num = xtmp;
+                        y2 = midY;
                     }
                     else
                     {
-                        num = (-tmp4 - System.Math.Sqrt(r30)) / (2.0 * tmp5);
+                        y2 = (-quadB - System.Math.Sqrt(discriminant)) / (2.0 * quadA);
                     }
-                    *(double*)((nint)(sol2) + 8) = num;
+                    *(double*)((nint)(sol2) + 8) = y2;
                     if (r == 0.0)
                     {
-                        tmp = (-tmp4 - System.Math.Sqrt(r30)) / (2.0 * tmp5);
+                        x2 = (-quadB - System.Math.Sqrt(discriminant)) / (2.0 * quadA);
                     }
                     else
                     {
-                        tmp = -(s * *(double*)((nint)(sol2) + 8) + t) / r;
+                        x2 = -(s * *(double*)((nint)(sol2) + 8) + t) / r;
                     }
-                    *(sol2) = tmp;
-                    beb(geometria, sol2, centro, System.Math.Abs(radio), bea(geometria, centro, sol2));
-                    cant2 = 1;
+                    *(sol2) = x2;
+                    ComputePolarPoint(geometria, sol2, centro, System.Math.Abs(radio), ComputeBearing(geometria, centro, sol2));
+                    count2 = 1;
                     if (!recta)
                     {
                         // Repeats the segment filter for the second root, reusing lado from the
                         // first.
-                        yytmp = bec(geometria, p1, sol2);
-                        ytmp = bec(geometria, p2, sol2);
-                        if (yytmp < 0.001 || ytmp < 0.001)
+                        distP1 = ComputeDistance(geometria, p1, sol2);
+                        distP2 = ComputeDistance(geometria, p2, sol2);
+                        if (distP1 < 0.001 || distP2 < 0.001)
                         {
-                            if (v1 == 2 || v1 == 0)
+                            if (kind == 2 || kind == 0)
                             {
-                                if (yytmp < 0.001)
+                                if (distP1 < 0.001)
                                 {
-                                    cant2 = 0;
+                                    count2 = 0;
                                 }
                             }
-                            if (v1 == 3 || v1 == 0)
+                            if (kind == 3 || kind == 0)
                             {
-                                if (ytmp < 0.001)
+                                if (distP2 < 0.001)
                                 {
-                                    cant2 = 0;
+                                    count2 = 0;
                                 }
                             }
                         }
                         else
                         {
-                            if ((yytmp + ytmp + 0.001) > lado && (yytmp + ytmp - 0.001) < lado)
+                            if ((distP1 + distP2 + 0.001) > lado && (distP1 + distP2 - 0.001) < lado)
                             {
-                                if (v1 == 2 || v1 == 0)
+                                if (kind == 2 || kind == 0)
                                 {
-                                    if (yytmp < 0.001)
+                                    if (distP1 < 0.001)
                                     {
-                                        cant2 = 0;
+                                        count2 = 0;
                                     }
                                 }
-                                if (v1 == 3 || v1 == 0)
+                                if (kind == 3 || kind == 0)
                                 {
-                                    if (ytmp < 0.001)
+                                    if (distP2 < 0.001)
                                     {
-                                        cant2 = 0;
+                                        count2 = 0;
                                     }
                                 }
                             }
                             else
                             {
-                                cant2 = 0;
+                                count2 = 0;
                             }
                         }
                     }
                     // If only the second root survives, it is moved into sol1. This keeps a single
                     // result always in sol1.
-                    if (cant == 0 && cant2 == 0)
+                    if (count1 == 0 && count2 == 0)
                     {
-                        r10 = 0;
+                        count = 0;
                     }
                     else
                     {
-                        if (cant != 0 && cant2 == 0)
+                        if (count1 != 0 && count2 == 0)
                         {
-                            r10 = 1;
+                            count = 1;
                         }
                         else
                         {
-                            if (cant != 0 && cant2 != 0)
+                            if (count1 != 0 && count2 != 0)
                             {
-                                r10 = 2;
+                                count = 2;
                             }
                             else
                             {
                                 *(sol1) = *(sol2);
                                 *(double*)((nint)(sol1) + 8) = *(double*)((nint)(sol2) + 8);
                                 *(double*)((nint)(sol1) + 16) = *(double*)((nint)(sol2) + 16);
-                                r10 = 1;
+                                count = 1;
                             }
                         }
                     }
                 }
             }
         }
-        return r10;
+        return count;
     }
 
     /// <summary>
-    /// Intersects the segment p1-p2 (filtered by v2) with an arc from inicio to fin on the circle
+    /// Intersects the segment p1-p2 (filtered by segmentKind) with an arc from inicio to fin on the circle
     /// at centro. The sign of radio selects the arc's side. Returns 0, 1 or 2, with a single result
-    /// always left in sol1. v1 of 2 or 0 rejects hits at inicio, and v1 of 3 or 0 rejects hits at
+    /// always left in sol1. arcKind of 2 or 0 rejects hits at inicio, and arcKind of 3 or 0 rejects hits at
     /// fin, using a 0.001 box on each coordinate.
     /// </summary>
-    internal static unsafe sbyte bel(CGeometria* geometria, double* centro, double radio, double dato, double* inicio, double* fin, double* p1, double* p2, double* sol1, double* sol2, sbyte v1, sbyte v2)
+    internal static unsafe sbyte IntersectSegmentArc(CGeometria* geometria, double* centro, double radio, double dato, double* inicio, double* fin, double* p1, double* p2, double* sol1, double* sol2, sbyte arcKind, sbyte segmentKind)
     {
-        sbyte r
-        = bek(geometria, p1, p2, System.Math.Abs(radio), centro, sol1, sol2, false, v2);
-        double tmp5;
-        sbyte r10;
-        if (r == 0)
+        sbyte count
+        = IntersectLineCircle(geometria, p1, p2, System.Math.Abs(radio), centro, sol1, sol2, false, segmentKind);
+        double side;
+        sbyte result;
+        if (count == 0)
         {
-            r10 = 0;
+            result = 0;
         }
         else
         {
             // A second hit at a rejected arc endpoint is dropped by lowering the count to 1. sol2
             // still holds its coordinates, but callers should go by the count.
-            if (r == 2)
+            if (count == 2)
             {
-                if (v1 == 2 || v1 == 0)
+                if (arcKind == 2 || arcKind == 0)
                 {
                     if ((*sol2 + 0.001) > *inicio && (*sol2 - 0.001) < *inicio && (*(double*)((nint)(sol2) + 8) + 0.001) > *(double*)((nint)(inicio) + 8) && (*(double*)((nint)(sol2) + 8) - 0.001) < *(double*)((nint)(inicio) + 8))
                     {
-                        r = 1;
+                        count = 1;
                     }
                 }
-                if (v1 == 3 || v1 == 0)
+                if (arcKind == 3 || arcKind == 0)
                 {
                     if ((*sol2 + 0.001) > *fin && (*sol2 - 0.001) < *fin && (*(double*)((nint)(sol2) + 8) + 0.001) > *(double*)((nint)(fin) + 8) && (*(double*)((nint)(sol2) + 8) - 0.001) < *(double*)((nint)(fin) + 8))
                     {
-                        r = 1;
+                        count = 1;
                     }
                 }
             }
-            if (v1 == 2 || v1 == 0)
+            if (arcKind == 2 || arcKind == 0)
             {
                 if ((*sol1 + 0.001) > *inicio && (*sol1 - 0.001) < *inicio && (*(double*)((nint)(sol1) + 8) + 0.001) > *(double*)((nint)(inicio) + 8) && (*(double*)((nint)(sol1) + 8) - 0.001) < *(double*)((nint)(inicio) + 8))
                 {
                     // If sol1 sits on a rejected endpoint and there is no usable second hit,
                     // nothing remains. Otherwise sol2 is promoted into sol1.
-                    if (r == 1)
+                    if (count == 1)
                     {
                         return 0;
                     }
                     *sol1 = *sol2;
                     *(double*)((nint)(sol1) + 8) = *(double*)((nint)(sol2) + 8);
                     *(double*)((nint)(sol1) + 16) = *(double*)((nint)(sol2) + 16);
-                    r = 1;
+                    count = 1;
                 }
             }
-            if (v1 == 3 || v1 == 0)
+            if (arcKind == 3 || arcKind == 0)
             {
                 if ((*sol1 + 0.001) > *fin && (*sol1 - 0.001) < *fin && (*(double*)((nint)(sol1) + 8) + 0.001) > *(double*)((nint)(fin) + 8) && (*(double*)((nint)(sol1) + 8) - 0.001) < *(double*)((nint)(fin) + 8))
                 {
-                    if (r == 1)
+                    if (count == 1)
                     {
                         return 0;
                     }
                     *sol1 = *sol2;
                     *(double*)((nint)(sol1) + 8) = *(double*)((nint)(sol2) + 8);
                     *(double*)((nint)(sol1) + 16) = *(double*)((nint)(sol2) + 16);
-                    r = 1;
+                    count = 1;
                 }
             }
-            // bed gives the signed side of the chord inicio-fin that the point falls on. A point
+            // ComputeDistanceToLine gives the signed side of the chord inicio-fin that the point falls on. A point
             // on the same side as the sign of radio lies outside the arc and is dropped. Points
             // within 0.001 of the chord are kept.
-            tmp5 = bed(geometria, inicio, fin, *sol1, *(double*)((nint)(sol1) + 8));
-            if (System.Math.Abs(tmp5) > 0.001)
+            side = ComputeDistanceToLine(geometria, inicio, fin, *sol1, *(double*)((nint)(sol1) + 8));
+            if (System.Math.Abs(side) > 0.001)
             {
-                if ((radio < 0.0 && tmp5 < 0.0) || (radio > 0.0 && tmp5 > 0.0))
+                if ((radio < 0.0 && side < 0.0) || (radio > 0.0 && side > 0.0))
                 {
-                    if (r == 1)
+                    if (count == 1)
                     {
                         return 0;
                     }
                     *sol1 = *sol2;
                     *(double*)((nint)(sol1) + 8) = *(double*)((nint)(sol2) + 8);
                     *(double*)((nint)(sol1) + 16) = *(double*)((nint)(sol2) + 16);
-                    r = 1;
+                    count = 1;
                     // After promoting sol2, the new sol1 must pass the same side test or the
                     // result is empty.
-                    tmp5 = bed(geometria, inicio, fin, *sol1, *(double*)((nint)(sol1) + 8));
-                    if (System.Math.Abs(tmp5) > 0.001)
+                    side = ComputeDistanceToLine(geometria, inicio, fin, *sol1, *(double*)((nint)(sol1) + 8));
+                    if (System.Math.Abs(side) > 0.001)
                     {
-                        if ((radio < 0.0 && tmp5 < 0.0) || (radio > 0.0 && tmp5 > 0.0))
+                        if ((radio < 0.0 && side < 0.0) || (radio > 0.0 && side > 0.0))
                         {
                             return 0;
                         }
                     }
-                    return r;
+                    return count;
                 }
             }
-            if (r == 1)
+            if (count == 1)
             {
-                r10 = r;
+                result = count;
             }
             else
             {
                 // With two candidates still standing, the second is checked. If it fails, the
                 // count drops to 1 while sol1 stays valid.
-                tmp5 = bed(geometria, inicio, fin, *sol2, *(double*)((nint)(sol2) + 8));
-                if (System.Math.Abs(tmp5) > 0.001)
+                side = ComputeDistanceToLine(geometria, inicio, fin, *sol2, *(double*)((nint)(sol2) + 8));
+                if (System.Math.Abs(side) > 0.001)
                 {
-                    if ((radio < 0.0 && tmp5 < 0.0) || (radio > 0.0 && tmp5 > 0.0))
+                    if ((radio < 0.0 && side < 0.0) || (radio > 0.0 && side > 0.0))
                     {
-                        r = 1;
+                        count = 1;
                     }
                 }
-                r10 = r;
+                result = count;
             }
         }
-        return r10;
+        return result;
 
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool bem(CGeometria* geometria, double* punto, sbyte* vertices, int numVertices, int tamano)
+    internal static unsafe bool PointInPolygon(CGeometria* geometria, double* punto, sbyte* vertices, int numVertices, int tamano)
     {
-        d.ck* tmp, tmp2;
-        double num;
+        d.ck* vertex, nextVertex;
+        double edgeY;
         short arriba, abajo, extremosArriba, extremosAbajo;
         int i;
         bool result;
@@ -397,44 +397,44 @@ internal partial class Module1
         arriba = abajo;
         for (i = 1; i <= numVertices; i = i + 1)
         {
-            tmp = (d.ck*)((nint)(vertices) + tamano * (i - 1));
+            vertex = (d.ck*)((nint)(vertices) + tamano * (i - 1));
             if (i == numVertices)
             {
-                tmp2 = (d.ck*)((nint)(vertices));
+                nextVertex = (d.ck*)((nint)(vertices));
             }
             else
             {
-                tmp2 = (d.ck*)((nint)(vertices) + tamano * i);
+                nextVertex = (d.ck*)((nint)(vertices) + tamano * i);
             }
-            double tmp4, tmp5;
+            double lineC, lineB;
             // Edge line in the form a*x + b*y + c = 0. The code then solves for the edge's Y at
             // punto's X. A vertical edge (b == 0) falls back to Y 0.
-            var tmp6 = *(double*)((nint)(tmp2) + 8) - *(double*)((nint)(tmp) + 8);
-            tmp5 = *(double*)((nint)(tmp)) - *(double*)((nint)(tmp2));
-            tmp4 = (((-*(double*)((nint)(tmp)))) * (*(double*)((nint)(tmp2) + 8) - *(double*)((nint)(tmp) + 8))) + (*(double*)((nint)(tmp) + 8) * (*(double*)((nint)(tmp2)) - *(double*)((nint)(tmp))));
-            if (tmp5 != 0.0)
+            var lineA = *(double*)((nint)(nextVertex) + 8) - *(double*)((nint)(vertex) + 8);
+            lineB = *(double*)((nint)(vertex)) - *(double*)((nint)(nextVertex));
+            lineC = (((-*(double*)((nint)(vertex)))) * (*(double*)((nint)(nextVertex) + 8) - *(double*)((nint)(vertex) + 8))) + (*(double*)((nint)(vertex) + 8) * (*(double*)((nint)(nextVertex)) - *(double*)((nint)(vertex))));
+            if (lineB != 0.0)
             {
-                tmp4 = (((-tmp6) * *(punto)) - tmp4) / tmp5;
+                lineC = (((-lineA) * *(punto)) - lineC) / lineB;
             }
             else
             {
-                tmp4 = 0.0;
+                lineC = 0.0;
             }
-            num = tmp4;
-            if ((*(punto) >= *(double*)((nint)(tmp)) && *(punto) <= *(double*)((nint)(tmp2)) && num >= *(double*)((nint)(punto) + 8)) || (*(punto) >= *(double*)((nint)(tmp2)) && *(punto) <= *(double*)((nint)(tmp)) && num >= *(double*)((nint)(punto) + 8)))
+            edgeY = lineC;
+            if ((*(punto) >= *(double*)((nint)(vertex)) && *(punto) <= *(double*)((nint)(nextVertex)) && edgeY >= *(double*)((nint)(punto) + 8)) || (*(punto) >= *(double*)((nint)(nextVertex)) && *(punto) <= *(double*)((nint)(vertex)) && edgeY >= *(double*)((nint)(punto) + 8)))
             {
                 arriba = (short)(arriba + 1);
                 // A crossing exactly at an edge endpoint is met by both adjacent edges. These hits
                 // are counted so that each shared vertex can be halved away below.
-                if ((*(punto) == *(double*)((nint)(tmp)) && num == *(double*)((nint)(tmp) + 8)) || (*(punto) == *(double*)((nint)(tmp2)) && num == *(double*)((nint)(tmp2) + 8)))
+                if ((*(punto) == *(double*)((nint)(vertex)) && edgeY == *(double*)((nint)(vertex) + 8)) || (*(punto) == *(double*)((nint)(nextVertex)) && edgeY == *(double*)((nint)(nextVertex) + 8)))
                 {
                     extremosArriba = (short)(extremosArriba + 1);
                 }
             }
-            if ((*(punto) >= *(double*)((nint)(tmp)) && *(punto) <= *(double*)((nint)(tmp2)) && num <= *(double*)((nint)(punto) + 8)) || (*(punto) >= *(double*)((nint)(tmp2)) && *(punto) <= *(double*)((nint)(tmp)) && num <= *(double*)((nint)(punto) + 8)))
+            if ((*(punto) >= *(double*)((nint)(vertex)) && *(punto) <= *(double*)((nint)(nextVertex)) && edgeY <= *(double*)((nint)(punto) + 8)) || (*(punto) >= *(double*)((nint)(nextVertex)) && *(punto) <= *(double*)((nint)(vertex)) && edgeY <= *(double*)((nint)(punto) + 8)))
             {
                 abajo = (short)(abajo + 1);
-                if ((*(punto) == *(double*)((nint)(tmp)) && num == *(double*)((nint)(tmp) + 8)) || (*(punto) == *(double*)((nint)(tmp2)) && num == *(double*)((nint)(tmp2) + 8)))
+                if ((*(punto) == *(double*)((nint)(vertex)) && edgeY == *(double*)((nint)(vertex) + 8)) || (*(punto) == *(double*)((nint)(nextVertex)) && edgeY == *(double*)((nint)(nextVertex) + 8)))
                 {
                     extremosAbajo = (short)(extremosAbajo + 1);
                 }
@@ -475,13 +475,13 @@ internal partial class Module1
     /// in gons (400 per turn). A positive distance turns +100 gons, and a negative one turns -100
     /// gons and uses |distance|. Returns -5001 for zero distance, otherwise 5100.
     /// </summary>
-    internal static unsafe short beo(CGeometria* geometria, double distancia, double* origen, double angulo, double* resultado)
+    internal static unsafe short ComputePerpendicularPoint(CGeometria* geometria, double distancia, double* origen, double angulo, double* resultado)
     {
-        double tmp;
-        short r;
+        double bearing;
+        short result;
         if (distancia == 0.0)
         {
-            r = -5001;
+            result = -5001;
         }
         else
         {
@@ -489,25 +489,25 @@ internal partial class Module1
             {
                 // The result is wrapped into [0,400). Example: angulo 30 with a negative distance
                 // gives 330.
-                tmp = angulo - 100;
-                if (tmp < 0.0)
+                bearing = angulo - 100;
+                if (bearing < 0.0)
                 {
-                    tmp = 400 + tmp;
+                    bearing = 400 + bearing;
                 }
                 distancia = distancia * -1;
             }
             else
             {
-                tmp = angulo + 100;
-                if (tmp >= 400.0)
+                bearing = angulo + 100;
+                if (bearing >= 400.0)
                 {
-                    tmp = tmp - 400;
+                    bearing = bearing - 400;
                 }
             }
-            beb(geometria, resultado, origen, distancia, tmp);
-            r = 5100;
+            ComputePolarPoint(geometria, resultado, origen, distancia, bearing);
+            result = 5100;
         }
-        return r;
+        return result;
     }
 
     /// <summary>
@@ -515,31 +515,31 @@ internal partial class Module1
     /// the turning side. An arc longer than half the circumference (longitud/|radio| &gt; pi) puts
     /// the centre on the opposite side. Returns -5001 for a zero radius or coincident ends.
     /// </summary>
-    internal static unsafe short bep(CGeometria* geometria, double radio, double longitud, double* inicio, double* fin, double* centro)
+    internal static unsafe short ComputeArcCenter(CGeometria* geometria, double radio, double longitud, double* inicio, double* fin, double* centro)
     {
-        double tmp2, tmp3;
-        double tmp4, tmp5, num3;
-        short r;
+        double chord, absRadius;
+        double halfAngle, absLength, bearing;
+        short result;
         if (radio == 0.0)
         {
-            r = (short)-5001;
+            result = (short)-5001;
         }
         else
         {
-            tmp3 = radio;
+            absRadius = radio;
             if (radio < 0.0)
             {
-                tmp3 = tmp3 * -1;
+                absRadius = absRadius * -1;
             }
-            tmp5 = longitud;
+            absLength = longitud;
             if (longitud < 0.0)
             {
-                tmp5 = tmp5 * -1;
+                absLength = absLength * -1;
             }
-            tmp2 = bec(geometria, inicio, fin);
-            if (tmp2 < 0.001)
+            chord = ComputeDistance(geometria, inicio, fin);
+            if (chord < 0.001)
             {
-                r = (short)-5001;
+                result = (short)-5001;
             }
             else
             {
@@ -547,46 +547,46 @@ internal partial class Module1
                 // from radians to gons. Example: chord 10 with radius 10 gives acos(0.5) = 66.667
                 // gons. A chord at most 0.001 longer than 2*|radio| (a half circle, after rounding)
                 // is taken as the diameter; a longer one makes Acos return NaN.
-                if (tmp2 > 2 * tmp3 && tmp2 < 2 * tmp3 + 0.001)
+                if (chord > 2 * absRadius && chord < 2 * absRadius + 0.001)
                 {
-                    tmp2 = 2 * tmp3;
+                    chord = 2 * absRadius;
                 }
-                tmp4 = System.Math.Acos(tmp2 / (2 * tmp3)) * 200 / (System.Math.Acos(0.0) * 2);
-                if (tmp5 / tmp3 > System.Math.Acos(0.0) * 2)
+                halfAngle = System.Math.Acos(chord / (2 * absRadius)) * 200 / (System.Math.Acos(0.0) * 2);
+                if (absLength / absRadius > System.Math.Acos(0.0) * 2)
                 {
                     if (radio > 0.0)
                     {
-                        num3 = bea(geometria, inicio, fin) - tmp4;
+                        bearing = ComputeBearing(geometria, inicio, fin) - halfAngle;
                     }
                     else
                     {
-                        num3 = bea(geometria, inicio, fin) + tmp4;
+                        bearing = ComputeBearing(geometria, inicio, fin) + halfAngle;
                     }
                 }
                 else
                 {
                     if (radio > 0.0)
                     {
-                        num3 = bea(geometria, inicio, fin) + tmp4;
+                        bearing = ComputeBearing(geometria, inicio, fin) + halfAngle;
                     }
                     else
                     {
-                        num3 = bea(geometria, inicio, fin) - tmp4;
+                        bearing = ComputeBearing(geometria, inicio, fin) - halfAngle;
                     }
                 }
-                if (num3 < 0.0)
+                if (bearing < 0.0)
                 {
-                    num3 = 400 + num3;
+                    bearing = 400 + bearing;
                 }
-                if (num3 >= 400.0)
+                if (bearing >= 400.0)
                 {
-                    num3 = num3 - 400;
+                    bearing = bearing - 400;
                 }
-                beb(geometria, centro, inicio, tmp3, num3);
-                r = 5100;
+                ComputePolarPoint(geometria, centro, inicio, absRadius, bearing);
+                result = 5100;
             }
         }
-        return r;
+        return result;
     }
 
     /// <summary>
@@ -594,13 +594,13 @@ internal partial class Module1
     /// or -100 for a negative one, wrapped into [0,400). Returns -5001 for a zero radio and 5100
     /// otherwise.
     /// </summary>
-    internal static unsafe short beq(CGeometria* geometria, double* desde, double radio, double* hasta, double* angulo)
+    internal static unsafe short ComputePerpendicularBearing(CGeometria* geometria, double* desde, double radio, double* hasta, double* angulo)
     {
         double incremento;
-        short r;
+        short result;
         if (radio == 0.0)
         {
-            r = -5001;
+            result = -5001;
         }
         else
         {
@@ -612,7 +612,7 @@ internal partial class Module1
             {
                 incremento = -100;
             }
-            *(angulo) = bea(geometria, desde, hasta) + incremento;
+            *(angulo) = ComputeBearing(geometria, desde, hasta) + incremento;
             if (*(angulo) < 0.0)
             {
                 *(angulo) = *(angulo) + 400;
@@ -621,9 +621,9 @@ internal partial class Module1
             {
                 *(angulo) = *(angulo) - 400;
             }
-            r = 5100;
+            result = 5100;
         }
-        return r;
+        return result;
     }
 
     /// <summary>
@@ -632,85 +632,85 @@ internal partial class Module1
     /// radius 10 is pi/2 rad, which is 100 gons. The wrap corrects only a single overshoot, and a
     /// zero radio divides by zero.
     /// </summary>
-    internal static unsafe short ber(CGeometria* geometria, double* inicio, double arco, double radio, double* centro, double* resultado)
+    internal static unsafe short ComputePointAlongArc(CGeometria* geometria, double* inicio, double arco, double radio, double* centro, double* resultado)
     {
-        double tmp2, tmp3;
-        double tmp6 = arco;
-        tmp3 = radio;
-        if (tmp6 < 0.0)
+        double bearing, absRadius;
+        double absArc = arco;
+        absRadius = radio;
+        if (absArc < 0.0)
         {
-            tmp6 = tmp6 * -1;
+            absArc = absArc * -1;
         }
-        if (tmp3 < 0.0)
+        if (absRadius < 0.0)
         {
-            tmp3 = tmp3 * -1;
+            absRadius = absRadius * -1;
         }
-        var tmp4 = tmp6 / tmp3;
+        var angle = absArc / absRadius;
         if (radio > 0.0)
         {
-            tmp2 = bea(geometria, centro, inicio) + tmp4 * 200 / (System.Math.Acos(0.0) * 2);
-            if (tmp2 >= 400.0)
+            bearing = ComputeBearing(geometria, centro, inicio) + angle * 200 / (System.Math.Acos(0.0) * 2);
+            if (bearing >= 400.0)
             {
-                tmp2 = tmp2 - 400;
+                bearing = bearing - 400;
             }
         }
         else
         {
-            tmp2 = bea(geometria, centro, inicio) - tmp4 * 200 / (System.Math.Acos(0.0) * 2);
-            if (tmp2 < 0.0)
+            bearing = ComputeBearing(geometria, centro, inicio) - angle * 200 / (System.Math.Acos(0.0) * 2);
+            if (bearing < 0.0)
             {
-                tmp2 = 400 + tmp2;
+                bearing = 400 + bearing;
             }
         }
-        beb(geometria, resultado, centro, tmp3, tmp2);
-        short r = 5100;
-        return r;
+        ComputePolarPoint(geometria, resultado, centro, absRadius, bearing);
+        short result = 5100;
+        return result;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool bes(CGeometria* geometria, double* p1, double* p2, double* p3, double* p4, double* min, double* max, int cuantos)
+    internal static unsafe bool ComputeBoundingBox(CGeometria* geometria, double* p1, double* p2, double* p3, double* p4, double* min, double* max, int cuantos)
     {
         int tmp6 = cuantos;
-        double tmp, tmp2, tmp3, tmp4;
+        double maxY, minY, maxX, minX;
         switch (tmp6)
         {
             case 2:
                 if (*(p1) <= *(p2))
                 {
-                    tmp4 = *(p1);
+                    minX = *(p1);
                 }
                 else
                 {
-                    tmp4 = *(p2);
+                    minX = *(p2);
                 }
-                *(min) = tmp4;
+                *(min) = minX;
                 if (*(p1) > *(p2))
                 {
-                    tmp3 = *(p1);
+                    maxX = *(p1);
                 }
                 else
                 {
-                    tmp3 = *(p2);
+                    maxX = *(p2);
                 }
-                *(max) = tmp3;
+                *(max) = maxX;
                 if (*(double*)((nint)(p1) + 8) <= *(double*)((nint)(p2) + 8))
                 {
-                    tmp2 = *(double*)((nint)(p1) + 8);
+                    minY = *(double*)((nint)(p1) + 8);
                 }
                 else
                 {
-                    tmp2 = *(double*)((nint)(p2) + 8);
+                    minY = *(double*)((nint)(p2) + 8);
                 }
-                *(double*)((nint)(min) + 8) = tmp2;
+                *(double*)((nint)(min) + 8) = minY;
                 if (*(double*)((nint)(p1) + 8) > *(double*)((nint)(p2) + 8))
                 {
-                    tmp = *(double*)((nint)(p1) + 8);
+                    maxY = *(double*)((nint)(p1) + 8);
                 }
                 else
                 {
-                    tmp = *(double*)((nint)(p2) + 8);
+                    maxY = *(double*)((nint)(p2) + 8);
                 }
-                *(double*)((nint)(max) + 8) = tmp;
+                *(double*)((nint)(max) + 8) = maxY;
                 break;
             case 3:
                 if (*(p1) <= *(p2) && *(p1) <= *(p3))
@@ -867,8 +867,8 @@ internal partial class Module1
                 }
                 break;
         }
-        bool r = true;
-        return r;
+        bool result = true;
+        return result;
     }
 
 
@@ -877,42 +877,42 @@ internal partial class Module1
     /// is multiplied in, giving x^5. A negative exponent returns the reciprocal. Any base to the
     /// power 0 yields 1.
     /// </summary>
-    internal static double bet(double _X, int _Y)
+    internal static double PowerDouble(double _X, int _Y)
     {
-        uint cnt;
+        uint exponent;
         if (_Y >= 0)
         {
-            cnt = (uint)_Y;
+            exponent = (uint)_Y;
         }
         else
         {
             // For int.MinValue the negation overflows, but the cast to uint still gives 2^31.
-            cnt = (uint)(-_Y);
+            exponent = (uint)(-_Y);
         }
-        var tmp = 1.0;
+        var product = 1.0;
         while (true)
         {
-            if ((cnt & 1) != 0)
+            if ((exponent & 1) != 0)
             {
-                tmp = tmp * _X;
+                product = product * _X;
             }
-            cnt = cnt >> 1;
-            if (cnt == 0)
+            exponent = exponent >> 1;
+            if (exponent == 0)
             {
                 break;
             }
             _X = _X * _X;
         }
-        double r;
+        double result;
         if (_Y < 0)
         {
-            r = 1 / tmp;
+            result = 1 / product;
         }
         else
         {
-            r = tmp;
+            result = product;
         }
-        return r;
+        return result;
 
     }
 

@@ -286,12 +286,12 @@ return result;
  return result;
 }
 
- internal static unsafe double bdz(CGeometria* a, double* b, double* c, double* d){
+ internal static unsafe double ComputeTriangleAngle(CGeometria* geometria, double* b, double* c, double* d){
  double result;
  double distBC, distBD;
- double distCD = bec(a, c, d);
- distBD = bec(a, b, d);
- distBC = bec(a, b, c);
+ double distCD = ComputeDistance(geometria, c, d);
+ distBD = ComputeDistance(geometria, b, d);
+ distBC = ComputeDistance(geometria, b, c);
  // Any side shorter than 0.001 would make the divisor near zero or the angle meaningless, so a
  // degenerate triangle returns 0.
  if (distCD < 0.001 || distBD < 0.001 || distBC < 0.001)
@@ -309,20 +309,20 @@ return result;
 }
 
  /// <summary>
- /// Bearing from b to c in grads, measured clockwise from +Y (north) with X as east: c straight
- /// above b gives 0, straight right gives 100, below gives 200, left gives 300.
+ /// Bearing from p1 to p2 in grads, measured clockwise from +Y (north) with X as east: p2 straight
+ /// above p1 gives 0, straight right gives 100, below gives 200, left gives 300.
  /// </summary>
- internal static unsafe double bea(CGeometria* a, double* b, double* c){
+ internal static unsafe double ComputeBearing(CGeometria* geometria, double* p1, double* p2){
  double result;
  double angle, adjusted;
- if (c[1] != b[1])
+ if (p2[1] != p1[1])
  {
   // Atan of dx/dy only covers -100..100 grads, so the quadrant is fixed below from the signs of dx
   // and dy.
-  angle = System.Math.Atan((*c - (*b)) / (c[1] - b[1])) * 200.0 / (System.Math.Acos(0.0) * 2.0);
-  if (*b > *c)
+  angle = System.Math.Atan((*p2 - (*p1)) / (p2[1] - p1[1])) * 200.0 / (System.Math.Acos(0.0) * 2.0);
+  if (*p1 > *p2)
   {
-     if (b[1] > c[1])
+     if (p1[1] > p2[1])
      {
         adjusted = angle + 200.0;
      }
@@ -334,7 +334,7 @@ return result;
   }
   else
   {
-     if (b[1] > c[1])
+     if (p1[1] > p2[1])
      {
         adjusted = angle + 200.0;
      }
@@ -349,7 +349,7 @@ return result;
  {
   // Equal Y means a horizontal direction, where dx/dy would divide by zero; equal points fall into
   // the else branch and give 100.
-  if (*b > *c)
+  if (*p1 > *p2)
   {
    angle = 300.0;
   }
@@ -368,40 +368,40 @@ return result;
 }
 
  /// <summary>
- /// Writes into c the point at distance |d| from b along bearing angle (grads, clockwise from +Y);
- /// the sign of d is ignored. For example, angle 100 and d 5 from (0,0) gives (5,0).
+ /// Writes into result the point at distance |length| from origin along bearing angle (grads, clockwise from +Y);
+ /// the sign of length is ignored. For example, angle 100 and length 5 from (0,0) gives (5,0).
  /// </summary>
- internal static unsafe void beb(CGeometria* a, double* c, double* b, double d, double angle){
- *c = (*b) + System.Math.Abs(d) * System.Math.Sin(angle * (System.Math.Acos(0.0) * 2.0) / 200.0);
- c[1] = b[1] + System.Math.Abs(d) * System.Math.Cos(angle * (System.Math.Acos(0.0) * 2.0) / 200.0);
+ internal static unsafe void ComputePolarPoint(CGeometria* geometria, double* result, double* origin, double length, double angle){
+ *result = (*origin) + System.Math.Abs(length) * System.Math.Sin(angle * (System.Math.Acos(0.0) * 2.0) / 200.0);
+ result[1] = origin[1] + System.Math.Abs(length) * System.Math.Cos(angle * (System.Math.Acos(0.0) * 2.0) / 200.0);
 }
 
- internal static unsafe double bec(CGeometria* a, double* b, double* c){
+ internal static unsafe double ComputeDistance(CGeometria* geometria, double* p1, double* p2){
  double result;
  double distance;
- distance = System.Math.Sqrt((*c - (*b)) * (*c - (*b)) + (c[1] - b[1]) * (c[1] - b[1]));
+ distance = System.Math.Sqrt((*p2 - (*p1)) * (*p2 - (*p1)) + (p2[1] - p1[1]) * (p2[1] - p1[1]));
  result = distance;
  return result;
 }
 
  /// <summary>
- /// Signed perpendicular distance from (x, y) to the line through b and c; the sign tells the side.
+ /// Signed perpendicular distance from (x, y) to the line through p1 and p2; the sign tells the side.
  /// A zero-length line returns 0 instead of dividing by zero.
  /// </summary>
- internal static unsafe double bed(CGeometria* a, double* b, double* c, double x, double y){
+ internal static unsafe double ComputeDistanceToLine(CGeometria* geometria, double* p1, double* p2, double x, double y){
 double result;
 double lineA, lineB;
-lineA = c[1] - b[1];
-lineB = *b - (*c);
+lineA = p2[1] - p1[1];
+lineB = *p1 - (*p2);
 double offset;
-double lineC = -((*b) * lineA + b[1] * lineB);
+double lineC = -((*p1) * lineA + p1[1] * lineB);
  if (lineA * lineA + lineB * lineB == 0.0)
  {
     offset = 0.0;
  }
  else
  {
-  // For b (0,0), c (0,10) and the point (3,5) this gives 30/10 = 3.
+  // For p1 (0,0), p2 (0,10) and the point (3,5) this gives 30/10 = 3.
   offset = (lineA * x + lineB * y + lineC) / System.Math.Sqrt(lineA * lineA + lineB * lineB);
  }
 result = offset;
@@ -409,13 +409,13 @@ return result;
 }
 
  /// <summary>
- /// True when the distance from b to d equals |c| within precision, strictly on both sides, so the
+ /// True when the distance from center to point equals |radius| within precision, strictly on both sides, so the
  /// test fails when precision is 0.
  /// </summary>
- internal static unsafe bool bef(CGeometria* a, double* b, double c, double* d, double precision){
+ internal static unsafe bool IsDistanceEqual(CGeometria* geometria, double* center, double radius, double* point, double precision){
 int result;
-double distance = bec(a, b, d);
- if (distance + precision > System.Math.Abs(c) && distance - precision < System.Math.Abs(c))
+double distance = ComputeDistance(geometria, center, point);
+ if (distance + precision > System.Math.Abs(radius) && distance - precision < System.Math.Abs(radius))
  {
   result = 1;
  }
@@ -427,24 +427,25 @@ return result != 0;
 }
 
  /// <summary>
- /// True when d lies on the segment from b to c: first collinear, then DB + DC must equal BC within
- /// precision. A point past either end makes the sum exceed BC.
+ /// True when point lies on the segment from p1 to p2: first collinear, then the distances from
+ /// point to p1 and p2 must add up to the distance p1-p2 within precision. A point past either end
+ /// makes the sum exceed it.
  /// </summary>
- internal static unsafe bool beg(CGeometria* a, double* b, double* c, double* d, double precision){
+ internal static unsafe bool IsPointBetween(CGeometria* geometria, double* p1, double* p2, double* point, double precision){
  bool result;
 
- if (beh(a, b, c, d, precision) == 0)
+ if (IsCollinear(geometria, p1, p2, point, precision) == 0)
  {
     result = false;
  }
  else
  {
-  double distBC, distDC;
-  double distDB = bec(a, d, b);
-  distDC = bec(a, d, c);
-  distBC = bec(a, b, c);
-  // Like bef, both bounds are strict.
-  if (distDB + distDC + precision > distBC && distDB + distDC - precision < distBC)
+  double distP1P2, distPointP2;
+  double distPointP1 = ComputeDistance(geometria, point, p1);
+  distPointP2 = ComputeDistance(geometria, point, p2);
+  distP1P2 = ComputeDistance(geometria, p1, p2);
+  // Like IsDistanceEqual, both bounds are strict.
+  if (distPointP1 + distPointP2 + precision > distP1P2 && distPointP1 + distPointP2 - precision < distP1P2)
   {
    result = true;
   }
@@ -458,15 +459,15 @@ return result;
 
  /// <summary>
  /// Collinearity test that uses the unnormalised line equation. The deviation scales with the
- /// length of b–c, so precision is not a plain distance.
+ /// length of p1–p2, so precision is not a plain distance.
  /// </summary>
- internal static unsafe sbyte beh(CGeometria* a, double* b, double* c, double* d, double precision){
+ internal static unsafe sbyte IsCollinear(CGeometria* geometria, double* p1, double* p2, double* point, double precision){
 sbyte result;
 double deviation, lineC, lineB;
-double lineA = c[1] - b[1];
-lineB = -(*c - (*b));
-lineC = *b * (c[1] - b[1]) - b[1] * (*c - (*b));
-deviation = System.Math.Abs(lineA * *d + lineB * d[1] - lineC);
+double lineA = p2[1] - p1[1];
+lineB = -(*p2 - (*p1));
+lineC = *p1 * (p2[1] - p1[1]) - p1[1] * (*p2 - (*p1));
+deviation = System.Math.Abs(lineA * *point + lineB * point[1] - lineC);
  if (deviation < precision)
  {
   result = 1;
@@ -479,25 +480,25 @@ return result;
 }
 
  /// <summary>
- /// Intersects the infinite lines b–c and d–e by Cramer's rule and writes x, y and z = 0 into
+ /// Intersects the infinite lines p1–p2 and p3–p4 by Cramer's rule and writes x, y and z = 0 into
  /// result. The three slots are always written, even when false is returned.
  /// </summary>
- internal static unsafe bool bei(CGeometria* a, double* b, double* c, double* d, double* e, double* result){
+ internal static unsafe bool IntersectLines(CGeometria* geometria, double* p1, double* p2, double* p3, double* p4, double* result){
  bool found;
  double lineA2;
 
  *result = 0;
  result[1] = 0;
  result[2] = 0;
- double lineA1 = c[1] - b[1];
- lineA2 = e[1] - d[1];
+ double lineA1 = p2[1] - p1[1];
+ lineA2 = p4[1] - p3[1];
 double determinant;
-double lineB1 = -(*c - (*b));
+double lineB1 = -(*p2 - (*p1));
 double lineC1;
 double lineC2;
-double lineB2 = -(*e - (*d));
- lineC1 = *b * (c[1] - b[1]) - b[1] * (*c - (*b));
- lineC2 = *d * (e[1] - d[1]) - d[1] * (*e - (*d));
+double lineB2 = -(*p4 - (*p3));
+ lineC1 = *p1 * (p2[1] - p1[1]) - p1[1] * (*p2 - (*p1));
+ lineC2 = *p3 * (p4[1] - p3[1]) - p3[1] * (*p4 - (*p3));
  determinant = lineA1 * lineB2 - lineB1 * lineA2;
  // Parallel or near-parallel lines (|det| < 0.001) give false. This threshold is absolute, so for
  // long lines it is in squared length units.

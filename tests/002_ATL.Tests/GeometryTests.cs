@@ -9,36 +9,36 @@ public unsafe class GeometryTests
 	public void PlaneGeometry()
 	{
 		double* o = N.Pt(0, 0), ne = N.Pt(10, 10), r = N.Pt(0, 0);
-		Assert.Equal(50.0, Module1.bea(G, o, ne), 9);
-		Assert.Equal(14.1421356, Module1.bec(G, o, ne), 6);
-		Module1.beb(G, r, o, -5, 100);
+		Assert.Equal(50.0, Module1.ComputeBearing(G, o, ne), 9);
+		Assert.Equal(14.1421356, Module1.ComputeDistance(G, o, ne), 6);
+		Module1.ComputePolarPoint(G, r, o, -5, 100);
 		Assert.Equal(5.0, r[0], 9); Assert.Equal(0.0, r[1], 9);
-		Assert.Equal(3.0, Module1.bed(G, o, N.Pt(0, 10), 3, 5), 9);
-		Assert.Equal(100.0, Module1.bdz(G, o, N.Pt(1, 0), N.Pt(0, 1)), 9);
-		Assert.True(Module1.bei(G, o, N.Pt(2, 2), N.Pt(0, 2), N.Pt(2, 0), r));
+		Assert.Equal(3.0, Module1.ComputeDistanceToLine(G, o, N.Pt(0, 10), 3, 5), 9);
+		Assert.Equal(100.0, Module1.ComputeTriangleAngle(G, o, N.Pt(1, 0), N.Pt(0, 1)), 9);
+		Assert.True(Module1.IntersectLines(G, o, N.Pt(2, 2), N.Pt(0, 2), N.Pt(2, 0), r));
 		Assert.Equal(1.0, r[0], 9); Assert.Equal(1.0, r[1], 9);
-		Assert.True(Module1.bej(G, o, N.Pt(2, 2), N.Pt(0, 2), N.Pt(2, 0), r, 1, 1, 0.001));
-		Assert.True(Module1.beg(G, o, ne, N.Pt(4, 4), 0.001));
-		Assert.True(Module1.bef(G, o, -5, N.Pt(3, 4), 0.001));
+		Assert.True(Module1.IntersectSegments(G, o, N.Pt(2, 2), N.Pt(0, 2), N.Pt(2, 0), r, 1, 1, 0.001));
+		Assert.True(Module1.IsPointBetween(G, o, ne, N.Pt(4, 4), 0.001));
+		Assert.True(Module1.IsDistanceEqual(G, o, -5, N.Pt(3, 4), 0.001));
 		double* s1 = N.Pt(0, 0), s2 = N.Pt(0, 0);
-		Assert.Equal(2, Module1.bek(G, N.Pt(-10, 0), N.Pt(10, 0), 5, o, s1, s2, true, 1));
+		Assert.Equal(2, Module1.IntersectLineCircle(G, N.Pt(-10, 0), N.Pt(10, 0), 5, o, s1, s2, true, 1));
 		Assert.Equal(25.0, s1[0] * s1[0] + s1[1] * s1[1], 9);
-		Assert.Equal(5100, Module1.ber(G, N.Pt(10, 0), 15.707963267948966, 10, o, r));
+		Assert.Equal(5100, Module1.ComputePointAlongArc(G, N.Pt(10, 0), 15.707963267948966, 10, o, r));
 		Assert.Equal(0.0, r[0], 9); Assert.Equal(-10.0, r[1], 9);
-		Assert.Equal(5100, Module1.bep(G, 10, 15.7, N.Pt(10, 0), N.Pt(0, -10), r));
+		Assert.Equal(5100, Module1.ComputeArcCenter(G, 10, 15.7, N.Pt(10, 0), N.Pt(0, -10), r));
 		Assert.Equal(0.0, r[0], 6); Assert.Equal(0.0, r[1], 6);
-		Assert.Equal(5100, Module1.bep(G, 2.75, 8.64, N.Pt(0, 20.7), N.Pt(3.3, 25.1), r));
+		Assert.Equal(5100, Module1.ComputeArcCenter(G, 2.75, 8.64, N.Pt(0, 20.7), N.Pt(3.3, 25.1), r));
 		Assert.Equal(1.65, r[0], 6); Assert.Equal(22.9, r[1], 6);
 		double* square = N.Pt(0, 0); double* v = (double*)N.Alloc(4 * 24);
 		v[0] = 0; v[1] = 0; v[3] = 10; v[4] = 0; v[6] = 10; v[7] = 10; v[9] = 0; v[10] = 10;
-		Assert.True(Module1.bem(G, N.Pt(5, 5), (sbyte*)v, 4, 24));
+		Assert.True(Module1.PointInPolygon(G, N.Pt(5, 5), (sbyte*)v, 4, 24));
 		double* p2 = (double*)N.Alloc(64);
 		p2[0] = 0; p2[1] = 0; p2[2] = 10; p2[3] = 0; p2[4] = 10; p2[5] = 10; p2[6] = 0; p2[7] = 10;
 		Assert.True(Module1.PointInPolygon((CPMath*)G, (d.Point2D*)p2, 4, 5, 5));
 		double* min = N.Pt(0, 0), max = N.Pt(0, 0);
-		Assert.True(Module1.bes(G, N.Pt(3, -1), N.Pt(-2, 4), N.Pt(1, 1), null, min, max, 3));
+		Assert.True(Module1.ComputeBoundingBox(G, N.Pt(3, -1), N.Pt(-2, 4), N.Pt(1, 1), null, min, max, 3));
 		Assert.Equal(-2.0, min[0]); Assert.Equal(-1.0, min[1]); Assert.Equal(3.0, max[0]); Assert.Equal(4.0, max[1]);
-		Assert.Equal(1024.0, Module1.bet(2, 10)); Assert.Equal(0.25, Module1.bet(2, -2));
+		Assert.Equal(1024.0, Module1.PowerDouble(2, 10)); Assert.Equal(0.25, Module1.PowerDouble(2, -2));
 	}
 
 	[Theory]
@@ -48,7 +48,7 @@ public unsafe class GeometryTests
 	[InlineData(0, 0, 0.1, 0, 0.3, 0)]
 	public void DegenerateTriangleHasNoAngle(double bx, double by, double cx, double cy, double dx, double dy)
 	{
-		Assert.Equal(0.0, Module1.bdz(G, N.Pt(bx, by), N.Pt(cx, cy), N.Pt(dx, dy)));
+		Assert.Equal(0.0, Module1.ComputeTriangleAngle(G, N.Pt(bx, by), N.Pt(cx, cy), N.Pt(dx, dy)));
 	}
 
 	[Theory]
@@ -58,9 +58,9 @@ public unsafe class GeometryTests
 	public void ParallelLinesDoNotMeet(double ax, double ay, double bx, double by, double cx, double cy, double dx, double dy)
 	{
 		double* r = N.Pt(7, 7);
-		Assert.False(Module1.bei(G, N.Pt(ax, ay), N.Pt(bx, by), N.Pt(cx, cy), N.Pt(dx, dy), r));
+		Assert.False(Module1.IntersectLines(G, N.Pt(ax, ay), N.Pt(bx, by), N.Pt(cx, cy), N.Pt(dx, dy), r));
 		Assert.Equal(0.0, r[0]);
-		Assert.False(Module1.bej(G, N.Pt(ax, ay), N.Pt(bx, by), N.Pt(cx, cy), N.Pt(dx, dy), r, 1, 1, 0.001));
+		Assert.False(Module1.IntersectSegments(G, N.Pt(ax, ay), N.Pt(bx, by), N.Pt(cx, cy), N.Pt(dx, dy), r, 1, 1, 0.001));
 	}
 
 	// Segments meeting at the end of the first and the start of the second: flags 0 and 3 open
@@ -75,7 +75,7 @@ public unsafe class GeometryTests
 	public void SegmentEndFlags(int first, int second, bool meets)
 	{
 		double* r = N.Pt(0, 0);
-		Assert.Equal(meets, Module1.bej(G, N.Pt(0, 0), N.Pt(1, 1), N.Pt(1, 1), N.Pt(2, 0), r, (sbyte)first, (sbyte)second, 0.001));
+		Assert.Equal(meets, Module1.IntersectSegments(G, N.Pt(0, 0), N.Pt(1, 1), N.Pt(1, 1), N.Pt(2, 0), r, (sbyte)first, (sbyte)second, 0.001));
 	}
 
 	// Collinear slanted pieces, the second given as a polyline's two-double vertices: an end to
@@ -90,7 +90,7 @@ public unsafe class GeometryTests
 	{
 		double* r = N.Pt(7, 7, 7); double* v = (double*)N.Alloc(32);
 		v[0] = cx; v[1] = cy; v[2] = dx; v[3] = dy;
-		Assert.Equal(meets, Module1.bej(G, N.Pt(ax, ay), N.Pt(bx, by), v, v + 2, r, (sbyte)first, 1, 0.001));
+		Assert.Equal(meets, Module1.IntersectSegments(G, N.Pt(ax, ay), N.Pt(bx, by), v, v + 2, r, (sbyte)first, 1, 0.001));
 		if (meets) { Assert.Equal(1.0, r[0], 9); Assert.Equal(1.0, r[1], 9); Assert.Equal(0.0, r[2]); }
 	}
 
@@ -99,9 +99,9 @@ public unsafe class GeometryTests
 	public void BoundingBoxKeepsTiedMaximum()
 	{
 		double* min = N.Pt(0, 0), max = N.Pt(0, 0);
-		Assert.True(Module1.bes(G, N.Pt(5, 0), N.Pt(5, 1), N.Pt(1, 3), null, min, max, 3));
+		Assert.True(Module1.ComputeBoundingBox(G, N.Pt(5, 0), N.Pt(5, 1), N.Pt(1, 3), null, min, max, 3));
 		Assert.Equal(5.0, max[0]); Assert.Equal(3.0, max[1]);
-		Assert.True(Module1.bes(G, N.Pt(0, 0), N.Pt(9, 9), N.Pt(9, 9), N.Pt(1, 1), min, max, 4));
+		Assert.True(Module1.ComputeBoundingBox(G, N.Pt(0, 0), N.Pt(9, 9), N.Pt(9, 9), N.Pt(1, 1), min, max, 4));
 		Assert.Equal(9.0, max[0]); Assert.Equal(9.0, max[1]);
 	}
 
@@ -116,7 +116,7 @@ public unsafe class GeometryTests
 	public void CircleHitsOnSegment(double x1, double x2, int v1, int hits)
 	{
 		double* s1 = N.Pt(0, 0), s2 = N.Pt(0, 0);
-		Assert.Equal(hits, Module1.bek(G, N.Pt(x1, 0), N.Pt(x2, 0), 5, N.Pt(0, 0), s1, s2, false, (sbyte)v1));
+		Assert.Equal(hits, Module1.IntersectLineCircle(G, N.Pt(x1, 0), N.Pt(x2, 0), 5, N.Pt(0, 0), s1, s2, false, (sbyte)v1));
 	}
 
 	[Theory]
@@ -127,7 +127,7 @@ public unsafe class GeometryTests
 	{
 		double* v = (double*)N.Alloc(4 * 24);
 		v[0] = 0; v[1] = 0; v[3] = 10; v[4] = 0; v[6] = 10; v[7] = 10; v[9] = 0; v[10] = 10;
-		Assert.False(Module1.bem(G, N.Pt(x, y), (sbyte*)v, 4, 24));
+		Assert.False(Module1.PointInPolygon(G, N.Pt(x, y), (sbyte*)v, 4, 24));
 		double* p = (double*)N.Alloc(64);
 		p[0] = 0; p[1] = 0; p[2] = 10; p[3] = 0; p[4] = 10; p[5] = 10; p[6] = 0; p[7] = 10;
 		Assert.False(Module1.PointInPolygon((CPMath*)G, (d.Point2D*)p, 4, x, y));
