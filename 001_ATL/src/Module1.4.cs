@@ -24,9 +24,9 @@ internal partial class Module1
 
 	// ---- The shapefile import dialog's fill and save, and the library's window translation (002_ATL).
 
-	internal static unsafe void ndf(CLibConfigurarImportarFicheroShapeDbf* self) => atl2::Module1.bjx(self);
+	internal static unsafe void ndf(CLibConfigurarImportarFicheroShapeDbf* self) => atl2::Module1.FillControls(self);
 
-	internal static unsafe void ndh(CLibConfigurarImportarFicheroShapeDbf* self) => atl2::Module1.bjz(self);
+	internal static unsafe void ndh(CLibConfigurarImportarFicheroShapeDbf* self) => atl2::Module1.SaveControls(self);
 
 	internal static unsafe void LibTraducirVentana(CDialog* dialog) => atl2::Module1.LibTraducirVentana(dialog);
 
@@ -281,13 +281,13 @@ internal partial class Module1
 
 	internal static unsafe AFX_MSGMAP* mnj() => atl2::Module1.MfcMessageMap("CMDTConfigurarDatosElipsoide", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* mor() => atl2::Module1.ayz();
+	internal static unsafe AFX_MSGMAP* mor() => atl2::Module1.CLibSeleccionarColorDlgMessageMap();
 
-	internal static unsafe AFX_MSGMAP* mpe() => atl2::Module1.azs();
+	internal static unsafe AFX_MSGMAP* mpe() => atl2::Module1.CLibCuadroColorMessageMap();
 
-	internal static unsafe AFX_MSGMAP* mwh() => atl2::Module1.bnj();
+	internal static unsafe AFX_MSGMAP* mwh() => atl2::Module1.CLibMensajesMessageMap();
 
-	internal static unsafe AFX_MSGMAP* nde() => atl2::Module1.bjw();
+	internal static unsafe AFX_MSGMAP* nde() => atl2::Module1.CLibConfigurarImportarFicheroShapeDbfMessageMap();
 
 	internal static unsafe AFX_MSGMAP* nfm() => atl2::Module1.MfcMessageMap("CLibImportarExportarDlg", MfcClassMap("CDialog"));
 
@@ -295,7 +295,7 @@ internal partial class Module1
 
 	internal static unsafe AFX_MSGMAP* njr() => atl2::Module1.MfcMessageMap("CSepararPuntosIgualesDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* nln() => (AFX_MSGMAP*)atl2::Module1.bob();
+	internal static unsafe AFX_MSGMAP* nln() => (AFX_MSGMAP*)atl2::Module1.CLibSeleccionarColorMessageMap();
 
 	internal static unsafe AFX_MSGMAP* nrj() => atl2::Module1.MfcMessageMap("CLibProtocoloDlg", MfcClassMap("CDialog"));
 

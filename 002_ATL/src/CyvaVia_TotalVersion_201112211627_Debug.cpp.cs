@@ -245,7 +245,7 @@ internal partial class Module1 {
         return retorno;
     }
 
-    internal static unsafe CImportarFicherosShapeDbf* bjg(CImportarFicherosShapeDbf* importador) {
+    internal static unsafe CImportarFicherosShapeDbf* InitCImportarFicherosShapeDbf(CImportarFicherosShapeDbf* importador) {
         return importador;
     }
 
@@ -288,33 +288,33 @@ internal partial class Module1 {
         return ultimoTextoDelArbol;
     }
 
-    internal static unsafe CRuntimeClass* bjp() {
+    internal static unsafe CRuntimeClass* CLibConfigurarImportarFicheroShapeDbfBaseClass() {
         CRuntimeClass* rc;
-        rc = bwv();
+        rc = CDialogRuntimeClass();
         return rc;
     }
 
-    internal static unsafe void bju(CLibConfigurarImportarFicheroShapeDbf* this_q, CDataExchange* pDX) {
-        DDX_Control(pDX, 51172, (CWnd*)((byte*)this_q + 116));
-        DDX_Control(pDX, 51173, (CWnd*)((byte*)this_q + 208));
+    internal static unsafe void DoDataExchange(CLibConfigurarImportarFicheroShapeDbf* dialogo, CDataExchange* pDX) {
+        DDX_Control(pDX, 51172, (CWnd*)((byte*)dialogo + 116));
+        DDX_Control(pDX, 51173, (CWnd*)((byte*)dialogo + 208));
     }
 
-    internal static unsafe AFX_MSGMAP* bjv(CLibConfigurarImportarFicheroShapeDbf* dialogo) {
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CLibConfigurarImportarFicheroShapeDbf* dialogo) {
         AFX_MSGMAP* mapaMensajes;
-        mapaMensajes = bjw();
+        mapaMensajes = CLibConfigurarImportarFicheroShapeDbfMessageMap();
         return mapaMensajes;
     }
 
-    internal static unsafe int bjy(CLibConfigurarImportarFicheroShapeDbf* dialogo) {
-        bwz((CDialog*)dialogo);
-        bjx(dialogo);
+    internal static unsafe int OnInitDialog(CLibConfigurarImportarFicheroShapeDbf* dialogo) {
+        OnInitDialog((CDialog*)dialogo);
+        FillControls(dialogo);
         int resultado = 1;
         return resultado;
     }
 
-    internal static unsafe void bka(CLibConfigurarImportarFicheroShapeDbf* this_q) {
-        bjz(this_q);
-        bxb((CDialog*)this_q);
+    internal static unsafe void OnOK(CLibConfigurarImportarFicheroShapeDbf* dialogo) {
+        SaveControls(dialogo);
+        OnOK((CDialog*)dialogo);
     }
 
     /// <summary>
@@ -828,9 +828,9 @@ internal partial class Module1 {
         return true;
     }
 
-    internal static unsafe CRuntimeClass* bnc() {
+    internal static unsafe CRuntimeClass* CLibMensajesBaseClass() {
         CRuntimeClass* rc;
-        rc = bwv();
+        rc = CDialogRuntimeClass();
         return rc;
     }
 
@@ -838,24 +838,24 @@ internal partial class Module1 {
     /// Dialog data exchange for the message window. The first text is limited to 500 characters and
     /// the second to 100.
     /// </summary>
-    internal static unsafe void bnh(CLibMensajes* this_q, CDataExchange* pDX) {
-        DDX_Text(pDX, 51300, (ATL.ay*)((byte*)this_q + 116));
-        DDV_MaxChars(pDX, (ATL.ay*)((byte*)this_q + 116), 500);
-        DDX_Text(pDX, 51301, (ATL.ay*)((byte*)this_q + 120));
-        DDV_MaxChars(pDX, (ATL.ay*)((byte*)this_q + 120), 100);
+    internal static unsafe void DoDataExchange(CLibMensajes* dialogo, CDataExchange* pDX) {
+        DDX_Text(pDX, 51300, (ATL.CStringT*)((byte*)dialogo + 116));
+        DDV_MaxChars(pDX, (ATL.CStringT*)((byte*)dialogo + 116), 500);
+        DDX_Text(pDX, 51301, (ATL.CStringT*)((byte*)dialogo + 120));
+        DDV_MaxChars(pDX, (ATL.CStringT*)((byte*)dialogo + 120), 100);
     }
 
-    internal static unsafe AFX_MSGMAP* bni(CLibMensajes* dialogo) {
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CLibMensajes* dialogo) {
         AFX_MSGMAP* mapaMensajes;
-        mapaMensajes = bnj();
+        mapaMensajes = CLibMensajesMessageMap();
         return mapaMensajes;
     }
 
     /// <summary>
     /// Runs the base dialog initialisation before translating the window text, then returns 1.
     /// </summary>
-    internal static unsafe int bnm(CLibMensajes* dialogo) {
-        bwz((CDialog*)dialogo);
+    internal static unsafe int OnInitDialog(CLibMensajes* dialogo) {
+        OnInitDialog((CDialog*)dialogo);
         LibTraducirVentana((CDialog*)dialogo);
         int resultado = 1;
         return resultado;

@@ -1,11 +1,11 @@
 internal partial class Module1
 {
 	/// <summary>
-	/// Returns the MFC runtime class pointer from byl unchanged.
+	/// Returns the MFC runtime class pointer from CWndRuntimeClass unchanged.
 	/// </summary>
-	internal static unsafe CRuntimeClass* RuntimeClass()
+	internal static unsafe CRuntimeClass* CLibSeleccionarColorBaseClass()
 	{
-		CRuntimeClass* result = byl();
+		CRuntimeClass* result = CWndRuntimeClass();
 		return result;
 	}
 }

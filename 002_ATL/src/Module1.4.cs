@@ -1,11 +1,11 @@
 internal partial class Module1
 {
 	/// <summary>
-	/// Returns the MFC message map pointer from bob unchanged.
+	/// Returns the MFC message map pointer from CLibSeleccionarColorMessageMap unchanged.
 	/// </summary>
 	internal static unsafe MessageMap* GetMessageMap(CLibSeleccionarColor* colorSelector)
 	{
-		MessageMap* result = bob();
+		MessageMap* result = CLibSeleccionarColorMessageMap();
 		return result;
 	}
 }

@@ -22,11 +22,11 @@ internal partial class Module1
 	[DllImport("002_ATL.native.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern unsafe short bdt(CCuadricula* p0);
 
-	[DllImport("002_ATL.native.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe void bjx(CLibConfigurarImportarFicheroShapeDbf* p0);
+	[DllImport("002_ATL.native.dll", EntryPoint = "bjx", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	public static extern unsafe void FillControls(CLibConfigurarImportarFicheroShapeDbf* dialog);
 
-	[DllImport("002_ATL.native.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe void bjz(CLibConfigurarImportarFicheroShapeDbf* p0);
+	[DllImport("002_ATL.native.dll", EntryPoint = "bjz", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	public static extern unsafe void SaveControls(CLibConfigurarImportarFicheroShapeDbf* dialog);
 
 	[DllImport("002_ATL.native.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern unsafe void LibTraducirVentana(CDialog* p0);

@@ -34,13 +34,13 @@ partial class Module1{
  return a;
 }
 
- internal static unsafe CRuntimeClass* ays(){
-CRuntimeClass* result = bwv();
+ internal static unsafe CRuntimeClass* CLibSeleccionarColorDlgBaseClass(){
+CRuntimeClass* result = CDialogRuntimeClass();
 return result;
 }
 
- internal static unsafe void ayx(CLibSeleccionarColorDlg* a, CDataExchange* pDX){
-byte* dialog = (byte*) a;
+ internal static unsafe void DoDataExchange(CLibSeleccionarColorDlg* colorDlg, CDataExchange* pDX){
+byte* dialog = (byte*) colorDlg;
 DDX_Control(pDX, 51161, ( CWnd*) (dialog + 116));
 DDX_Control(pDX, 51162, ( CWnd*) (dialog + 208));
 DDX_Control(pDX, 51165, ( CWnd*) (dialog + 300));
@@ -51,21 +51,21 @@ DDX_Text(pDX, 51240, ( int*) (dialog + 576));
 DDV_MinMaxInt(pDX, *(( int*) (dialog + 576)), 0, 255);
 }
 
- internal static unsafe AFX_MSGMAP* ayy(CLibSeleccionarColorDlg* a){
-AFX_MSGMAP* result = ayz();
+ internal static unsafe AFX_MSGMAP* GetMessageMap(CLibSeleccionarColorDlg* dialog){
+AFX_MSGMAP* result = CLibSeleccionarColorDlgMessageMap();
 return result;
 }
 
  internal static unsafe void azg(CObject* a){
 }
 
- internal static unsafe CRuntimeClass* azm(){
-CRuntimeClass* result = byl();
+ internal static unsafe CRuntimeClass* CLibCuadroColorBaseClass(){
+CRuntimeClass* result = CWndRuntimeClass();
 return result;
 }
 
- internal static unsafe AFX_MSGMAP* azr(CLibCuadroColor* a){
-AFX_MSGMAP* result = azs();
+ internal static unsafe AFX_MSGMAP* GetMessageMap(CLibCuadroColor* control){
+AFX_MSGMAP* result = CLibCuadroColorMessageMap();
 return result;
 }
 

@@ -22,22 +22,22 @@ internal partial class Module1
 	// ---- Runtime classes
 
 	/// <summary>RUNTIME_CLASS(CDialog).</summary>
-	internal static unsafe CRuntimeClass* nzb() => atl2::Module1.bwv();
+	internal static unsafe CRuntimeClass* nzb() => atl2::Module1.CDialogRuntimeClass();
 
 	/// <summary>RUNTIME_CLASS(CWnd).</summary>
-	internal static unsafe CRuntimeClass* oji() => atl2::Module1.byl();
+	internal static unsafe CRuntimeClass* oji() => atl2::Module1.CWndRuntimeClass();
 
 	/// <summary>
 	/// RUNTIME_CLASS(CDialogEx): the base of CInfoConfigurar, CMDTMarcarDlg and CSuavizarAvanzadas
 	/// (a dialog: their destructors run CDialog's).
 	/// </summary>
-	internal static unsafe CRuntimeClass* odq() => atl2::Module1.MfcRuntimeClass("CDialogEx", 0, atl2::Module1.bwv());
+	internal static unsafe CRuntimeClass* odq() => atl2::Module1.MfcRuntimeClass("CDialogEx", 0, atl2::Module1.CDialogRuntimeClass());
 
 	/// <summary>RUNTIME_CLASS(CPropertyPage): the base of the pages of those sheets.</summary>
-	internal static unsafe CRuntimeClass* oed() => atl2::Module1.MfcRuntimeClass("CPropertyPage", 0, atl2::Module1.bwv());
+	internal static unsafe CRuntimeClass* oed() => atl2::Module1.MfcRuntimeClass("CPropertyPage", 0, atl2::Module1.CDialogRuntimeClass());
 
 	/// <summary>RUNTIME_CLASS(CHtmlView): the base of CInternet.</summary>
-	internal static unsafe CRuntimeClass* oul() => atl2::Module1.MfcRuntimeClass("CHtmlView", 0, atl2::Module1.byl());
+	internal static unsafe CRuntimeClass* oul() => atl2::Module1.MfcRuntimeClass("CHtmlView", 0, atl2::Module1.CWndRuntimeClass());
 
 	/// <summary>
 	/// The message map of MFC class name (CWnd, CDialog, CDialogEx, CPropertyPage or CHtmlView),
@@ -61,10 +61,10 @@ internal partial class Module1
 	// ---- Dialogs and windows
 
 	/// <summary>CDialog::OnInitDialog.</summary>
-	internal static unsafe int nyb(CDialog* dialog) => atl2::Module1.bwz(dialog);
+	internal static unsafe int nyb(CDialog* dialog) => atl2::Module1.OnInitDialog(dialog);
 
 	/// <summary>CDialog::OnOK: ends the dialog with IDOK (1).</summary>
-	internal static unsafe void nyd(CDialog* dialog) => atl2::Module1.bxb(dialog);
+	internal static unsafe void nyd(CDialog* dialog) => atl2::Module1.OnOK(dialog);
 
 	/// <summary>CDialog::EndDialog(nResult).</summary>
 	internal static unsafe void oau(CDialog* dialog, int nResult) => atl2::Module1.MfcEndDialog(dialog, nResult);

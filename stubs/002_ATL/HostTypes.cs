@@ -143,7 +143,7 @@ namespace ATL
 [StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-public struct ay
+public struct CStringT
 {}
 }
 

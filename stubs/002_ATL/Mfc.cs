@@ -103,7 +103,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, ATL.ay* value)
+	internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, ATL.CStringT* value)
 	{
 		IntPtr dlg = MfcDialogOf(pDX);
 		mfcLastControl[dlg] = nIDC;
@@ -129,7 +129,7 @@ internal partial class Module1
 	/// On save a text longer than nChars fails; on load the limit is kept for the last control, as
 	/// an edit control's text limit.
 	/// </summary>
-	internal static unsafe void DDV_MaxChars(CDataExchange* pDX, ATL.ay* value, int nChars)
+	internal static unsafe void DDV_MaxChars(CDataExchange* pDX, ATL.CStringT* value, int nChars)
 	{
 		if (MfcSaving(pDX))
 		{
@@ -144,7 +144,7 @@ internal partial class Module1
 		}
 	}
 
-	// ---- ATL CString (ATL.ay, ATL.Holder): one pointer slot holding a malloc'd zero-terminated
+	// ---- ATL CString (ATL.CStringT, ATL.Holder): one pointer slot holding a malloc'd zero-terminated
 	// ANSI string, or null for the empty string.
 
 	internal static unsafe string AtlGetString(void* slot)
@@ -177,14 +177,14 @@ internal partial class Module1
 	}
 
 	/// <summary>CString copy: target gets its own copy of source's text.</summary>
-	internal static unsafe void bqh(ATL.Holder* target, ATL.Holder* source)
+	internal static unsafe void AtlCopyString(ATL.Holder* target, ATL.Holder* source)
 	{
 		*(void**)target = null;
 		AtlSetString(target, AtlGetString(source));
 	}
 
 	/// <summary>CString release: frees the text and empties the slot.</summary>
-	internal static unsafe void bqi(ATL.Holder* target)
+	internal static unsafe void AtlReleaseString(ATL.Holder* target)
 	{
 		void* text = *(void**)target;
 		*(void**)target = null;
@@ -225,10 +225,10 @@ internal partial class Module1
 	private static unsafe CRuntimeClass* MfcCWndClass() => MfcRuntimeClass("CWnd", 0, MfcRuntimeClass("CCmdTarget", 0, MfcCObjectClass()));
 
 	/// <summary>RUNTIME_CLASS(CDialog): the base class the program's dialogs name.</summary>
-	internal static unsafe CRuntimeClass* bwv() => MfcRuntimeClass("CDialog", 0, MfcCWndClass());
+	internal static unsafe CRuntimeClass* CDialogRuntimeClass() => MfcRuntimeClass("CDialog", 0, MfcCWndClass());
 
 	/// <summary>RUNTIME_CLASS(CWnd): the base class the program's own controls name.</summary>
-	internal static unsafe CRuntimeClass* byl() => MfcCWndClass();
+	internal static unsafe CRuntimeClass* CWndRuntimeClass() => MfcCWndClass();
 
 	// ---- Message maps: a base-map pointer and an entry table; the program's entries are not
 	// known, so each table holds only its terminating entry.
@@ -259,27 +259,27 @@ internal partial class Module1
 
 	private static unsafe AFX_MSGMAP* MfcCDialogMap() => MfcMessageMap("CDialog", MfcCWndMap());
 
-	internal static unsafe AFX_MSGMAP* ayz() => MfcMessageMap("CLibSeleccionarColorDlg", MfcCDialogMap());
+	internal static unsafe AFX_MSGMAP* CLibSeleccionarColorDlgMessageMap() => MfcMessageMap("CLibSeleccionarColorDlg", MfcCDialogMap());
 
-	internal static unsafe AFX_MSGMAP* azs() => MfcMessageMap("CLibCuadroColor", MfcCWndMap());
+	internal static unsafe AFX_MSGMAP* CLibCuadroColorMessageMap() => MfcMessageMap("CLibCuadroColor", MfcCWndMap());
 
-	internal static unsafe AFX_MSGMAP* bjw() => MfcMessageMap("CLibConfigurarImportarFicheroShapeDbf", MfcCDialogMap());
+	internal static unsafe AFX_MSGMAP* CLibConfigurarImportarFicheroShapeDbfMessageMap() => MfcMessageMap("CLibConfigurarImportarFicheroShapeDbf", MfcCDialogMap());
 
-	internal static unsafe AFX_MSGMAP* bnj() => MfcMessageMap("CLibMensajes", MfcCDialogMap());
+	internal static unsafe AFX_MSGMAP* CLibMensajesMessageMap() => MfcMessageMap("CLibMensajes", MfcCDialogMap());
 
-	internal static unsafe MessageMap* bob() => (MessageMap*)MfcMessageMap("CLibSeleccionarColor", MfcCWndMap());
+	internal static unsafe MessageMap* CLibSeleccionarColorMessageMap() => (MessageMap*)MfcMessageMap("CLibSeleccionarColor", MfcCWndMap());
 
 	// ---- Dialogs: initialised flag and end code, keyed by the dialog record.
 
 	/// <summary>CDialog::OnInitDialog: marks the dialog initialised; 1 lets the system set focus.</summary>
-	internal static unsafe int bwz(CDialog* dialog)
+	internal static unsafe int OnInitDialog(CDialog* dialog)
 	{
 		mfcInitialised.Add((IntPtr)dialog);
 		return 1;
 	}
 
 	/// <summary>CDialog::OnOK: ends the dialog with IDOK (1).</summary>
-	internal static unsafe void bxb(CDialog* dialog)
+	internal static unsafe void OnOK(CDialog* dialog)
 	{
 		MfcEndDialog(dialog, 1);
 	}

@@ -9,24 +9,24 @@ public unsafe class DialogTests
 		byte* dlg = N.Alloc(584);
 		CDataExchange* save = Module1.MfcDataExchange((CWnd*)dlg, true);
 		Module1.MfcSetControlText((CWnd*)dlg, 51240, "128");
-		Module1.ayx((CLibSeleccionarColorDlg*)dlg, save);
+		Module1.DoDataExchange((CLibSeleccionarColorDlg*)dlg, save);
 		Assert.Equal(128, *(int*)(dlg + 576));
 		Assert.True(Module1.MfcGetControl((CWnd*)dlg, 51163) == (CWnd*)(dlg + 484));
 		*(int*)(dlg + 576) = 42;
-		Module1.ayx((CLibSeleccionarColorDlg*)dlg, Module1.MfcDataExchange((CWnd*)dlg, false));
+		Module1.DoDataExchange((CLibSeleccionarColorDlg*)dlg, Module1.MfcDataExchange((CWnd*)dlg, false));
 		Assert.Equal("42", Module1.MfcGetControlText((CWnd*)dlg, 51240));
 
 		byte* msg = N.Alloc(128);
 		Module1.MfcSetControlText((CWnd*)msg, 51300, "Hola");
-		Module1.bnh((CLibMensajes*)msg, Module1.MfcDataExchange((CWnd*)msg, true));
+		Module1.DoDataExchange((CLibMensajes*)msg, Module1.MfcDataExchange((CWnd*)msg, true));
 		Assert.Equal("Hola", Module1.AtlGetString(msg + 116));
 		Assert.Equal("", Module1.AtlGetString(msg + 120));
 
-		Assert.True(Module1.ays() == Module1.bjp() && Module1.bnc() == Module1.ays());
-		Assert.Equal("CWnd", Module1.MfcClassName(Module1.MfcBaseClass(Module1.ays())));
-		Assert.True(Module1.azm() == Module1.RuntimeClass());
-		Assert.True(Module1.MfcBaseMap(Module1.ayy(null)) == Module1.MfcBaseMap(Module1.bni(null)));
-		Assert.True(Module1.bjv(null) != Module1.bni(null) && Module1.GetMessageMap(null) != null);
+		Assert.True(Module1.CLibSeleccionarColorDlgBaseClass() == Module1.CLibConfigurarImportarFicheroShapeDbfBaseClass() && Module1.CLibMensajesBaseClass() == Module1.CLibSeleccionarColorDlgBaseClass());
+		Assert.Equal("CWnd", Module1.MfcClassName(Module1.MfcBaseClass(Module1.CLibSeleccionarColorDlgBaseClass())));
+		Assert.True(Module1.CLibCuadroColorBaseClass() == Module1.CLibSeleccionarColorBaseClass());
+		Assert.True(Module1.MfcBaseMap(Module1.GetMessageMap((CLibSeleccionarColorDlg*)null)) == Module1.MfcBaseMap(Module1.GetMessageMap((CLibMensajes*)null)));
+		Assert.True(Module1.GetMessageMap((CLibConfigurarImportarFicheroShapeDbf*)null) != Module1.GetMessageMap((CLibMensajes*)null) && Module1.GetMessageMap((CLibSeleccionarColor*)null) != null);
 
 		byte* point = N.Alloc(32);
 		*(double*)(point + 8) = 1; *(double*)(point + 16) = 2; *(double*)(point + 24) = 3;
@@ -53,8 +53,8 @@ public unsafe class DialogTests
 		*(int*)(dlg + 576) = 7;
 		Module1.MfcSetControlText((CWnd*)dlg, 51240, text);
 		CDataExchange* save = Module1.MfcDataExchange((CWnd*)dlg, true);
-		if (ok) Module1.ayx((CLibSeleccionarColorDlg*)dlg, save);
-		else Assert.Equal(51240, Assert.Throws<Module1.CUserException>(() => Module1.ayx((CLibSeleccionarColorDlg*)dlg, save)).ControlId);
+		if (ok) Module1.DoDataExchange((CLibSeleccionarColorDlg*)dlg, save);
+		else Assert.Equal(51240, Assert.Throws<Module1.CUserException>(() => Module1.DoDataExchange((CLibSeleccionarColorDlg*)dlg, save)).ControlId);
 		Assert.Equal(ok ? int.Parse(text) : text == "doce" ? 7 : int.Parse(text), *(int*)(dlg + 576));
 	}
 
@@ -69,8 +69,8 @@ public unsafe class DialogTests
 		Module1.MfcSetControlText((CWnd*)msg, 51300, new string('a', first));
 		Module1.MfcSetControlText((CWnd*)msg, 51301, new string('b', second));
 		CDataExchange* save = Module1.MfcDataExchange((CWnd*)msg, true);
-		if (failing == 0) Module1.bnh((CLibMensajes*)msg, save);
-		else Assert.Equal(failing, Assert.Throws<Module1.CUserException>(() => Module1.bnh((CLibMensajes*)msg, save)).ControlId);
+		if (failing == 0) Module1.DoDataExchange((CLibMensajes*)msg, save);
+		else Assert.Equal(failing, Assert.Throws<Module1.CUserException>(() => Module1.DoDataExchange((CLibMensajes*)msg, save)).ControlId);
 	}
 
 	// A point entity that is not open for write cannot be transformed and keeps its place.
