@@ -10,7 +10,7 @@ internal struct CPunto
 {
 	/// <summary>
 	/// The struct is 272 bytes; copy is bkl (the full point copy) and release is the empty CObject
-	/// destructor azg, since a point owns no memory.
+	/// destructor Destroy, since a point owns no memory.
 	/// </summary>
 	[SpecialName]
 	public static unsafe void CopyFrom(CPunto* target, CPunto* source)
@@ -21,6 +21,6 @@ internal struct CPunto
 	[SpecialName]
 	public static unsafe void Release(CPunto* target)
 	{
-		Module1.azg((CObject*)target);
+		Module1.Destroy((CObject*)target);
 	}
 }

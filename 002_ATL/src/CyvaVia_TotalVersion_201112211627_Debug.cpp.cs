@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 internal partial class Module1 {
-    internal static unsafe Acad.ErrorStatus bhk(AcDbPolyline* polilinea, AcDbSpline** spline) {
+    internal static unsafe Acad.ErrorStatus GetSpline(AcDbPolyline* polilinea, AcDbSpline** spline) {
         Acad.ErrorStatus acadErrorStatus = Acad.ErrorStatus.eNotApplicable;
         return acadErrorStatus;
     }

@@ -927,7 +927,7 @@ internal partial class Module1
             tmp = tmp3;
             if (tmp != null)
             {
-                azg((CObject*)((nint)(tmp) + 24));
+                Destroy((CObject*)((nint)(tmp) + 24));
                 delete(tmp);
             }
             tmp3 = tmp2;
@@ -1160,7 +1160,7 @@ internal partial class Module1
         return r;
     }
 
-    internal static unsafe void bgk(CException* excepcion)
+    internal static unsafe void Destroy(CException* exception)
     {
     }
     /// <summary>
@@ -1303,12 +1303,12 @@ internal partial class Module1
         return r;
     }
 
-    internal static unsafe int bhi(AcDbPolyline* polilinea)
+    internal static unsafe int IsPlanar(AcDbPolyline* polilinea)
     {
         int r = 1;
         return r;
     }
-    internal static unsafe Acad.ErrorStatus bhj(AcDbPolyline* polilinea, double* valor)
+    internal static unsafe Acad.ErrorStatus GetArea(AcDbPolyline* polilinea, double* valor)
     {
         *(valor) = 0.0;
         Acad.ErrorStatus r = Acad.ErrorStatus.eOk;

@@ -56,7 +56,7 @@ AFX_MSGMAP* result = CLibSeleccionarColorDlgMessageMap();
 return result;
 }
 
- internal static unsafe void azg(CObject* a){
+ internal static unsafe void Destroy(CObject* obj){
 }
 
  internal static unsafe CRuntimeClass* CLibCuadroColorBaseClass(){
@@ -102,16 +102,16 @@ to[18] = from[18];
 return a;
 }
 
- internal static unsafe void bap(_DGENERAL* a){
-azg(( CObject*) (((byte*) a) + 516));
+ internal static unsafe void Destroy(_DGENERAL* general){
+Destroy(( CObject*) (((byte*) general) + 516));
 }
 
- internal static unsafe void baq(_DEFECTOCOPIARPPUNTO* a){
-azg(( CObject*) (((byte*) a) + 264));
+ internal static unsafe void Destroy(_DEFECTOCOPIARPPUNTO* defecto){
+Destroy(( CObject*) (((byte*) defecto) + 264));
 }
 
- internal static unsafe void bar(_DEFECTOPROPIEDADESPORCAPAS* a){
-azg(( CObject*) (((byte*) a) + 1000));
+ internal static unsafe void Destroy(_DEFECTOPROPIEDADESPORCAPAS* defecto){
+Destroy(( CObject*) (((byte*) defecto) + 1000));
 }
 
  internal static unsafe CVarTerrenoInterseccion* baz(CVarTerrenoInterseccion* a, CVarTerrenoInterseccion* b){
@@ -182,55 +182,55 @@ azg(( CObject*) (((byte*) a) + 1000));
  return a;
 }
 
- internal static unsafe void bbj(AcRxObject* a){
+ internal static unsafe void Destroy(AcRxObject* obj){
 }
 
- internal static unsafe void bbl(AcRxEventReactor* a){
+ internal static unsafe void Destroy(AcRxEventReactor* reactor){
 }
 
- internal static unsafe void bbm(AcEditorReactor* a){
+ internal static unsafe void Destroy(AcEditorReactor* reactor){
 }
 
- internal static unsafe AcGiDrawable.DrawableType bbw(AcGiDrawable* a){
+ internal static unsafe AcGiDrawable.DrawableType GetDrawableType(AcGiDrawable* drawable){
 AcGiDrawable.DrawableType result = AcGiDrawable.DrawableType.kGeometry;
 return result;
 }
 
- internal static unsafe int bbx(AcGiDrawable* a, uint nSubentId, uint nMouseFlags, int bReset){
+ internal static unsafe int RolloverHit(AcGiDrawable* drawable, uint nSubentId, uint nMouseFlags, int bReset){
 int result = 0;
 return result;
 }
 
- internal static unsafe uint bby(AcGiDrawable* a, AcGiViewportDraw* vd){
+ internal static unsafe uint ViewportDrawLogicalFlags(AcGiDrawable* drawable, AcGiViewportDraw* vd){
 uint result = 0;
 return result;
 }
 
- internal static unsafe int bbz(AcDbEntity* a){
+ internal static unsafe int IsPlanar(AcDbEntity* entity){
 int result = 0;
 return result;
 }
 
- internal static unsafe Acad.ErrorStatus bca(AcDbEntity* a, AcGePlane* b, AcDb.Planarity* c){
+ internal static unsafe Acad.ErrorStatus GetPlane(AcDbEntity* entity, AcGePlane* plane, AcDb.Planarity* planarity){
 Acad.ErrorStatus result = Acad.ErrorStatus.eNotApplicable;
 return result;
 }
 
- internal static unsafe void bcb(AcDbEntity* a){
-cho(( AcDbObject*) a);
+ internal static unsafe void AssertReadEnabled(AcDbEntity* entity){
+AssertReadEnabled(( AcDbObject*) entity);
 }
 
- internal static unsafe int bcn(CEntidadPunto* a, AcGiWorldDraw* b){
-cic(( AcDbObject*) a);
+ internal static unsafe int WorldDraw(CEntidadPunto* punto, AcGiWorldDraw* worldDraw){
+AssertReadEnabledForDraw(( AcDbObject*) punto);
 int result = 0;
 return result;
 }
 
- internal static unsafe Acad.ErrorStatus bcs(CEntidadPunto* a, AcGeMatrix3d* b){
-cid(( AcDbObject*) a, 1, 1);
-// Transforms the point stored at offset 8 by the matrix, after cid prepares the object for
+ internal static unsafe Acad.ErrorStatus TransformBy(CEntidadPunto* punto, AcGeMatrix3d* matrix){
+AssertWriteEnabled(( AcDbObject*) punto, 1, 1);
+// Transforms the point stored at offset 8 by the matrix, after AssertWriteEnabled prepares the object for
 // writing.
-ceb(( AcGePoint3d*) (((byte*) a) + 8), b);
+TransformBy(( AcGePoint3d*) (((byte*) punto) + 8), matrix);
 Acad.ErrorStatus result = Acad.ErrorStatus.eOk;
 return result;
 }
@@ -239,22 +239,22 @@ return result;
  /// Repeats while bdn and bdp both return 5100, freeing the selection set at offset 816 after each
  /// bdp. The loop exits with -5001 only when one of them does not return 5100.
  /// </summary>
- internal static unsafe short bdq(CCuadricula* a){
+ internal static unsafe short RunGridSelectionLoop(CCuadricula* cuadricula){
 short result;
  do {
-  if (bdn(a) != 5100)
+  if (bdn(cuadricula) != 5100)
   {
      result = -5001;
   }
   else
   {
-     if (bdp(a) == 5100)
+     if (bdp(cuadricula) == 5100)
      {
        // Frees the previous selection set before asking again, so each pass holds at most one set.
-       acedSSFree(( int*) (((byte*) a) + 816));
+       acedSSFree(( int*) (((byte*) cuadricula) + 816));
        continue;
      }
-     acedSSFree(( int*) (((byte*) a) + 816));
+     acedSSFree(( int*) (((byte*) cuadricula) + 816));
      result = -5001;
   }
  break;
@@ -265,16 +265,16 @@ return result;
  /// <summary>
  /// Both steps must return 5100 for the grid selection to succeed; bdt is skipped when bdr fails.
  /// </summary>
- internal static unsafe short bdu(CCuadricula* a){
+ internal static unsafe short RunGridSelectionSteps(CCuadricula* cuadricula){
  short result;
 
- if (bdr(a) != 5100)
+ if (bdr(cuadricula) != 5100)
  {
     result = -5001;
  }
  else
  {
-  if (bdt(a) != 5100)
+  if (bdt(cuadricula) != 5100)
   {
    result = -5001;
   }

@@ -115,7 +115,7 @@ internal partial class Module1
 	internal static unsafe Acad.ErrorStatus oyo(AcDbObject* obj) => atl2::Module1.HostClose(obj);
 
 	/// <summary>AcDbObject::assertReadEnabled, as worldDraw calls it.</summary>
-	internal static unsafe void ozc(AcDbObject* obj) => atl2::Module1.cic(obj);
+	internal static unsafe void ozc(AcDbObject* obj) => atl2::Module1.AssertReadEnabledForDraw(obj);
 
 	/// <summary>Two ids are equal when they hold the same stub.</summary>
 	internal static unsafe bool c5ObjIdIsEqualTo(AcDbStub* a, AcDbStub* b)

@@ -47,7 +47,7 @@ internal partial class Module1
 	}
 
 	/// <summary>AcDbObject::assertReadEnabled: a database object that is closed cannot be read.</summary>
-	internal static unsafe void cho(AcDbObject* obj)
+	internal static unsafe void AssertReadEnabled(AcDbObject* obj)
 	{
 		if (hostObjects.TryGetValue((IntPtr)obj, out HostObjectState state) && !state.Open)
 		{
@@ -56,16 +56,16 @@ internal partial class Module1
 	}
 
 	/// <summary>The same read assert, as worldDraw calls it.</summary>
-	internal static unsafe void cic(AcDbObject* obj)
+	internal static unsafe void AssertReadEnabledForDraw(AcDbObject* obj)
 	{
-		cho(obj);
+		AssertReadEnabled(obj);
 	}
 
 	/// <summary>
 	/// AcDbObject::assertWriteEnabled(autoUndo, recordModified): the object must be open for write;
 	/// a nonzero recordModified marks it modified.
 	/// </summary>
-	internal static unsafe void cid(AcDbObject* obj, int autoUndo, int recordModified)
+	internal static unsafe void AssertWriteEnabled(AcDbObject* obj, int autoUndo, int recordModified)
 	{
 		if (hostObjects.TryGetValue((IntPtr)obj, out HostObjectState state))
 		{
@@ -84,7 +84,7 @@ internal partial class Module1
 	/// AcGePoint3d::transformBy: p = M * (x, y, z, 1) with the 4x4 matrix of doubles stored by rows;
 	/// the w row divides when it is not (0, 0, 0, 1). Returns the point.
 	/// </summary>
-	internal static unsafe AcGePoint3d* ceb(AcGePoint3d* point, AcGeMatrix3d* matrix)
+	internal static unsafe AcGePoint3d* TransformBy(AcGePoint3d* point, AcGeMatrix3d* matrix)
 	{
 		double* p = (double*)point;
 		double* m = (double*)matrix;

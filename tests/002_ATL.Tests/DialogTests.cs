@@ -33,8 +33,8 @@ public unsafe class DialogTests
 		double* m = (double*)N.Alloc(128);
 		m[0] = 2; m[5] = 2; m[10] = 1; m[15] = 1; m[3] = 10; m[11] = -3;
 		Assert.Equal(Acad.ErrorStatus.eOk, Module1.HostOpen((AcDbObject*)point, AcDb.OpenMode.kForWrite));
-		Assert.Equal(0, Module1.bcn((CEntidadPunto*)point, null));
-		Assert.Equal(Acad.ErrorStatus.eOk, Module1.bcs((CEntidadPunto*)point, (AcGeMatrix3d*)m));
+		Assert.Equal(0, Module1.WorldDraw((CEntidadPunto*)point, null));
+		Assert.Equal(Acad.ErrorStatus.eOk, Module1.TransformBy((CEntidadPunto*)point, (AcGeMatrix3d*)m));
 		Assert.True(*(double*)(point + 8) == 12 && *(double*)(point + 16) == 4 && *(double*)(point + 24) == 0);
 		Assert.True(Module1.HostIsModified((AcDbObject*)point));
 		Module1.HostClose((AcDbObject*)point);
@@ -85,7 +85,7 @@ public unsafe class DialogTests
 		m[0] = 1; m[5] = 1; m[10] = 1; m[15] = 1; m[3] = 1;
 		Module1.HostOpen((AcDbObject*)point, mode);
 		if (closeFirst) Module1.HostClose((AcDbObject*)point);
-		Assert.Throws<System.InvalidOperationException>(() => Module1.bcs((CEntidadPunto*)point, (AcGeMatrix3d*)m));
+		Assert.Throws<System.InvalidOperationException>(() => Module1.TransformBy((CEntidadPunto*)point, (AcGeMatrix3d*)m));
 		Assert.Equal(5.0, *(double*)(point + 8));
 		Assert.False(Module1.HostIsModified((AcDbObject*)point));
 	}
