@@ -13,7 +13,7 @@ internal partial class Module1 {
     /// is never left holding a freed pointer. An empty list returns straight away with the same
     /// status 5100.
     /// </summary>
-    internal static unsafe short bik(CPerfill* objeto, _PERFILL** lista) {
+    internal static unsafe short FreePerfilList(CPerfill* objeto, _PERFILL** lista) {
         _PERFILL* perfil;
         _PERFILL* perfilSiguiente;
         perfil = *lista;
@@ -34,7 +34,7 @@ internal partial class Module1 {
     /// referencia is the tail and insertar is false; in every other case it goes before referencia.
     /// Returns the new node, or null if allocation failed, and then the list is left unchanged.
     /// </summary>
-    internal static unsafe _PERFILL* bin(CPerfill* objeto, _PERFILL** lista, _PERFILL* referencia, 
+    internal static unsafe _PERFILL* AddPerfilNode(CPerfill* objeto, _PERFILL** lista, _PERFILL* referencia, 
         [MarshalAs(UnmanagedType.U1)] bool insertar, double* punto, double pk) {
         _PERFILL* perfil;
         _PERFILL* perfilRet;
@@ -95,7 +95,7 @@ internal partial class Module1 {
     /// caller can keep walking the list while removing nodes. If nodo is the head, the head moves
     /// to the successor. nodo must belong to this list, because its links are trusted as they are.
     /// </summary>
-    internal static unsafe _PERFILL* bip(CPerfill* objeto, _PERFILL** lista, _PERFILL* nodo) {
+    internal static unsafe _PERFILL* RemovePerfilNode(CPerfill* objeto, _PERFILL** lista, _PERFILL* nodo) {
         _PERFILL* perfilRet;
         perfilRet = null;
         if (*lista == null || nodo == null) {
@@ -206,7 +206,7 @@ internal partial class Module1 {
     /// <summary>
     /// Frees the editor list, whose next link is at offset 108. Clears the head and returns 5100.
     /// </summary>
-    internal static unsafe short bja(CCoordenadas* coordenadas, _EDITOR** lista) {
+    internal static unsafe short FreeEditorList(CCoordenadas* coordenadas, _EDITOR** lista) {
         _EDITOR* editor;
         _EDITOR* siguiente;
         editor = *lista;
@@ -225,7 +225,7 @@ internal partial class Module1 {
     /// to -1, not 0, and both links at 104 and 108 are cleared so the element is detached from any
     /// list.
     /// </summary>
-    internal static unsafe short bjf(Planta* planta) {
+    internal static unsafe short InitPlanta(Planta* planta) {
         *(sbyte*)((byte*)planta + 8) = 0;
         *(sbyte*)((byte*)planta + 9) = 0;
         *(double*)((byte*)planta + 32) = 0;
@@ -254,7 +254,7 @@ internal partial class Module1 {
     /// nodes must be created with new. The next link is at offset 588. Always returns true.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bjm(CTexto* texto, _TEXTO** inicio) {
+    internal static unsafe bool FreeTextoList(CTexto* texto, _TEXTO** inicio) {
         _TEXTO* nodo;
         _TEXTO* nodoSiguiente;
         bool meborreatodoelarbol;
@@ -273,7 +273,7 @@ internal partial class Module1 {
     /// Returns the last node of the text list by walking the links at 588, or null for a null
     /// start. The cost grows with the length of the list.
     /// </summary>
-    internal static unsafe _TEXTO* bjn(CTexto* texto, _TEXTO* inicio) {
+    internal static unsafe _TEXTO* LastTextoNode(CTexto* texto, _TEXTO* inicio) {
         _TEXTO* auxiliar;
         _TEXTO* ultimoTextoDelArbol;
         if (inicio == null) {
@@ -572,7 +572,7 @@ internal partial class Module1 {
     /// Frees the plan-element list through the link at offset 104, the same link that the plan
     /// reset clears.
     /// </summary>
-    internal static unsafe int bla(libreria* lib, Planta** lista) {
+    internal static unsafe int FreePlantaList(libreria* lib, Planta** lista) {
         Planta* arq;
         Planta* siguiente;
         arq = *lista;

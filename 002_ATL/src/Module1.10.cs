@@ -8,12 +8,12 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool FreeParcelVertices(CParcelario* parcelario, _VERTICESPARCELA** head)
 	{
-		_VERTICESPARCELA* ptr = *head;
-		while (ptr != null)
+		_VERTICESPARCELA* node = *head;
+		while (node != null)
 		{
-			_VERTICESPARCELA* ptr2 = *(_VERTICESPARCELA**)((ulong)ptr + 36uL);
-			free((void*)ptr);
-			ptr = ptr2;
+			_VERTICESPARCELA* next = *(_VERTICESPARCELA**)((ulong)node + 36uL);
+			free((void*)node);
+			node = next;
 		}
 		*(int*)head = 0;
 		bool result = true;
@@ -27,15 +27,15 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool FreeParcels(CParcelario* parcelario, PARCELA** head)
 	{
-		PARCELA* ptr = *head;
-		while (ptr != null)
+		PARCELA* node = *head;
+		while (node != null)
 		{
 			// The sibling link must be saved before free releases the node.
-			PARCELA* ptr2 = *(PARCELA**)((ulong)ptr + 1128uL);
-			FreeParcelVertices(parcelario, (_VERTICESPARCELA**)((ulong)ptr + 1120uL));
-			FreeParcels(parcelario, (PARCELA**)((ulong)ptr + 1136uL));
-			free(ptr);
-			ptr = ptr2;
+			PARCELA* next = *(PARCELA**)((ulong)node + 1128uL);
+			FreeParcelVertices(parcelario, (_VERTICESPARCELA**)((ulong)node + 1120uL));
+			FreeParcels(parcelario, (PARCELA**)((ulong)node + 1136uL));
+			free(node);
+			node = next;
 		}
 		*(int*)head = 0;
 		bool result = true;
@@ -43,14 +43,14 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool FreeEditors(CParcelario* parcelario, _EDITOR** head)
+	internal static unsafe bool FreeEditorList(CParcelario* parcelario, _EDITOR** head)
 	{
-		_EDITOR* ptr = *head;
-		while (ptr != null)
+		_EDITOR* node = *head;
+		while (node != null)
 		{
-			_EDITOR* ptr2 = *(_EDITOR**)((ulong)ptr + 108uL);
-			free((void*)ptr);
-			ptr = ptr2;
+			_EDITOR* next = *(_EDITOR**)((ulong)node + 108uL);
+			free((void*)node);
+			node = next;
 		}
 		*(int*)head = 0;
 		bool result = true;

@@ -7,14 +7,14 @@ internal partial class Module1
 	/// 0 to the head. All return true. Alignment links sit at offset 144.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool FreeAlignments(CAlineaciones* alignments, _ALINEACION** head)
+	internal static unsafe bool FreeAlineacionesList(CAlineaciones* alignments, _ALINEACION** head)
 	{
-		_ALINEACION* ptr = *head;
-		while (ptr != null)
+		_ALINEACION* node = *head;
+		while (node != null)
 		{
-			_ALINEACION* ptr2 = *(_ALINEACION**)((ulong)ptr + 144uL);
-			free((void*)ptr);
-			ptr = ptr2;
+			_ALINEACION* next = *(_ALINEACION**)((ulong)node + 144uL);
+			free((void*)node);
+			node = next;
 		}
 		*(int*)head = 0;
 		bool result = true;
@@ -25,14 +25,14 @@ internal partial class Module1
 	/// Axis nodes link through offset 176.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool FreeAxisList(CAlineaciones* alignments, AxisNode** head)
+	internal static unsafe bool FreeAlineacionesList(CAlineaciones* alignments, AxisNode** head)
 	{
-		AxisNode* ptr = *head;
-		while (ptr != null)
+		AxisNode* node = *head;
+		while (node != null)
 		{
-			AxisNode* ptr2 = *(AxisNode**)((ulong)ptr + 176uL);
-			free((void*)ptr);
-			ptr = ptr2;
+			AxisNode* next = *(AxisNode**)((ulong)node + 176uL);
+			free((void*)node);
+			node = next;
 		}
 		*(int*)head = 0;
 		bool result = true;
@@ -43,14 +43,14 @@ internal partial class Module1
 	/// Error string nodes link through offset 112.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool FreeErrorStrings(CAlineaciones* alignments, ErrorStringNode** head)
+	internal static unsafe bool FreeAlineacionesList(CAlineaciones* alignments, ErrorStringNode** head)
 	{
-		ErrorStringNode* ptr = *head;
-		while (ptr != null)
+		ErrorStringNode* node = *head;
+		while (node != null)
 		{
-			ErrorStringNode* ptr2 = *(ErrorStringNode**)((ulong)ptr + 112uL);
-			free((void*)ptr);
-			ptr = ptr2;
+			ErrorStringNode* next = *(ErrorStringNode**)((ulong)node + 112uL);
+			free((void*)node);
+			node = next;
 		}
 		*(int*)head = 0;
 		bool result = true;
@@ -61,14 +61,14 @@ internal partial class Module1
 	/// Stake-out point nodes link through offset 108.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool FreeReplantPoints(CAlineaciones* alignments, _PUNTOSREPLANTEO** head)
+	internal static unsafe bool FreeAlineacionesList(CAlineaciones* alignments, _PUNTOSREPLANTEO** head)
 	{
-		_PUNTOSREPLANTEO* ptr = *head;
-		while (ptr != null)
+		_PUNTOSREPLANTEO* node = *head;
+		while (node != null)
 		{
-			_PUNTOSREPLANTEO* ptr2 = *(_PUNTOSREPLANTEO**)((ulong)ptr + 108uL);
-			free((void*)ptr);
-			ptr = ptr2;
+			_PUNTOSREPLANTEO* next = *(_PUNTOSREPLANTEO**)((ulong)node + 108uL);
+			free((void*)node);
+			node = next;
 		}
 		*(int*)head = 0;
 		bool result = true;

@@ -917,64 +917,64 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool bex(CPuntoProp* lista)
+    internal static unsafe bool FreePuntoPropList(CPuntoProp* lista)
     {
-        _PUNTOPROP* tmp, tmp2, tmp3 = *(_PUNTOPROP**)((nint)(lista) + 4);
-        bool r;
-        while (tmp3 != null)
+        _PUNTOPROP* borrar, siguiente, nodo = *(_PUNTOPROP**)((nint)(lista) + 4);
+        bool result;
+        while (nodo != null)
         {
-            tmp2 = *(_PUNTOPROP**)((nint)(tmp3) + 296);
-            tmp = tmp3;
-            if (tmp != null)
+            siguiente = *(_PUNTOPROP**)((nint)(nodo) + 296);
+            borrar = nodo;
+            if (borrar != null)
             {
-                Destroy((CObject*)((nint)(tmp) + 24));
-                delete(tmp);
+                Destroy((CObject*)((nint)(borrar) + 24));
+                delete(borrar);
             }
-            tmp3 = tmp2;
+            nodo = siguiente;
         }
         *(int*)((nint)(lista) + 4) = 0;
-        r = true;
-        return r;
+        result = true;
+        return result;
     }
 
     /// <summary>
     /// Number of nodes in the list, walking the next link at offset 296.
     /// </summary>
-    internal static unsafe int bey(CPuntoProp* lista)
+    internal static unsafe int CountPuntoPropList(CPuntoProp* lista)
     {
-        _PUNTOPROP* tmp2;
-        int tmp, r;
-        tmp = 0;
-        tmp2 = *(_PUNTOPROP**)((nint)(lista) + 4);
-        while (tmp2 != null)
+        _PUNTOPROP* nodo;
+        int cuenta, result;
+        cuenta = 0;
+        nodo = *(_PUNTOPROP**)((nint)(lista) + 4);
+        while (nodo != null)
         {
-            tmp2 = *(_PUNTOPROP**)((nint)(tmp2) + 296);
-            tmp = tmp + 1;
+            nodo = *(_PUNTOPROP**)((nint)(nodo) + 296);
+            cuenta = cuenta + 1;
         }
-        r = tmp;
-        return r;
+        result = cuenta;
+        return result;
     }
 
     /// <summary>
     /// Counts nodes whose flag byte at offset 32 is set.
     /// </summary>
-    internal static unsafe int bez(CPuntoProp* lista)
+    internal static unsafe int CountMarkedPuntoProp(CPuntoProp* lista)
     {
-        int tmp;
-        _PUNTOPROP* tmp2;
-        tmp = 0;
-        tmp2 = *(_PUNTOPROP**)((nint)(lista) + 4);
-        while (tmp2 != null)
+        int cuenta;
+        _PUNTOPROP* nodo;
+        cuenta = 0;
+        nodo = *(_PUNTOPROP**)((nint)(lista) + 4);
+        while (nodo != null)
         {
-            if (*(byte*)((nint)(tmp2) + 32) != 0)
+            if (*(byte*)((nint)(nodo) + 32) != 0)
             {
-                tmp = tmp + 1;
+                cuenta = cuenta + 1;
             }
-            tmp2 = *(_PUNTOPROP**)((nint)(tmp2) + 296);
+            nodo = *(_PUNTOPROP**)((nint)(nodo) + 296);
         }
-        int r;
-        r = tmp;
-        return r;
+        int result;
+        result = cuenta;
+        return result;
 
     }
 
@@ -982,43 +982,43 @@ internal partial class Module1
     /// Last node of the list, or null when the list is empty. The walk is linear in the length of
     /// the list.
     /// </summary>
-    internal static unsafe _PUNTOPROP* bfa(CPuntoProp* lista)
+    internal static unsafe _PUNTOPROP* LastPuntoPropNode(CPuntoProp* lista)
     {
-        _PUNTOPROP* tmp2, r;
+        _PUNTOPROP* nodo, result;
         if (*(_PUNTOPROP**)((nint)(lista) + 4) == null)
         {
-            r = null;
+            result = null;
         }
         else
         {
-            tmp2 = *(_PUNTOPROP**)((nint)(lista) + 4);
-            while (*(_PUNTOPROP**)((nint)(tmp2) + 296) != null)
+            nodo = *(_PUNTOPROP**)((nint)(lista) + 4);
+            while (*(_PUNTOPROP**)((nint)(nodo) + 296) != null)
             {
-                tmp2 = *(_PUNTOPROP**)((nint)(tmp2) + 296);
+                nodo = *(_PUNTOPROP**)((nint)(nodo) + 296);
             }
-            r = tmp2;
+            result = nodo;
         }
-        return r;
+        return result;
 
     }
 
-    internal static unsafe _PUNTOPROP* bfa(CPuntoProp* lista, _PUNTOPROP* punto)
+    internal static unsafe _PUNTOPROP* LastPuntoPropNode(CPuntoProp* lista, _PUNTOPROP* punto)
     {
-        _PUNTOPROP* tmp, r;
+        _PUNTOPROP* nodo, result;
         if (punto == null)
         {
-            r = null;
+            result = null;
         }
         else
         {
-            tmp = punto;
-            while (*(int*)((nint)(tmp) + 296) != 0)
+            nodo = punto;
+            while (*(int*)((nint)(nodo) + 296) != 0)
             {
-                tmp = *(_PUNTOPROP**)((nint)(tmp) + 296);
+                nodo = *(_PUNTOPROP**)((nint)(nodo) + 296);
             }
-            r = tmp;
+            result = nodo;
         }
-        return r;
+        return result;
 
     }
 
@@ -1026,29 +1026,29 @@ internal partial class Module1
     /// Largest value of the double at index Cual (offset Cual*8) over all nodes. An empty list
     /// yields 0. If every value is at or below -1e10, that sentinel is returned.
     /// </summary>
-    internal static unsafe double bfb(CPuntoProp* lista, int Cual)
+    internal static unsafe double MaxPuntoPropValue(CPuntoProp* lista, int Cual)
     {
-        _PUNTOPROP* tmp;
-        double tmp2, r;
+        _PUNTOPROP* nodo;
+        double maximo, result;
         if (*(_PUNTOPROP**)((nint)(lista) + 4) == null)
         {
-            r = 0;
+            result = 0;
         }
         else
         {
-            tmp2 = -1e+10;
-            tmp = *(_PUNTOPROP**)((nint)(lista) + 4);
-            while (tmp != null)
+            maximo = -1e+10;
+            nodo = *(_PUNTOPROP**)((nint)(lista) + 4);
+            while (nodo != null)
             {
-                if (*(double*)((nint)(tmp) + Cual * 8) > tmp2)
+                if (*(double*)((nint)(nodo) + Cual * 8) > maximo)
                 {
-                    tmp2 = *(double*)((nint)(tmp) + Cual * 8);
+                    maximo = *(double*)((nint)(nodo) + Cual * 8);
                 }
-                tmp = *(_PUNTOPROP**)((nint)(tmp) + 296);
+                nodo = *(_PUNTOPROP**)((nint)(nodo) + 296);
             }
-            r = tmp2;
+            result = maximo;
         }
-        return r;
+        return result;
 
     }
 
@@ -1057,107 +1057,107 @@ internal partial class Module1
     /// Callers iterating the list must continue from this return value, because punto is no longer
     /// valid.
     /// </summary>
-    internal static unsafe _PUNTOPROP* bfc(CPuntoProp* lista, _PUNTOPROP* punto)
+    internal static unsafe _PUNTOPROP* RemovePuntoPropNode(CPuntoProp* lista, _PUNTOPROP* punto)
     {
-        _PUNTOPROP* tmp, tmp2, r;
+        _PUNTOPROP* siguiente, anterior, result;
         if (*(_PUNTOPROP**)((nint)(lista) + 4) == null || punto == null)
         {
-            r = null;
+            result = null;
         }
         else
         {
-            tmp2 = *(_PUNTOPROP**)((nint)(punto) + 300);
-            tmp = *(_PUNTOPROP**)((nint)(punto) + 296);
-            if (tmp2 == null)
+            anterior = *(_PUNTOPROP**)((nint)(punto) + 300);
+            siguiente = *(_PUNTOPROP**)((nint)(punto) + 296);
+            if (anterior == null)
             {
-                *(_PUNTOPROP**)((nint)(lista) + 4) = tmp;
-                if (tmp != null)
+                *(_PUNTOPROP**)((nint)(lista) + 4) = siguiente;
+                if (siguiente != null)
                 {
-                    *(_PUNTOPROP**)((nint)(tmp) + 300) = null;
+                    *(_PUNTOPROP**)((nint)(siguiente) + 300) = null;
                 }
             }
             else
             {
-                *(_PUNTOPROP**)((nint)(tmp2) + 296) = tmp;
-                if (tmp != null)
+                *(_PUNTOPROP**)((nint)(anterior) + 296) = siguiente;
+                if (siguiente != null)
                 {
-                    *(_PUNTOPROP**)((nint)(tmp) + 300) = tmp2;
+                    *(_PUNTOPROP**)((nint)(siguiente) + 300) = anterior;
                 }
             }
             free(punto);
-            r = tmp;
+            result = siguiente;
         }
-        return r;
+        return result;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool bfj(CPuntoProp* lista, double precision)
+    internal static unsafe bool RemoveDuplicatePuntoProp(CPuntoProp* lista, double precision)
     {
-        bff(lista, 0);
-        _PUNTOPROP* tmp;
-        _PUNTOPROP* tmp2 = *(_PUNTOPROP**)((nint)(lista) + 4);
-        while (tmp2 != null)
+        SortPuntoPropList(lista, 0);
+        _PUNTOPROP* vecino;
+        _PUNTOPROP* nodo = *(_PUNTOPROP**)((nint)(lista) + 4);
+        while (nodo != null)
         {
-            tmp = *(_PUNTOPROP**)((nint)(tmp2) + 296);
-            while (tmp != null && *(double*)tmp2 + precision > *(double*)tmp && *(double*)tmp2 - precision < *(double*)tmp)
+            vecino = *(_PUNTOPROP**)((nint)(nodo) + 296);
+            while (vecino != null && *(double*)nodo + precision > *(double*)vecino && *(double*)nodo - precision < *(double*)vecino)
             {
-                if ((*(double*)((nint)(tmp2) + 8) + precision) > *(double*)((nint)(tmp) + 8) && (*(double*)((nint)(tmp2) + 8) - precision) < *(double*)((nint)(tmp) + 8))
+                if ((*(double*)((nint)(nodo) + 8) + precision) > *(double*)((nint)(vecino) + 8) && (*(double*)((nint)(nodo) + 8) - precision) < *(double*)((nint)(vecino) + 8))
                 {
-                    tmp = bfc(lista, tmp);
+                    vecino = RemovePuntoPropNode(lista, vecino);
                 }
                 else
                 {
-                    tmp = *(_PUNTOPROP**)((nint)(tmp) + 296);
+                    vecino = *(_PUNTOPROP**)((nint)(vecino) + 296);
                 }
             }
-            tmp2 = *(_PUNTOPROP**)((nint)(tmp2) + 296);
+            nodo = *(_PUNTOPROP**)((nint)(nodo) + 296);
         }
-        bool r = true;
-        return r;
+        bool result = true;
+        return result;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool bgi(CJuntar* juntar)
+    internal static unsafe bool DetectClosedContours(CJuntar* juntar)
     {
-        _CONTORNOS* tmp2 = *(_CONTORNOS**)((nint)(juntar) + 8);
-        _PUNTOS* tmp, tmp4;
-        bool r;
-        while (tmp2 != null)
+        _CONTORNOS* contorno = *(_CONTORNOS**)((nint)(juntar) + 8);
+        _PUNTOS* ultimo, primero;
+        bool result;
+        while (contorno != null)
         {
-            if (*(sbyte*)((nint)(tmp2) + 257) != 0)
+            if (*(sbyte*)((nint)(contorno) + 257) != 0)
             {
-                tmp2 = *(_CONTORNOS**)((nint)(tmp2) + 264);
+                contorno = *(_CONTORNOS**)((nint)(contorno) + 264);
             }
             else
             {
-                tmp4 = *(_PUNTOS**)((nint)(tmp2) + 260);
-                tmp = axc((CMDTVar*)((nint)(juntar) + 16), *(int*)((nint)(tmp2) + 260));
-                while (tmp != tmp4 && *(double*)(tmp4) + 0.001 > *(double*)(tmp) && *(double*)(tmp4) - 0.001 < *(double*)(tmp) && (*(double*)((nint)(tmp4) + 8) + 0.001) > *(double*)((nint)(tmp) + 8) && (*(double*)((nint)(tmp4) + 8) - 0.001) < *(double*)((nint)(tmp) + 8))
+                primero = *(_PUNTOS**)((nint)(contorno) + 260);
+                ultimo = LastPuntosNode((CMDTVar*)((nint)(juntar) + 16), *(int*)((nint)(contorno) + 260));
+                while (ultimo != primero && *(double*)(primero) + 0.001 > *(double*)(ultimo) && *(double*)(primero) - 0.001 < *(double*)(ultimo) && (*(double*)((nint)(primero) + 8) + 0.001) > *(double*)((nint)(ultimo) + 8) && (*(double*)((nint)(primero) + 8) - 0.001) < *(double*)((nint)(ultimo) + 8))
                 {
-                    *(sbyte*)((nint)(tmp2) + 257) = 1;
-                    _PUNTOS* tmp3 = tmp;
+                    *(sbyte*)((nint)(contorno) + 257) = 1;
+                    _PUNTOS* borrar = ultimo;
                     // The predecessor (link at 36) is read before free. Clearing its link at offset
                     // 32 makes it the new tail.
-                    tmp = *(_PUNTOS**)((nint)(tmp) + 36);
-                    free(tmp3);
-                    *(int*)((nint)(tmp) + 32) = 0;
-                    if (tmp4 == tmp)
+                    ultimo = *(_PUNTOS**)((nint)(ultimo) + 36);
+                    free(borrar);
+                    *(int*)((nint)(ultimo) + 32) = 0;
+                    if (primero == ultimo)
                     {
                         break;
                     }
                 }
-                if (tmp4 != tmp)
+                if (primero != ultimo)
                 {
-                    tmp2 = *(_CONTORNOS**)((nint)(tmp2) + 264);
+                    contorno = *(_CONTORNOS**)((nint)(contorno) + 264);
                 }
                 else
                 {
-                    tmp2 = axe((CMDTVar*)((nint)(juntar) + 16), (_CONTORNOS**)((nint)(juntar) + 8), tmp2);
+                    contorno = RemoveContornoNode((CMDTVar*)((nint)(juntar) + 16), (_CONTORNOS**)((nint)(juntar) + 8), contorno);
                 }
             }
         }
-        r = true;
-        return r;
+        result = true;
+        return result;
     }
 
     internal static unsafe void Destroy(CException* exception)
@@ -1167,7 +1167,7 @@ internal partial class Module1
     /// Zeroes the four 32-bit fields of a _CADENA and returns the same pointer so it can be used in
     /// an expression.
     /// </summary>
-    internal static unsafe _CADENA* bgn(_CADENA* cadena)
+    internal static unsafe _CADENA* InitCadena(_CADENA* cadena)
     {
         *(int*)(cadena) = 0;
         *(int*)((nint)(cadena) + 4) = 0;
@@ -1176,56 +1176,56 @@ internal partial class Module1
         return cadena;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool bgr(CFicheroIdioma* fichero)
+    internal static unsafe bool FreeCadenaList(CFicheroIdioma* fichero)
     {
-        _CADENA* tmp, tmp2 = *(_CADENA**)((nint)(fichero) + 8);
-        bool r;
-        while (tmp2 != null)
+        _CADENA* siguiente, cadena = *(_CADENA**)((nint)(fichero) + 8);
+        bool result;
+        while (cadena != null)
         {
-            tmp = *(_CADENA**)((nint)(tmp2) + 8);
-            delete(tmp2);
-            tmp2 = tmp;
+            siguiente = *(_CADENA**)((nint)(cadena) + 8);
+            delete(cadena);
+            cadena = siguiente;
         }
         *(int*)((nint)(fichero) + 8) = 0;
-        r = true;
-        return r;
+        result = true;
+        return result;
     }
 
-    internal static unsafe _CADENA* bgt(CFicheroIdioma* fichero, _CADENA* inicio)
+    internal static unsafe _CADENA* LastCadenaNode(CFicheroIdioma* fichero, _CADENA* inicio)
     {
-        _CADENA* tmp, r;
+        _CADENA* nodo, result;
         if (inicio == null)
         {
-            r = null;
+            result = null;
         }
         else
         {
-            tmp = inicio;
-            while (*(_CADENA**)((nint)(tmp) + 8) != null)
+            nodo = inicio;
+            while (*(_CADENA**)((nint)(nodo) + 8) != null)
             {
-                tmp = *(_CADENA**)((nint)(tmp) + 8);
+                nodo = *(_CADENA**)((nint)(nodo) + 8);
             }
-            r = tmp;
+            result = nodo;
         }
-        return r;
+        return result;
 
     }
 
     /// <summary>
-    /// Copies one line starting at p into st, stopping at CR or LF, at the end of the buffer, or
-    /// after 499 characters. st must hold at least 500 UTF-16 units including the terminator. The
+    /// Copies one line starting at p into linea, stopping at CR or LF, at the end of the buffer, or
+    /// after 499 characters. linea must hold at least 500 UTF-16 units including the terminator. The
     /// buffer base is at offset 4 and its length in characters at offset 12.
     /// </summary>
-    internal static unsafe char* bgu(CFicheroIdioma* fichero, char* p, char* st)
+    internal static unsafe char* ReadFicheroIdiomaLine(CFicheroIdioma* fichero, char* p, char* linea)
     {
-        char* tmp2 = st;
-        while (*(ushort*)((nint)(p)) != 13 && *(ushort*)((nint)(p)) != 10 && ((((nint)p - *(int*)((nint)(fichero) + 4)) >> 1) < *(int*)((nint)(fichero) + 12)) && ((((nint)tmp2 - (nint)st) >> 1) < 499))
+        char* cursor = linea;
+        while (*(ushort*)((nint)(p)) != 13 && *(ushort*)((nint)(p)) != 10 && ((((nint)p - *(int*)((nint)(fichero) + 4)) >> 1) < *(int*)((nint)(fichero) + 12)) && ((((nint)cursor - (nint)linea) >> 1) < 499))
         {
-            *(ushort*)((nint)(tmp2)) = *(ushort*)((nint)(p));
+            *(ushort*)((nint)(cursor)) = *(ushort*)((nint)(p));
             p = p + 1;
-            tmp2 = tmp2 + 1;
+            cursor = cursor + 1;
         }
-        *(ushort*)((nint)(tmp2)) = 0;
+        *(ushort*)((nint)(cursor)) = 0;
         // Skips LF, CR, LF in that order, which consumes one LF, CR or CRLF terminator plus an
         // optional following LF.
         if (*(ushort*)((nint)(p)) == 10 && ((((nint)p - *(int*)((nint)(fichero) + 4)) >> 1) < *(int*)((nint)(fichero) + 12)))
@@ -1240,78 +1240,78 @@ internal partial class Module1
         {
             p = p + 1;
         }
-        char* r;
+        char* result;
         // Returns null for an empty line or a line cut at 499 characters. A caller looping until
         // null therefore also stops at the first blank line.
-        if (*(ushort*)((nint)(st)) != 0 && ((((nint)tmp2 - (nint)st) >> 1) < 499))
+        if (*(ushort*)((nint)(linea)) != 0 && ((((nint)cursor - (nint)linea) >> 1) < 499))
         {
-            r = p;
+            result = p;
         }
         else
         {
-            r = null;
+            result = null;
         }
-        return r;
+        return result;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool bhh(CDirIni* dirIni, sbyte* ruta, sbyte* destino)
+    internal static unsafe bool GetTopFolder(CDirIni* dirIni, sbyte* ruta, sbyte* destino)
     {
-        sbyte* tmp = ruta;
-        sbyte* tmp2 = destino;
-        while (*tmp != 0 && *tmp == 92)
+        sbyte* origen = ruta;
+        sbyte* copia = destino;
+        while (*origen != 0 && *origen == 92)
         {
-            *tmp2 = *tmp;
-            tmp = tmp + 1;
-            tmp2 = tmp2 + 1;
+            *copia = *origen;
+            origen = origen + 1;
+            copia = copia + 1;
         }
-        while (*tmp != 0 && *tmp != 92)
+        while (*origen != 0 && *origen != 92)
         {
-            *tmp2 = *tmp;
-            tmp = tmp + 1;
-            tmp2 = tmp2 + 1;
+            *copia = *origen;
+            origen = origen + 1;
+            copia = copia + 1;
         }
-        bool r;
-        if (*tmp == 0)
+        bool result;
+        if (*origen == 0)
         {
-            r = false;
+            result = false;
         }
         else
         {
-            *tmp2 = *tmp;
-            tmp = tmp + 1;
-            tmp2 = tmp2 + 1;
-            while (*tmp != 0 && *tmp != 92)
+            *copia = *origen;
+            origen = origen + 1;
+            copia = copia + 1;
+            while (*origen != 0 && *origen != 92)
             {
-                *tmp2 = *tmp;
-                tmp = tmp + 1;
-                tmp2 = tmp2 + 1;
+                *copia = *origen;
+                origen = origen + 1;
+                copia = copia + 1;
             }
-            if (*tmp == 0)
+            if (*origen == 0)
             {
-                r = false;
+                result = false;
             }
             else
             {
-                *tmp2 = *tmp;
-                tmp = tmp + 1;
-                tmp2 = tmp2 + 1;
-                *tmp2 = 0;
-                r = true;
+                *copia = *origen;
+                origen = origen + 1;
+                copia = copia + 1;
+                *copia = 0;
+                result = true;
             }
         }
-        return r;
+        return result;
     }
 
     internal static unsafe int IsPlanar(AcDbPolyline* polilinea)
     {
-        int r = 1;
-        return r;
+        int result = 1;
+        return result;
     }
     internal static unsafe Acad.ErrorStatus GetArea(AcDbPolyline* polilinea, double* valor)
     {
         *(valor) = 0.0;
-        Acad.ErrorStatus r = Acad.ErrorStatus.eOk;
-        return r;
+        Acad.ErrorStatus result = Acad.ErrorStatus.eOk;
+        return result;
     }
 }

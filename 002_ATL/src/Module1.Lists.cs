@@ -1,18 +1,18 @@
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// List helpers that the files call and no file held: the sort of the property points (bff), the
-/// copy of a profile list (bim), and the two contour helpers of the contour join (axc, axe).
+/// List helpers that the files call and no file held: the sort of the property points (SortPuntoPropList), the
+/// copy of a profile list (CopyPerfilList), and the two contour helpers of the contour join (LastPuntosNode, RemoveContornoNode).
 /// </summary>
 internal partial class Module1
 {
 	/// <summary>
 	/// Sorts the property-point list (head at offset 4, next at 296, previous at 300) in ascending
-	/// order of the double at index Cual (offset Cual*8), as bfj needs before it drops neighbours
+	/// order of the double at index Cual (offset Cual*8), as RemoveDuplicatePuntoProp needs before it drops neighbours
 	/// closer than the precision. The nodes are relinked, not copied; equal values keep their order.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool bff(CPuntoProp* lista, int Cual)
+	internal static unsafe bool SortPuntoPropList(CPuntoProp* lista, int Cual)
 	{
 		_PUNTOPROP* ordenada = null;
 		_PUNTOPROP* nodo = *(_PUNTOPROP**)((nint)(lista) + 4);
@@ -49,18 +49,18 @@ internal partial class Module1
 
 	/// <summary>
 	/// Replaces the profile list at lista with a copy of the list whose head origen holds (the
-	/// record keeps that head as a 4-byte int, as bbe passes it). The old list is freed first (bik),
-	/// then each source node is appended at the tail with bin; the double is added to each station
+	/// record keeps that head as a 4-byte int, as bbe passes it). The old list is freed first (FreePerfilList),
+	/// then each source node is appended at the tail with AddPerfilNode; the double is added to each station
 	/// (bbe passes 0). Returns 5100, or -5001 when a node cannot be allocated.
 	/// </summary>
-	internal static unsafe short bim(CPerfill* objeto, _PERFILL** lista, int origen, double desplazamiento)
+	internal static unsafe short CopyPerfilList(CPerfill* objeto, _PERFILL** lista, int origen, double desplazamiento)
 	{
-		bik(objeto, lista);
+		FreePerfilList(objeto, lista);
 		_PERFILL* nodo = (_PERFILL*)(nint)origen;
 		_PERFILL* ultimo = null;
 		while (nodo != null)
 		{
-			ultimo = bin(objeto, lista, ultimo, false, (double*)nodo, *(double*)((byte*)nodo + 24) + desplazamiento);
+			ultimo = AddPerfilNode(objeto, lista, ultimo, false, (double*)nodo, *(double*)((byte*)nodo + 24) + desplazamiento);
 			if (ultimo == null)
 			{
 				return -5001;
@@ -74,7 +74,7 @@ internal partial class Module1
 	/// Last node of the point list that starts at inicio (a head kept as a 4-byte int), following
 	/// the next link at 32; null for an empty list.
 	/// </summary>
-	internal static unsafe _PUNTOS* axc(CMDTVar* mdt, int inicio)
+	internal static unsafe _PUNTOS* LastPuntosNode(CMDTVar* mdt, int inicio)
 	{
 		_PUNTOS* nodo = (_PUNTOS*)(nint)inicio;
 		if (nodo == null)
@@ -90,10 +90,10 @@ internal partial class Module1
 
 	/// <summary>
 	/// Takes the contour nodo out of the list at lista (next link at 264), frees its point list (head
-	/// at 260, next at 32) and the node, and returns the contour that followed it, so bgi can keep
+	/// at 260, next at 32) and the node, and returns the contour that followed it, so DetectClosedContours can keep
 	/// walking.
 	/// </summary>
-	internal static unsafe _CONTORNOS* axe(CMDTVar* mdt, _CONTORNOS** lista, _CONTORNOS* nodo)
+	internal static unsafe _CONTORNOS* RemoveContornoNode(CMDTVar* mdt, _CONTORNOS** lista, _CONTORNOS* nodo)
 	{
 		_CONTORNOS* siguiente = *(_CONTORNOS**)((byte*)nodo + 264);
 		if (*lista == nodo)
@@ -112,7 +112,7 @@ internal partial class Module1
 				*(_CONTORNOS**)((byte*)previo + 264) = siguiente;
 			}
 		}
-		bou(mdt, (_PUNTOS**)((byte*)nodo + 260), true);
+		FreeList(mdt, (_PUNTOS**)((byte*)nodo + 260), true);
 		free((void*)nodo);
 		return siguiente;
 	}
@@ -120,23 +120,23 @@ internal partial class Module1
 	/// <summary>
 	/// Releases a terrain-model point list with free(), following the next link at 32 (the link
 	/// 003_IxleRia's CountList follows), then clears the head, as the other FreeList members do, so
-	/// ClearMdt can run twice; axe releases a contour's points with it. Every caller passes true
+	/// ClearMdt can run twice; RemoveContornoNode releases a contour's points with it. Every caller passes true
 	/// for the flag; what false would change can't be told from the files, so it changes nothing.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bou(CMDTVar* mdt, _PUNTOS** head, [MarshalAs(UnmanagedType.U1)] bool todos)
+	internal unsafe static bool FreeList(CMDTVar* mdt, _PUNTOS** head, [MarshalAs(UnmanagedType.U1)] bool todos)
 	{
-		_PUNTOS* ptr = *head;
-		if (ptr != null)
+		_PUNTOS* node = *head;
+		if (node != null)
 		{
-			_PUNTOS* ptr2;
+			_PUNTOS* next;
 			do
 			{
-				ptr2 = *(_PUNTOS**)((byte*)ptr + 32);
-				free((void*)ptr);
-				ptr = ptr2;
+				next = *(_PUNTOS**)((byte*)node + 32);
+				free((void*)node);
+				node = next;
 			}
-			while (ptr2 != null);
+			while (next != null);
 		}
 		*(int*)head = 0;
 		return true;

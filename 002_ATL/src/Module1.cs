@@ -160,9 +160,9 @@ Destroy(( CObject*) (((byte*) defecto) + 1000));
  internal static unsafe CTerrenoInterseccion* bbe(CTerrenoInterseccion* a, CTerrenoInterseccion* b){
  byte* to = (byte*) a;
  byte* from = (byte*) b;
- // Calls bim on the profile at 1908 first, copying the source's profile list (head at 1112)
+ // Calls CopyPerfilList on the profile at 1908 first, copying the source's profile list (head at 1112)
  // into this one, before the scalar fields are copied.
- bim(( CPerfill*) (to + 1908), ( _PERFILL**) (to + 1112), *(( int*) (from + 1112)), 0d);
+ CopyPerfilList(( CPerfill*) (to + 1908), ( _PERFILL**) (to + 1112), *(( int*) (from + 1112)), 0d);
  to[8] = from[8];
  *(int*) (to + 12) = *(int*) (from + 12);
  CopyCString(to + 16, from + 16);

@@ -30,7 +30,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool bou(CMDTVar* mdt, _PUNTOS** head, [MarshalAs(UnmanagedType.U1)] bool todos)
 	{
-		return atl2::Module1.bou(mdt, head, todos);
+		return atl2::Module1.FreeList(mdt, head, todos);
 	}
 
 	/// <summary>

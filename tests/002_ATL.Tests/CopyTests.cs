@@ -101,9 +101,9 @@ public unsafe class CopyTests
 		Assert.Equal(s[1096], d[1096]);
 		*(int*)(s + 1112) = 0; *(int*)(d + 1112) = 0;
 		_PERFILL** head = (_PERFILL**)(s + 1112);
-		Module1.bin((CPerfill*)(s + 1908), head, null, false, N.Pt(1, 2, 3), 10);
-		Module1.bin((CPerfill*)(s + 1908), head, null, false, N.Pt(4, 5, 6), 20);
-		Module1.bin((CPerfill*)(d + 1908), (_PERFILL**)(d + 1112), null, false, N.Pt(0, 0, 0), 99);
+		Module1.AddPerfilNode((CPerfill*)(s + 1908), head, null, false, N.Pt(1, 2, 3), 10);
+		Module1.AddPerfilNode((CPerfill*)(s + 1908), head, null, false, N.Pt(4, 5, 6), 20);
+		Module1.AddPerfilNode((CPerfill*)(d + 1908), (_PERFILL**)(d + 1112), null, false, N.Pt(0, 0, 0), 99);
 		Module1.bbe((CTerrenoInterseccion*)d, (CTerrenoInterseccion*)s);
 		byte* n = *(byte**)(d + 1112), m = *(byte**)(s + 1112);
 		Assert.True(n != m && *(double*)(n + 24) == 10 && *(double*)(*(byte**)(n + 36) + 16) == 6);
