@@ -9,13 +9,13 @@ using Microsoft.VisualC;
 internal struct CPunto
 {
 	/// <summary>
-	/// The struct is 272 bytes; copy is bkl (the full point copy) and release is the empty CObject
+	/// The struct is 272 bytes; copy is CopyCPunto (the full point copy) and release is the empty CObject
 	/// destructor Destroy, since a point owns no memory.
 	/// </summary>
 	[SpecialName]
 	public static unsafe void CopyFrom(CPunto* target, CPunto* source)
 	{
-		Module1.bkl(target, source);
+		Module1.CopyCPunto(target, source);
 	}
 
 	[SpecialName]

@@ -129,7 +129,7 @@ internal partial class Module1 {
     /// 216 and the block from 224 to 248. Offset 0 is not copied, so the destination keeps its own
     /// leading field. Returns destino so calls can be chained like an assignment.
     /// </summary>
-    internal static unsafe CPropCurvaNivel* bit(CPropCurvaNivel* destino, CPropCurvaNivel* origen) {
+    internal static unsafe CPropCurvaNivel* CopyCPropCurvaNivel(CPropCurvaNivel* destino, CPropCurvaNivel* origen) {
         *(double*)((byte*)destino + 8) = *(double*)((byte*)origen + 8);
         *(int*)((byte*)destino + 16) = *(int*)((byte*)origen + 16);
         *(double*)((byte*)destino + 24) = *(double*)((byte*)origen + 24);
@@ -157,7 +157,7 @@ internal partial class Module1 {
     /// Copies only the fields from offset 8 to 56. The 20-value table and the block from 224 on
     /// keep the destination's values.
     /// </summary>
-    internal static unsafe CPropCurvaNivel* biu(CPropCurvaNivel* destino, CPropCurvaNivel* origen) {
+    internal static unsafe CPropCurvaNivel* CopyCPropCurvaNivelHead(CPropCurvaNivel* destino, CPropCurvaNivel* origen) {
         *(double*)((byte*)destino + 8) = *(double*)((byte*)origen + 8);
         *(int*)((byte*)destino + 16) = *(int*)((byte*)origen + 16);
         *(double*)((byte*)destino + 24) = *(double*)((byte*)origen + 24);
@@ -175,7 +175,7 @@ internal partial class Module1 {
     /// <summary>
     /// Copies only the block from 224 to 248.
     /// </summary>
-    internal static unsafe CPropCurvaNivel* biv(CPropCurvaNivel* destino, CPropCurvaNivel* origen) {
+    internal static unsafe CPropCurvaNivel* CopyCPropCurvaNivelBlock(CPropCurvaNivel* destino, CPropCurvaNivel* origen) {
         *(sbyte*)((byte*)destino + 248) = *(sbyte*)((byte*)origen + 248);
         *(double*)((byte*)destino + 232) = *(double*)((byte*)origen + 232);
         *(double*)((byte*)destino + 224) = *(double*)((byte*)origen + 224);
@@ -189,7 +189,7 @@ internal partial class Module1 {
     /// Copies the 20-value table plus the block from 224 to 248, leaving the fields from 8 to 56
     /// untouched.
     /// </summary>
-    internal static unsafe CPropCurvaNivel* biw(CPropCurvaNivel* destino, CPropCurvaNivel* origen) {
+    internal static unsafe CPropCurvaNivel* CopyCPropCurvaNivelTableAndBlock(CPropCurvaNivel* destino, CPropCurvaNivel* origen) {
         int i;
         for (i = 0; i < 20; i = i + 1) {
             *(double*)((byte*)destino + 64 + i * 8) = *(double*)((byte*)origen + 64 + i * 8);
@@ -320,7 +320,7 @@ internal partial class Module1 {
     /// <summary>
     /// Copies six single-byte fields at offsets 4 to 9 only.
     /// </summary>
-    internal static unsafe CPosicion* bkh(CPosicion* destino, CPosicion* origen) {
+    internal static unsafe CPosicion* CopyCPosicion(CPosicion* destino, CPosicion* origen) {
         *(sbyte*)((byte*)destino + 7) = *(sbyte*)((byte*)origen + 7);
         *(sbyte*)((byte*)destino + 8) = *(sbyte*)((byte*)origen + 8);
         *(sbyte*)((byte*)destino + 9) = *(sbyte*)((byte*)origen + 9);
@@ -336,7 +336,7 @@ internal partial class Module1 {
     /// four ints from 1028. Each copy includes the terminator, and the source must be terminated
     /// within its slot.
     /// </summary>
-    internal static unsafe CPuntoExplode* bkj(CPuntoExplode* destino, CPuntoExplode* origen) {
+    internal static unsafe CPuntoExplode* CopyCPuntoExplode(CPuntoExplode* destino, CPuntoExplode* origen) {
         CPuntoExplode* siguiente;
         siguiente = (CPuntoExplode*)((byte*)origen + 4);
         CPuntoExplode* rsiguiente;
@@ -405,7 +405,7 @@ internal partial class Module1 {
     /// Full point copy: scalar fields, three zero-terminated strings at 48, 63 and 168, and three
     /// 2-double pairs at 80, 128 and 224.
     /// </summary>
-    internal static unsafe CPunto* bkl(CPunto* destino, CPunto* origen) {
+    internal static unsafe CPunto* CopyCPunto(CPunto* destino, CPunto* origen) {
         *(int*)((byte*)destino + 44) = *(int*)((byte*)origen + 44);
         *(sbyte*)((byte*)destino + 24) = *(sbyte*)((byte*)origen + 24);
         *(sbyte*)((byte*)destino + 41) = *(sbyte*)((byte*)origen + 41);
@@ -480,7 +480,7 @@ internal partial class Module1 {
     /// <summary>
     /// Copies only the scalar fields. It skips the flag at 8, the strings and the coordinate pairs.
     /// </summary>
-    internal static unsafe CPunto* bkm(CPunto* destino, CPunto* origen) {
+    internal static unsafe CPunto* CopyCPuntoScalars(CPunto* destino, CPunto* origen) {
         *(int*)((byte*)destino + 44) = *(int*)((byte*)origen + 44);
         *(sbyte*)((byte*)destino + 24) = *(sbyte*)((byte*)origen + 24);
         *(sbyte*)((byte*)destino + 41) = *(sbyte*)((byte*)origen + 41);
@@ -504,7 +504,7 @@ internal partial class Module1 {
     /// <summary>
     /// Same as the full copy but without the three 2-double pairs.
     /// </summary>
-    internal static unsafe CPunto* bkn(CPunto* destino, CPunto* origen) {
+    internal static unsafe CPunto* CopyCPuntoWithoutPairs(CPunto* destino, CPunto* origen) {
         *(int*)((byte*)destino + 44) = *(int*)((byte*)origen + 44);
         *(sbyte*)((byte*)destino + 24) = *(sbyte*)((byte*)origen + 24);
         *(sbyte*)((byte*)destino + 41) = *(sbyte*)((byte*)origen + 41);

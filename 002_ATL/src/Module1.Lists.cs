@@ -1,15 +1,16 @@
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// List helpers that the files call and no file held: the sort of the property points (SortPuntoPropList), the
-/// copy of a profile list (CopyPerfilList), and the two contour helpers of the contour join (LastPuntosNode, RemoveContornoNode).
+/// List helpers: the sort of the property points (SortPuntoPropList), the copy of a profile list
+/// (CopyPerfilList), the two contour helpers of the contour join (LastPuntosNode,
+/// RemoveContornoNode) and the terrain-model point list release (FreeList).
 /// </summary>
 internal partial class Module1
 {
 	/// <summary>
 	/// Sorts the property-point list (head at offset 4, next at 296, previous at 300) in ascending
-	/// order of the double at index Cual (offset Cual*8), as RemoveDuplicatePuntoProp needs before it drops neighbours
-	/// closer than the precision. The nodes are relinked, not copied; equal values keep their order.
+	/// order of the double at index Cual (offset Cual*8), as RemoveDuplicatePuntoProp needs before
+	/// it drops neighbours closer than the precision. The nodes are relinked, not copied; equal values keep their order.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool SortPuntoPropList(CPuntoProp* lista, int Cual)
@@ -49,9 +50,9 @@ internal partial class Module1
 
 	/// <summary>
 	/// Replaces the profile list at lista with a copy of the list whose head origen holds (the
-	/// record keeps that head as a 4-byte int, as bbe passes it). The old list is freed first (FreePerfilList),
-	/// then each source node is appended at the tail with AddPerfilNode; the double is added to each station
-	/// (bbe passes 0). Returns 5100, or -5001 when a node cannot be allocated.
+	/// record keeps that head as a 4-byte int, as CopyCTerrenoInterseccion passes it). The old list
+	/// is freed first (FreePerfilList), then each source node is appended at the tail with
+	/// AddPerfilNode; the double is added to each station (CopyCTerrenoInterseccion passes 0). Returns 5100, or -5001 when a node cannot be allocated.
 	/// </summary>
 	internal static unsafe short CopyPerfilList(CPerfill* objeto, _PERFILL** lista, int origen, double desplazamiento)
 	{
@@ -90,8 +91,8 @@ internal partial class Module1
 
 	/// <summary>
 	/// Takes the contour nodo out of the list at lista (next link at 264), frees its point list (head
-	/// at 260, next at 32) and the node, and returns the contour that followed it, so DetectClosedContours can keep
-	/// walking.
+	/// at 260, next at 32) and the node, and returns the contour that followed it, so
+	/// DetectClosedContours can keep walking.
 	/// </summary>
 	internal static unsafe _CONTORNOS* RemoveContornoNode(CMDTVar* mdt, _CONTORNOS** lista, _CONTORNOS* nodo)
 	{
@@ -120,8 +121,8 @@ internal partial class Module1
 	/// <summary>
 	/// Releases a terrain-model point list with free(), following the next link at 32 (the link
 	/// 003_IxleRia's CountList follows), then clears the head, as the other FreeList members do, so
-	/// ClearMdt can run twice; RemoveContornoNode releases a contour's points with it. Every caller passes true
-	/// for the flag; what false would change can't be told from the files, so it changes nothing.
+	/// ClearMdt can run twice; RemoveContornoNode releases a contour's points with it. Every caller
+	/// passes true for the flag; what false would change can't be told, so it changes nothing.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CMDTVar* mdt, _PUNTOS** head, [MarshalAs(UnmanagedType.U1)] bool todos)

@@ -16,9 +16,9 @@ partial class Module1{
  } while (character != 0);
 }
 
- internal static unsafe CBorrarArea* ayp(CBorrarArea* a, CBorrarArea* b){
- byte* to = (byte*) a;
- byte* from = (byte*) b;
+ internal static unsafe CBorrarArea* CopyCBorrarArea(CBorrarArea* target, CBorrarArea* source){
+ byte* to = (byte*) target;
+ byte* from = (byte*) source;
  CopyCString(to + 4, from + 4);
  to[2004] = from[2004];
  to[2005] = from[2005];
@@ -31,7 +31,7 @@ partial class Module1{
  to[2276] = from[2276];
  CopyCString(to + 2277, from + 2277);
  CopyCString(to + 2533, from + 2533);
- return a;
+ return target;
 }
 
  internal static unsafe CRuntimeClass* CLibSeleccionarColorDlgBaseClass(){
@@ -71,11 +71,11 @@ return result;
 
  /// <summary>
  /// Copies field by field, so any field of CLineasTaludes that is not listed keeps its old value in
- /// a.
+ /// target.
  /// </summary>
- internal static unsafe CLineasTaludes* azx(CLineasTaludes* a, CLineasTaludes* b){
- byte* to = (byte*) a;
- byte* from = (byte*) b;
+ internal static unsafe CLineasTaludes* CopyCLineasTaludes(CLineasTaludes* target, CLineasTaludes* source){
+ byte* to = (byte*) target;
+ byte* from = (byte*) source;
  CopyCString(to + 33, from + 33);
  CopyCString(to + 289, from + 289);
  *(double*) (to + 8) = *(double*) (from + 8);
@@ -89,17 +89,17 @@ return result;
  *(double*) (to + 816) = *(double*) (from + 816);
  *(double*) (to + 824) = *(double*) (from + 824);
  *(double*) (to + 832) = *(double*) (from + 832);
- return a;
+ return target;
 }
 
- internal static unsafe CPonerElevacion* bam(CPonerElevacion* a, CPonerElevacion* b){
-byte* to = (byte*) a;
-byte* from = (byte*) b;
+ internal static unsafe CPonerElevacion* CopyCPonerElevacion(CPonerElevacion* target, CPonerElevacion* source){
+byte* to = (byte*) target;
+byte* from = (byte*) source;
 *(double*) (to + 8) = *(double*) (from + 8);
 to[16] = from[16];
 to[17] = from[17];
 to[18] = from[18];
-return a;
+return target;
 }
 
  internal static unsafe void Destroy(_DGENERAL* general){
@@ -114,9 +114,9 @@ Destroy(( CObject*) (((byte*) defecto) + 264));
 Destroy(( CObject*) (((byte*) defecto) + 1000));
 }
 
- internal static unsafe CVarTerrenoInterseccion* baz(CVarTerrenoInterseccion* a, CVarTerrenoInterseccion* b){
- byte* to = (byte*) a;
- byte* from = (byte*) b;
+ internal static unsafe CVarTerrenoInterseccion* CopyCVarTerrenoInterseccion(CVarTerrenoInterseccion* target, CVarTerrenoInterseccion* source){
+ byte* to = (byte*) target;
+ byte* from = (byte*) source;
  to[8] = from[8];
  *(int*) (to + 12) = *(int*) (from + 12);
  CopyCString(to + 16, from + 16);
@@ -131,14 +131,14 @@ Destroy(( CObject*) (((byte*) defecto) + 1000));
  CopyCString(to + 824, from + 824);
  to[1080] = from[1080];
  *(double*) (to + 1088) = *(double*) (from + 1088);
- // The byte at 1096 is cleared rather than copied, unlike bbd and bbe, which copy it.
+ // The byte at 1096 is cleared rather than copied, unlike both CopyCTerrenoInterseccion overloads, which copy it.
  to[1096] = 0;
- return a;
+ return target;
 }
 
- internal static unsafe CTerrenoInterseccion* bbd(CTerrenoInterseccion* a, CVarTerrenoInterseccion* b){
- byte* to = (byte*) a;
- byte* from = (byte*) b;
+ internal static unsafe CTerrenoInterseccion* CopyCTerrenoInterseccion(CTerrenoInterseccion* target, CVarTerrenoInterseccion* source){
+ byte* to = (byte*) target;
+ byte* from = (byte*) source;
  to[8] = from[8];
  *(int*) (to + 12) = *(int*) (from + 12);
  CopyCString(to + 16, from + 16);
@@ -154,12 +154,12 @@ Destroy(( CObject*) (((byte*) defecto) + 1000));
  to[1080] = from[1080];
  *(double*) (to + 1088) = *(double*) (from + 1088);
  to[1096] = from[1096];
- return a;
+ return target;
 }
 
- internal static unsafe CTerrenoInterseccion* bbe(CTerrenoInterseccion* a, CTerrenoInterseccion* b){
- byte* to = (byte*) a;
- byte* from = (byte*) b;
+ internal static unsafe CTerrenoInterseccion* CopyCTerrenoInterseccion(CTerrenoInterseccion* target, CTerrenoInterseccion* source){
+ byte* to = (byte*) target;
+ byte* from = (byte*) source;
  // Calls CopyPerfilList on the profile at 1908 first, copying the source's profile list (head at 1112)
  // into this one, before the scalar fields are copied.
  CopyPerfilList(( CPerfill*) (to + 1908), ( _PERFILL**) (to + 1112), *(( int*) (from + 1112)), 0d);
@@ -179,7 +179,7 @@ Destroy(( CObject*) (((byte*) defecto) + 1000));
  to[1080] = from[1080];
  *(double*) (to + 1088) = *(double*) (from + 1088);
  to[1096] = from[1096];
- return a;
+ return target;
 }
 
  internal static unsafe void Destroy(AcRxObject* obj){
