@@ -591,7 +591,7 @@ internal partial class Module1 {
     /// integer knots. The spans are half-open, so at v equal to the last knot every order-1 term is
     /// 0. A term whose knot span has zero length is dropped instead of dividing by zero.
     /// </summary>
-    internal static unsafe double bma(Cbspline* spline, int k, int n, int* U, double v) {
+    internal static unsafe double ComputeBSplineBasis(Cbspline* spline, int k, int n, int* U, double v) {
         double Nip;
         if (n == 1) {
             if (U[k] <= v && v < U[k + 1]) {
@@ -604,12 +604,12 @@ internal partial class Module1 {
             if (U[k + n - 1] == U[k] && U[k + n] == U[k + 1]) {
                 Nip = 0;
             } else if (U[k + n - 1] == U[k]) {
-                Nip = (U[k + n] - v) / (U[k + n] - U[k + 1]) * (bma(spline, k + 1, n - 1, U, v));
+                Nip = (U[k + n] - v) / (U[k + n] - U[k + 1]) * (ComputeBSplineBasis(spline, k + 1, n - 1, U, v));
             } else {
                 if (U[k + n] == U[k + 1]) {
-                    Nip = (v - U[k]) / (U[k + n - 1] - U[k]) * (bma(spline, k, n - 1, U, v));
+                    Nip = (v - U[k]) / (U[k + n - 1] - U[k]) * (ComputeBSplineBasis(spline, k, n - 1, U, v));
                 } else {
-                    Nip = (v - U[k]) / (U[k + n - 1] - U[k]) * (bma(spline, k, n - 1, U, v)) + (U[k + n] - v) / (U[k + n] - U[k + 1]) * (bma(spline, k + 1, n - 1, U, v));
+                    Nip = (v - U[k]) / (U[k + n - 1] - U[k]) * (ComputeBSplineBasis(spline, k, n - 1, U, v)) + (U[k + n] - v) / (U[k + n] - U[k + 1]) * (ComputeBSplineBasis(spline, k + 1, n - 1, U, v));
                 }
             }
         }
@@ -621,7 +621,7 @@ internal partial class Module1 {
     /// and p is the order. For n=4 and p=3 it gives 0,0,0,1,2,3,3,3. U must hold at least n+p+1
     /// entries.
     /// </summary>
-    internal static unsafe void bmb(Cbspline* spline, int* U, int n, int p) {
+    internal static unsafe void ComputeBSplineKnots(Cbspline* spline, int* U, int n, int p) {
         int i;
         for (i = 0; i <= n + p; i = i + 1) {
             if (i < p) {
@@ -643,13 +643,13 @@ internal partial class Module1 {
     /// values. Control points are 24 bytes apart, but only X and Y are summed, so output Z is left
     /// as it was. Zeroing output first is required because the loop accumulates into it.
     /// </summary>
-    internal static unsafe void bmc(Cbspline* spline, int* U, int n, int p, double v, d.ck* control, d.ck* output) {
+    internal static unsafe void ComputeBSplinePoint(Cbspline* spline, int* U, int n, int p, double v, d.Point3D* control, d.Point3D* output) {
         *(double*)((byte*)output + 0) = 0;
         *(double*)((byte*)output + 8) = 0;
         int i;
         for (i = 0; i <= n; i = i + 1) {
             double peso;
-            peso = bma(spline, i, p, U, v);
+            peso = ComputeBSplineBasis(spline, i, p, U, v);
             *(double*)((byte*)output + 0) = *(double*)((byte*)output + 0) + *(double*)((byte*)control + i * 24) * peso;
             *(double*)((byte*)output + 8) = *(double*)((byte*)output + 8) + *(double*)((byte*)control + i * 24 + 8) * peso;
         }
@@ -661,7 +661,7 @@ internal partial class Module1 {
     /// derives the first eccentricity e = sqrt(f(2−f)) at 32 and the second eccentricity e' =
     /// sqrt(e²/(1−e²)) at 40.
     /// </summary>
-    internal static unsafe void bmg(CGeoUTM* geo, [MarshalAs(UnmanagedType.U1)] bool international) {
+    internal static unsafe void SetEllipsoid(CGeoUTM* geo, [MarshalAs(UnmanagedType.U1)] bool international) {
         if (international) {
             *(double*)((byte*)geo + 16) = 6378388;
             *(double*)((byte*)geo + 56) = 6356911.946;
@@ -684,7 +684,7 @@ internal partial class Module1 {
     /// e⁶, scaled by the factor at offset 8. The first term takes degrees and the sine terms take
     /// radians, so both arguments must describe the same latitude.
     /// </summary>
-    internal static unsafe double bmh(CGeoUTM* geo, double latitudGrados, double latitudRadianes) {
+    internal static unsafe double ComputeMeridianArc(CGeoUTM* geo, double latitudGrados, double latitudRadianes) {
         double excentricidad;
         double semiejeMayor;
         double coefA;
@@ -717,7 +717,7 @@ internal partial class Module1 {
     /// For lambda = 90°, rr = semi-minor + zeta and all of it goes to Z. phi is negated, which
     /// flips the sign of X.
     /// </summary>
-    internal static unsafe void bmk(CGeoUTM* geo, double L, double M, double zeta, double* RX, double* RY, double* RZ) {
+    internal static unsafe void GeographicToCartesian(CGeoUTM* geo, double L, double M, double zeta, double* RX, double* RY, double* RZ) {
         double lambda;
         lambda = L * (Math.Acos(0) * 2) / 180;
         double proyeccion;
@@ -734,7 +734,7 @@ internal partial class Module1 {
     /// <summary>
     /// Same conversion, written to punto as X, Y, Z.
     /// </summary>
-    internal static unsafe void bmk(CGeoUTM* geo, double L, double M, double zeta, double* punto) {
+    internal static unsafe void GeographicToCartesian(CGeoUTM* geo, double L, double M, double zeta, double* punto) {
         double lambda;
         lambda = L * (Math.Acos(0) * 2) / 180;
         double proyeccion;
@@ -752,7 +752,7 @@ internal partial class Module1 {
     /// Clothoid X at arc length L, by the Fresnel series up to L²¹, with A = 2·R·Lk. A zero product
     /// is replaced by 0.001 so the series never divides by zero. L = 0 returns 0 directly.
     /// </summary>
-    internal static unsafe double bmo(CClotoide* clotoide, double L, double R, double Lk) {
+    internal static unsafe double ClotoideSeriesX(CClotoide* clotoide, double L, double R, double Lk) {
         double A;
         double A2;
         double x;
@@ -775,7 +775,7 @@ internal partial class Module1 {
     /// <summary>
     /// Clothoid Y, by the matching odd-power series up to L²³, with the same zero guard.
     /// </summary>
-    internal static unsafe double bmp(CClotoide* clotoide, double L, double R, double Lk) {
+    internal static unsafe double ClotoideSeriesY(CClotoide* clotoide, double L, double R, double Lk) {
         double A;
         double A2;
         double x;
@@ -802,7 +802,7 @@ internal partial class Module1 {
     /// The tangent angle is returned in gon (400 per turn). Always returns true.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool bmr(CClotoide* clotoide, double L, double R, double* x, double* y, double* tetaFinal, double* x0, double* y0, double* alfa, double* radioM) {
+    internal static unsafe bool ClotoideSolveCoordinates(CClotoide* clotoide, double L, double R, double* x, double* y, double* tetaFinal, double* x0, double* y0, double* alfa, double* radioM) {
         R = Math.Abs(R);
         L = Math.Abs(L);
         double A;
@@ -813,8 +813,8 @@ internal partial class Module1 {
             R2 = Math.Sqrt((R) * (L));
         }
         A = R2;
-        *x = bmo(clotoide, L, R, L);
-        *y = bmp(clotoide, L, R, L);
+        *x = ClotoideSeriesX(clotoide, L, R, L);
+        *y = ClotoideSeriesY(clotoide, L, R, L);
         *tetaFinal = 0.5 * L / A * L / A;
         // A zero angle would divide by zero in alfa and radioM, so it is raised to 1e-6.
         if (*tetaFinal == 0) {

@@ -386,7 +386,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool PointInPolygon(CGeometria* geometria, double* punto, sbyte* vertices, int numVertices, int tamano)
     {
-        d.ck* vertex, nextVertex;
+        d.Point3D* vertex, nextVertex;
         double edgeY;
         short arriba, abajo, extremosArriba, extremosAbajo;
         int i;
@@ -397,14 +397,14 @@ internal partial class Module1
         arriba = abajo;
         for (i = 1; i <= numVertices; i = i + 1)
         {
-            vertex = (d.ck*)((nint)(vertices) + tamano * (i - 1));
+            vertex = (d.Point3D*)((nint)(vertices) + tamano * (i - 1));
             if (i == numVertices)
             {
-                nextVertex = (d.ck*)((nint)(vertices));
+                nextVertex = (d.Point3D*)((nint)(vertices));
             }
             else
             {
-                nextVertex = (d.ck*)((nint)(vertices) + tamano * i);
+                nextVertex = (d.Point3D*)((nint)(vertices) + tamano * i);
             }
             double lineC, lineB;
             // Edge line in the form a*x + b*y + c = 0. The code then solves for the edge's Y at

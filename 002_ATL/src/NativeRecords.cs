@@ -363,7 +363,7 @@ public struct Point2D
 [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-public struct ck
+public struct Point3D
 {}
 }
 

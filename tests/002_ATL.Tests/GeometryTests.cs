@@ -137,23 +137,23 @@ public unsafe class GeometryTests
 	public void ClothoidEllipsoidBspline()
 	{
 		double x, y, teta, x0, y0, alfa, radio;
-		Assert.True(Module1.bmr((CClotoide*)G, 50, -100, &x, &y, &teta, &x0, &y0, &alfa, &radio));
+		Assert.True(Module1.ClotoideSolveCoordinates((CClotoide*)G, 50, -100, &x, &y, &teta, &x0, &y0, &alfa, &radio));
 		Assert.Equal(49.6884, x, 3); Assert.Equal(4.1481, y, 4); Assert.Equal(15.9155, teta, 4);
 		CGeoUTM* geo = (CGeoUTM*)N.Alloc(64);
 		*(double*)((byte*)geo + 8) = 1;
-		Module1.bmg(geo, false);
+		Module1.SetEllipsoid(geo, false);
 		Assert.Equal(0.0818191908, *(double*)((byte*)geo + 32), 9);
 		Assert.Equal(0.0820944379, *(double*)((byte*)geo + 40), 9);
-		Assert.Equal(4984944.378, Module1.bmh(geo, 45, System.Math.PI / 4), 2);
+		Assert.Equal(4984944.378, Module1.ComputeMeridianArc(geo, 45, System.Math.PI / 4), 2);
 		int* U = (int*)N.Alloc(8 * 4);
-		Module1.bmb((Cbspline*)G, U, 4, 3);
+		Module1.ComputeBSplineKnots((Cbspline*)G, U, 4, 3);
 		Assert.Equal(new[] { 0, 0, 0, 1, 2, 3, 3, 3 }, new[] { U[0], U[1], U[2], U[3], U[4], U[5], U[6], U[7] });
 		double* c = (double*)N.Alloc(5 * 24);
 		for (int i = 0; i < 5; i++) { c[i * 3] = i; c[i * 3 + 1] = 2; }
 		double* o = N.Pt(9, 9, 9);
-		Module1.bmc((Cbspline*)G, U, 4, 3, 1.5, (d.ck*)c, (d.ck*)o);
+		Module1.ComputeBSplinePoint((Cbspline*)G, U, 4, 3, 1.5, (d.Point3D*)c, (d.Point3D*)o);
 		Assert.Equal(2.0, o[1], 9); Assert.Equal(9.0, o[2]);
-		Module1.bmc((Cbspline*)G, U, 4, 3, 0, (d.ck*)c, (d.ck*)o);
+		Module1.ComputeBSplinePoint((Cbspline*)G, U, 4, 3, 0, (d.Point3D*)c, (d.Point3D*)o);
 		Assert.Equal(0.0, o[0], 9);
 	}
 }
