@@ -573,13 +573,13 @@ internal partial class Module1 {
     /// reset clears.
     /// </summary>
     internal static unsafe int FreePlantaList(libreria* lib, Planta** lista) {
-        Planta* arq;
+        Planta* planta;
         Planta* siguiente;
-        arq = *lista;
-        while (arq != null) {
-            siguiente = *(Planta**)((byte*)arq + 104);
-            free((void*)arq);
-            arq = siguiente;
+        planta = *lista;
+        while (planta != null) {
+            siguiente = *(Planta**)((byte*)planta + 104);
+            free((void*)planta);
+            planta = siguiente;
         }
         *lista = null;
         int resultado = 5100;

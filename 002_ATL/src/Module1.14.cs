@@ -6,15 +6,15 @@ internal partial class Module1
 	internal static unsafe void SASetupDefaultHooks(SAHooks* psHooks)
 	{
 		int* hooks = (int*)psHooks;
-		hooks[0] = arp;
-		hooks[1] = aro;
-		hooks[2] = arn;
-		hooks[3] = arm;
-		hooks[4] = arl;
-		hooks[5] = ark;
-		hooks[6] = arj;
-		hooks[7] = ari;
-		hooks[8] = arh;
-		hooks[9] = arq;
+		hooks[0] = SADFOpenAddress;
+		hooks[1] = SADFReadAddress;
+		hooks[2] = SADFWriteAddress;
+		hooks[3] = SADFSeekAddress;
+		hooks[4] = SADFTellAddress;
+		hooks[5] = SADFFlushAddress;
+		hooks[6] = SADFCloseAddress;
+		hooks[7] = SADRemoveAddress;
+		hooks[8] = SADErrorAddress;
+		hooks[9] = AtofAddress;
 	}
 }

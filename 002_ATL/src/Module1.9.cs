@@ -1,12 +1,12 @@
 internal partial class Module1
 {
 	/// <summary>
-	/// A null from bos yields 0, so a missing value and a stored zero look alike. Fractions
+	/// A null from DBFReadAttribute yields 0, so a missing value and a stored zero look alike. Fractions
 	/// truncate toward zero.
 	/// </summary>
 	internal static unsafe int DBFReadIntegerAttribute(DBFInfo* psDBF, int iRecord, int iField)
 	{
-		double* ptr = (double*)(void*)bos(psDBF, iRecord, iField, 78);
+		double* ptr = (double*)(void*)DBFReadAttribute(psDBF, iRecord, iField, 78);
 		int result;
 		if (ptr == null)
 		{
@@ -20,11 +20,11 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// A null from bos yields 0.0, indistinguishable from a stored zero.
+	/// A null from DBFReadAttribute yields 0.0, indistinguishable from a stored zero.
 	/// </summary>
 	internal static unsafe double DBFReadDoubleAttribute(DBFInfo* psDBF, int iRecord, int iField)
 	{
-		double* ptr = (double*)(void*)bos(psDBF, iRecord, iField, 78);
+		double* ptr = (double*)(void*)DBFReadAttribute(psDBF, iRecord, iField, 78);
 		double result;
 		if (ptr == null)
 		{
@@ -39,7 +39,7 @@ internal partial class Module1
 
 	internal static unsafe sbyte* DBFReadStringAttribute(DBFInfo* psDBF, int iRecord, int iField)
 	{
-		return (sbyte*)bos(psDBF, iRecord, iField, 67);
+		return (sbyte*)DBFReadAttribute(psDBF, iRecord, iField, 67);
 	}
 
 	/// <summary>

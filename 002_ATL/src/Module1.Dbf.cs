@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 /// <summary>
 /// The shapefile reader's default hooks (the ten slots SASetupDefaultHooks fills) and the DBF
-/// attribute read (bos) that DBFReadIntegerAttribute, DBFReadDoubleAttribute and
+/// attribute read (DBFReadAttribute) that DBFReadIntegerAttribute, DBFReadDoubleAttribute and
 /// DBFReadStringAttribute share. The DBF record is the 32-bit layout the files read: the hooks in
 /// ten 4-byte slots at 0 (open, read, write, seek, tell, flush, close, remove, error, number), the
 /// file at 40, the record count at 44, the record length at 48, the header length at 52, the field
@@ -59,16 +59,16 @@ internal partial class Module1
 		return Marshal.GetFunctionPointerForDelegate(saHooks[i]).ToInt32();
 	}
 
-	internal static int arp => SAHookAddress(0);
-	internal static int aro => SAHookAddress(1);
-	internal static int arn => SAHookAddress(2);
-	internal static int arm => SAHookAddress(3);
-	internal static int arl => SAHookAddress(4);
-	internal static int ark => SAHookAddress(5);
-	internal static int arj => SAHookAddress(6);
-	internal static int ari => SAHookAddress(7);
-	internal static int arh => SAHookAddress(8);
-	internal static int arq => SAHookAddress(9);
+	internal static int SADFOpenAddress => SAHookAddress(0);
+	internal static int SADFReadAddress => SAHookAddress(1);
+	internal static int SADFWriteAddress => SAHookAddress(2);
+	internal static int SADFSeekAddress => SAHookAddress(3);
+	internal static int SADFTellAddress => SAHookAddress(4);
+	internal static int SADFFlushAddress => SAHookAddress(5);
+	internal static int SADFCloseAddress => SAHookAddress(6);
+	internal static int SADRemoveAddress => SAHookAddress(7);
+	internal static int SADErrorAddress => SAHookAddress(8);
+	internal static int AtofAddress => SAHookAddress(9);
 
 	/// <summary>
 	/// The default error hook: the message goes to standard error.
@@ -90,7 +90,7 @@ internal partial class Module1
 	/// the seek and read hooks only when it is not the current one. A record or field out of range,
 	/// or a record that cannot be read, gives null.
 	/// </summary>
-	internal static unsafe void* bos(DBFInfo* psDBF, int hEntity, int iField, sbyte chReqType)
+	internal static unsafe void* DBFReadAttribute(DBFInfo* psDBF, int hEntity, int iField, sbyte chReqType)
 	{
 		byte* dbf = (byte*)psDBF;
 		if (hEntity < 0 || hEntity >= *(int*)(dbf + 44))
