@@ -8,55 +8,55 @@ internal partial class Module1
 	/// malloc or realloc must be released with free here, never by the managed heap.
 	/// </summary>
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe int fclose(_iobuf* p0);
+	public static extern unsafe int fclose(_iobuf* stream);
 
 	/// <summary>
 	/// Returns null when the file cannot be opened with the given mode.
 	/// </summary>
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe _iobuf* fopen(sbyte* p0, sbyte* p1);
+	public static extern unsafe _iobuf* fopen(sbyte* filename, sbyte* mode);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe void* malloc(uint p0);
+	public static extern unsafe void* malloc(uint size);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe void free(void* p0);
+	public static extern unsafe void free(void* memory);
 
 	/// <summary>
 	/// operator new: nodes made with it are released with free or delete (which is free), so it is
 	/// libc malloc.
 	/// </summary>
 	[DllImport("msvcrt.dll", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe void* @new(uint p0);
+	public static extern unsafe void* @new(uint size);
 
 	/// <summary>
 	/// The default number hook of the shapefile reader (see SASetupDefaultHooks).
 	/// </summary>
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe double atof(sbyte* p0);
+	public static extern unsafe double atof(sbyte* text);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe void* realloc(void* p0, uint p1);
+	public static extern unsafe void* realloc(void* memory, uint size);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe int fseek(_iobuf* p0, int p1, int p2);
+	public static extern unsafe int fseek(_iobuf* stream, int offset, int origin);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe int ftell(_iobuf* p0);
+	public static extern unsafe int ftell(_iobuf* stream);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe uint fwrite(void* p0, uint p1, uint p2, _iobuf* p3);
+	public static extern unsafe uint fwrite(void* buffer, uint size, uint count, _iobuf* stream);
 
 	/// <summary>
-	/// Returns the count of whole items read, which can be fewer than nmemb at end of file or on
+	/// Returns the count of whole items read, which can be fewer than count at end of file or on
 	/// error.
 	/// </summary>
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe uint fread(void* p0, uint p1, uint p2, _iobuf* p3);
+	public static extern unsafe uint fread(void* buffer, uint size, uint count, _iobuf* stream);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe int @remove(sbyte* p0);
+	public static extern unsafe int @remove(sbyte* path);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe int fflush(_iobuf* p0);
+	public static extern unsafe int fflush(_iobuf* stream);
 }

@@ -1,7 +1,7 @@
 internal partial class Module1
 {
     [System.Runtime.InteropServices.DllImport("msvcrt.dll", EntryPoint = "free", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    public static extern unsafe void delete(void* p0);
+    public static extern unsafe void delete(void* memory);
 
     /// <summary>
     /// Intersects the line through p1,p2 with the circle at centro and returns how many solutions
@@ -670,9 +670,9 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ComputeBoundingBox(CGeometria* geometria, double* p1, double* p2, double* p3, double* p4, double* min, double* max, int cuantos)
     {
-        int tmp6 = cuantos;
+        int count = cuantos;
         double maxY, minY, maxX, minX;
-        switch (tmp6)
+        switch (count)
         {
             case 2:
                 if (*(p1) <= *(p2))
@@ -873,7 +873,7 @@ internal partial class Module1
 
 
     /// <summary>
-    /// Integer power by repeated squaring. Example: x^5 uses the bits of 5 (101): tmp = x, then x^4
+    /// Integer power by repeated squaring. Example: x^5 uses the bits of 5 (101): product = x, then x^4
     /// is multiplied in, giving x^5. A negative exponent returns the reciprocal. Any base to the
     /// power 0 yields 1.
     /// </summary>

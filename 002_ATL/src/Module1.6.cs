@@ -6,13 +6,13 @@ internal partial class Module1
 	internal static unsafe void ReverseBytes(int length, void* wordP)
 	{
 		byte* bytes = (byte*)wordP;
-		int num = 0;
-		while (num < length / 2)
+		int index = 0;
+		while (index < length / 2)
 		{
-			byte b = bytes[num];
-			bytes[num] = bytes[length - num - 1];
-			bytes[length - num - 1] = b;
-			num++;
+			byte saved = bytes[index];
+			bytes[index] = bytes[length - index - 1];
+			bytes[length - index - 1] = saved;
+			index++;
 		}
 	}
 }

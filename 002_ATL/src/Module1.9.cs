@@ -6,15 +6,15 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int DBFReadIntegerAttribute(DBFInfo* psDBF, int iRecord, int iField)
 	{
-		double* ptr = (double*)(void*)DBFReadAttribute(psDBF, iRecord, iField, 78);
+		double* value = (double*)(void*)DBFReadAttribute(psDBF, iRecord, iField, 78);
 		int result;
-		if (ptr == null)
+		if (value == null)
 		{
 			result = 0;
 		}
 		else
 		{
-			result = (int)(*ptr);
+			result = (int)(*value);
 		}
 		return result;
 	}
@@ -24,15 +24,15 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe double DBFReadDoubleAttribute(DBFInfo* psDBF, int iRecord, int iField)
 	{
-		double* ptr = (double*)(void*)DBFReadAttribute(psDBF, iRecord, iField, 78);
+		double* value = (double*)(void*)DBFReadAttribute(psDBF, iRecord, iField, 78);
 		double result;
-		if (ptr == null)
+		if (value == null)
 		{
 			result = 0.0;
 		}
 		else
 		{
-			result = *ptr;
+			result = *value;
 		}
 		return result;
 	}

@@ -22,14 +22,14 @@ internal partial class Module1
 			_PUNTOPROP* siguiente = *(_PUNTOPROP**)((nint)(nodo) + 296);
 			double valor = *(double*)((nint)(nodo) + Cual * 8);
 			_PUNTOPROP* previo = null;
-			_PUNTOPROP* tmp = ordenada;
-			while (tmp != null && *(double*)((nint)(tmp) + Cual * 8) <= valor)
+			_PUNTOPROP* actual = ordenada;
+			while (actual != null && *(double*)((nint)(actual) + Cual * 8) <= valor)
 			{
-				previo = tmp;
-				tmp = *(_PUNTOPROP**)((nint)(tmp) + 296);
+				previo = actual;
+				actual = *(_PUNTOPROP**)((nint)(actual) + 296);
 			}
 			*(_PUNTOPROP**)((nint)(nodo) + 300) = previo;
-			*(_PUNTOPROP**)((nint)(nodo) + 296) = tmp;
+			*(_PUNTOPROP**)((nint)(nodo) + 296) = actual;
 			if (previo == null)
 			{
 				ordenada = nodo;
@@ -38,9 +38,9 @@ internal partial class Module1
 			{
 				*(_PUNTOPROP**)((nint)(previo) + 296) = nodo;
 			}
-			if (tmp != null)
+			if (actual != null)
 			{
-				*(_PUNTOPROP**)((nint)(tmp) + 300) = nodo;
+				*(_PUNTOPROP**)((nint)(actual) + 300) = nodo;
 			}
 			nodo = siguiente;
 		}

@@ -11,16 +11,16 @@ using System.Runtime.CompilerServices;
 internal partial class Module1
 {
 	[DllImport("002_ATL.native.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe short bdn(CCuadricula* p0);
+	public static extern unsafe short bdn(CCuadricula* cuadricula);
 
 	[DllImport("002_ATL.native.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe short bdp(CCuadricula* p0);
+	public static extern unsafe short bdp(CCuadricula* cuadricula);
 
 	[DllImport("002_ATL.native.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe short bdr(CCuadricula* p0);
+	public static extern unsafe short bdr(CCuadricula* cuadricula);
 
 	[DllImport("002_ATL.native.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe short bdt(CCuadricula* p0);
+	public static extern unsafe short bdt(CCuadricula* cuadricula);
 
 	[DllImport("002_ATL.native.dll", EntryPoint = "bjx", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern unsafe void FillControls(CLibConfigurarImportarFicheroShapeDbf* dialog);
@@ -29,5 +29,5 @@ internal partial class Module1
 	public static extern unsafe void SaveControls(CLibConfigurarImportarFicheroShapeDbf* dialog);
 
 	[DllImport("002_ATL.native.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe void LibTraducirVentana(CDialog* p0);
+	public static extern unsafe void LibTraducirVentana(CDialog* dialog);
 }

@@ -286,24 +286,24 @@ return result;
  return result;
 }
 
- internal static unsafe double ComputeTriangleAngle(CGeometria* geometria, double* b, double* c, double* d){
+ internal static unsafe double ComputeTriangleAngle(CGeometria* geometria, double* vertex, double* p1, double* p2){
  double result;
- double distBC, distBD;
- double distCD = ComputeDistance(geometria, c, d);
- distBD = ComputeDistance(geometria, b, d);
- distBC = ComputeDistance(geometria, b, c);
+ double distVertexP1, distVertexP2;
+ double distP1P2 = ComputeDistance(geometria, p1, p2);
+ distVertexP2 = ComputeDistance(geometria, vertex, p2);
+ distVertexP1 = ComputeDistance(geometria, vertex, p1);
  // Any side shorter than 0.001 would make the divisor near zero or the angle meaningless, so a
  // degenerate triangle returns 0.
- if (distCD < 0.001 || distBD < 0.001 || distBC < 0.001)
+ if (distP1P2 < 0.001 || distVertexP2 < 0.001 || distVertexP1 < 0.001)
  {
     result = 0.0;
  }
  else
  {
-  // Returns the angle at b between b→c and b→d, in grads (400 per turn), by the law of cosines;
+  // Returns the angle at vertex between vertex→p1 and vertex→p2, in grads (400 per turn), by the law of cosines;
   // Acos(0)*2 is pi, so *200/pi converts radians to grads. A right angle gives 100.0. Rounding can
   // push the cosine of collinear points slightly past +/-1, so it is held to [-1, 1].
-  result = System.Math.Acos(System.Math.Max(-1.0, System.Math.Min(1.0, (distBD * distBD + distBC * distBC - distCD * distCD) / (2.0 * distBD * distBC)))) * 200.0 / (System.Math.Acos(0.0) * 2.0);
+  result = System.Math.Acos(System.Math.Max(-1.0, System.Math.Min(1.0, (distVertexP2 * distVertexP2 + distVertexP1 * distVertexP1 - distP1P2 * distP1P2) / (2.0 * distVertexP2 * distVertexP1)))) * 200.0 / (System.Math.Acos(0.0) * 2.0);
  }
 return result;
 }
