@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 /// <summary>
 /// The shapefile reader's default hooks (the ten slots SASetupDefaultHooks fills) and the DBF
 /// attribute read (DBFReadAttribute) that DBFReadIntegerAttribute, DBFReadDoubleAttribute and
-/// DBFReadStringAttribute share. The DBF record is the 32-bit layout the files read: the hooks in
+/// DBFReadStringAttribute share. The DBF record has the 32-bit layout the readers use: the hooks in
 /// ten 4-byte slots at 0 (open, read, write, seek, tell, flush, close, remove, error, number), the
 /// file at 40, the record count at 44, the record length at 48, the header length at 52, the field
 /// count at 56, the field offset and size arrays at 60 and 64, the types at 72, the current record

@@ -2,11 +2,12 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
 /// <summary>
-/// The program's own native members whose bodies the files do not show: the four steps of the grid
-/// selection (CCuadricula, each answering 5100 or -5001 as RunGridSelectionLoop and
+/// The program's own native members whose bodies are not in these sources: the four steps of the
+/// grid selection (CCuadricula, each answering 5100 or -5001 as RunGridSelectionLoop and
 /// RunGridSelectionSteps read them), the shapefile import dialog's fill and save of its two
-/// controls (FillControls, SaveControls), and the window translation of the program's library. They stay native, declared as the part declares its other native members; no library
-/// holding them is part of this build, so calling one ends in DllNotFoundException.
+/// controls (FillControls, SaveControls), and the window translation of the program's library.
+/// They stay native, declared as the part declares its other native members; no library holding
+/// them is part of this build, so calling one ends in DllNotFoundException.
 /// </summary>
 internal partial class Module1
 {
