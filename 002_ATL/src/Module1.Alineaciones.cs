@@ -17,8 +17,7 @@ internal partial class Module1
 			node = next;
 		}
 		*(int*)head = 0;
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	/// <summary>
@@ -35,8 +34,7 @@ internal partial class Module1
 			node = next;
 		}
 		*(int*)head = 0;
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	/// <summary>
@@ -53,8 +51,7 @@ internal partial class Module1
 			node = next;
 		}
 		*(int*)head = 0;
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	/// <summary>
@@ -71,7 +68,6 @@ internal partial class Module1
 			node = next;
 		}
 		*(int*)head = 0;
-		bool result = true;
-		return result;
+		return true;
 	}
 }

@@ -663,8 +663,7 @@ internal partial class Module1
             }
         }
         ComputePolarPoint(geometria, resultado, centro, absRadius, bearing);
-        short result = 5100;
-        return result;
+        return 5100;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -867,8 +866,7 @@ internal partial class Module1
                 }
                 break;
         }
-        bool result = true;
-        return result;
+        return true;
     }
 
 
@@ -972,9 +970,7 @@ internal partial class Module1
             }
             nodo = *(_PUNTOPROP**)((nint)(nodo) + 296);
         }
-        int result;
-        result = cuenta;
-        return result;
+        return cuenta;
 
     }
 
@@ -1112,8 +1108,7 @@ internal partial class Module1
             }
             nodo = *(_PUNTOPROP**)((nint)(nodo) + 296);
         }
-        bool result = true;
-        return result;
+        return true;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1305,13 +1300,11 @@ internal partial class Module1
 
     internal static unsafe int IsPlanar(AcDbPolyline* polilinea)
     {
-        int result = 1;
-        return result;
+        return 1;
     }
     internal static unsafe Acad.ErrorStatus GetArea(AcDbPolyline* polilinea, double* valor)
     {
         *(valor) = 0.0;
-        Acad.ErrorStatus result = Acad.ErrorStatus.eOk;
-        return result;
+        return Acad.ErrorStatus.eOk;
     }
 }

@@ -5,7 +5,6 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CRuntimeClass* CLibSeleccionarColorBaseClass()
 	{
-		CRuntimeClass* result = CWndRuntimeClass();
-		return result;
+		return CWndRuntimeClass();
 	}
 }

@@ -5,7 +5,6 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe MessageMap* GetMessageMap(CLibSeleccionarColor* colorSelector)
 	{
-		MessageMap* result = CLibSeleccionarColorMessageMap();
-		return result;
+		return CLibSeleccionarColorMessageMap();
 	}
 }

@@ -11,7 +11,6 @@ internal partial class Module1
 			node = next;
 		}
 		*(int*)head = 0;
-		short result = 5100;
-		return result;
+		return 5100;
 	}
 }

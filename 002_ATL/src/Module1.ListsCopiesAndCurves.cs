@@ -3,8 +3,7 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1 {
     internal static unsafe Acad.ErrorStatus GetSpline(AcDbPolyline* polilinea, AcDbSpline** spline) {
-        Acad.ErrorStatus acadErrorStatus = Acad.ErrorStatus.eNotApplicable;
-        return acadErrorStatus;
+        return Acad.ErrorStatus.eNotApplicable;
     }
 
     /// <summary>
@@ -23,8 +22,7 @@ internal partial class Module1 {
             perfil = perfilSiguiente;
         }
         *lista = null;
-        short resultado = 5100;
-        return resultado;
+        return 5100;
     }
 
     /// <summary>
@@ -149,8 +147,7 @@ internal partial class Module1 {
         *(int*)((byte*)destino + 240) = *(int*)((byte*)origen + 240);
         *(int*)((byte*)destino + 244) = *(int*)((byte*)origen + 244);
         *(sbyte*)((byte*)destino + 248) = *(sbyte*)((byte*)origen + 248);
-        CPropCurvaNivel* resultado = destino;
-        return resultado;
+        return destino;
     }
 
     /// <summary>
@@ -168,8 +165,7 @@ internal partial class Module1 {
         *(sbyte*)((byte*)destino + 49) = *(sbyte*)((byte*)origen + 49);
         *(int*)((byte*)destino + 52) = *(int*)((byte*)origen + 52);
         *(sbyte*)((byte*)destino + 56) = *(sbyte*)((byte*)origen + 56);
-        CPropCurvaNivel* resultado = destino;
-        return resultado;
+        return destino;
     }
 
     /// <summary>
@@ -181,8 +177,7 @@ internal partial class Module1 {
         *(double*)((byte*)destino + 224) = *(double*)((byte*)origen + 224);
         *(int*)((byte*)destino + 240) = *(int*)((byte*)origen + 240);
         *(int*)((byte*)destino + 244) = *(int*)((byte*)origen + 244);
-        CPropCurvaNivel* resultado = destino;
-        return resultado;
+        return destino;
     }
 
     /// <summary>
@@ -199,8 +194,7 @@ internal partial class Module1 {
         *(double*)((byte*)destino + 224) = *(double*)((byte*)origen + 224);
         *(int*)((byte*)destino + 240) = *(int*)((byte*)origen + 240);
         *(int*)((byte*)destino + 244) = *(int*)((byte*)origen + 244);
-        CPropCurvaNivel* resultado = destino;
-        return resultado;
+        return destino;
     }
 
     /// <summary>
@@ -216,8 +210,7 @@ internal partial class Module1 {
             editor = siguiente;
         }
         *lista = null;
-        short resultado = 5100;
-        return resultado;
+        return 5100;
     }
 
     /// <summary>
@@ -241,8 +234,7 @@ internal partial class Module1 {
         *(double*)((byte*)planta + 88) = -1;
         *(Planta**)((byte*)planta + 108) = null;
         *(Planta**)((byte*)planta + 104) = null;
-        short retorno = 5100;
-        return retorno;
+        return 5100;
     }
 
     internal static unsafe CImportarFicherosShapeDbf* InitCImportarFicherosShapeDbf(CImportarFicherosShapeDbf* importador) {
@@ -289,9 +281,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe CRuntimeClass* CLibConfigurarImportarFicheroShapeDbfBaseClass() {
-        CRuntimeClass* rc;
-        rc = CDialogRuntimeClass();
-        return rc;
+        return CDialogRuntimeClass();
     }
 
     internal static unsafe void DoDataExchange(CLibConfigurarImportarFicheroShapeDbf* dialogo, CDataExchange* pDX) {
@@ -300,16 +290,13 @@ internal partial class Module1 {
     }
 
     internal static unsafe AFX_MSGMAP* GetMessageMap(CLibConfigurarImportarFicheroShapeDbf* dialogo) {
-        AFX_MSGMAP* mapaMensajes;
-        mapaMensajes = CLibConfigurarImportarFicheroShapeDbfMessageMap();
-        return mapaMensajes;
+        return CLibConfigurarImportarFicheroShapeDbfMessageMap();
     }
 
     internal static unsafe int OnInitDialog(CLibConfigurarImportarFicheroShapeDbf* dialogo) {
         OnInitDialog((CDialog*)dialogo);
         FillControls(dialogo);
-        int resultado = 1;
-        return resultado;
+        return 1;
     }
 
     internal static unsafe void OnOK(CLibConfigurarImportarFicheroShapeDbf* dialogo) {
@@ -327,8 +314,7 @@ internal partial class Module1 {
         *(sbyte*)((byte*)destino + 4) = *(sbyte*)((byte*)origen + 4);
         *(sbyte*)((byte*)destino + 5) = *(sbyte*)((byte*)origen + 5);
         *(sbyte*)((byte*)destino + 6) = *(sbyte*)((byte*)origen + 6);
-        CPosicion* resultado = destino;
-        return resultado;
+        return destino;
     }
 
     /// <summary>
@@ -397,8 +383,7 @@ internal partial class Module1 {
         *(int*)((byte*)destino + 1032) = *(int*)((byte*)origen + 1032);
         *(int*)((byte*)destino + 1036) = *(int*)((byte*)origen + 1036);
         *(int*)((byte*)destino + 1040) = *(int*)((byte*)origen + 1040);
-        CPuntoExplode* resultado = destino;
-        return resultado;
+        return destino;
     }
 
     /// <summary>
@@ -473,8 +458,7 @@ internal partial class Module1 {
         *(double*)((byte*)destino + 128 + 1 * 8) = *(double*)((byte*)origen + 128 + 1 * 8);
         *(double*)((byte*)destino + 224 + 0 * 8) = *(double*)((byte*)origen + 224 + 0 * 8);
         *(double*)((byte*)destino + 224 + 1 * 8) = *(double*)((byte*)origen + 224 + 1 * 8);
-        CPunto* resultado = destino;
-        return resultado;
+        return destino;
     }
 
     /// <summary>
@@ -497,8 +481,7 @@ internal partial class Module1 {
         *(sbyte*)((byte*)destino + 248) = *(sbyte*)((byte*)origen + 248);
         *(double*)((byte*)destino + 256) = *(double*)((byte*)origen + 256);
         *(int*)((byte*)destino + 264) = *(int*)((byte*)origen + 264);
-        CPunto* resultado = destino;
-        return resultado;
+        return destino;
     }
 
     /// <summary>
@@ -564,8 +547,7 @@ internal partial class Module1 {
                 break;
             }
         }
-        CPunto* resultado = destino;
-        return resultado;
+        return destino;
     }
 
     /// <summary>
@@ -582,8 +564,7 @@ internal partial class Module1 {
             planta = siguiente;
         }
         *lista = null;
-        int resultado = 5100;
-        return resultado;
+        return 5100;
     }
 
     /// <summary>
@@ -707,8 +688,7 @@ internal partial class Module1 {
         terminoC = coefC / 4 * semiejeMayor * (1 - PowerDouble(excentricidad, 2));
         terminoD = coefD / 6 * semiejeMayor * (1 - PowerDouble(excentricidad, 2));
         arco = terminoA * (latitudGrados * (Math.Acos(0) * 2) / 180) - terminoB * Math.Sin(2 * latitudRadianes) + terminoC * Math.Sin(4 * latitudRadianes) - terminoD * Math.Sin(6 * latitudRadianes);
-        double resultado = *(double*)((byte*)geo + 8) * arco;
-        return resultado;
+        return *(double*)((byte*)geo + 8) * arco;
     }
 
     /// <summary>
@@ -829,9 +809,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe CRuntimeClass* CLibMensajesBaseClass() {
-        CRuntimeClass* rc;
-        rc = CDialogRuntimeClass();
-        return rc;
+        return CDialogRuntimeClass();
     }
 
     /// <summary>
@@ -846,9 +824,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe AFX_MSGMAP* GetMessageMap(CLibMensajes* dialogo) {
-        AFX_MSGMAP* mapaMensajes;
-        mapaMensajes = CLibMensajesMessageMap();
-        return mapaMensajes;
+        return CLibMensajesMessageMap();
     }
 
     /// <summary>
@@ -857,7 +833,6 @@ internal partial class Module1 {
     internal static unsafe int OnInitDialog(CLibMensajes* dialogo) {
         OnInitDialog((CDialog*)dialogo);
         LibTraducirVentana((CDialog*)dialogo);
-        int resultado = 1;
-        return resultado;
+        return 1;
     }
 }

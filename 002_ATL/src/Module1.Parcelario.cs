@@ -16,8 +16,7 @@ internal partial class Module1
 			node = next;
 		}
 		*(int*)head = 0;
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	/// <summary>
@@ -38,8 +37,7 @@ internal partial class Module1
 			node = next;
 		}
 		*(int*)head = 0;
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -53,7 +51,6 @@ internal partial class Module1
 			node = next;
 		}
 		*(int*)head = 0;
-		bool result = true;
-		return result;
+		return true;
 	}
 }

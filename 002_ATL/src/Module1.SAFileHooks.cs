@@ -6,20 +6,17 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int* SADFOpen(sbyte* pszFilename, sbyte* pszAccess)
 	{
-		int* result = (int*)fopen(pszFilename, pszAccess);
-		return result;
+		return (int*)fopen(pszFilename, pszAccess);
 	}
 
 	internal static unsafe uint SADFRead(void* p, uint size, uint nmemb, int* file_)
 	{
-		uint result = fread(p, size, nmemb, (_iobuf*)file_);
-		return result;
+		return fread(p, size, nmemb, (_iobuf*)file_);
 	}
 
 	internal static unsafe uint SADFWrite(void* p, uint size, uint nmemb, int* file_)
 	{
-		uint result = fwrite(p, size, nmemb, (_iobuf*)file_);
-		return result;
+		return fwrite(p, size, nmemb, (_iobuf*)file_);
 	}
 
 	/// <summary>
@@ -28,8 +25,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint SADFSeek(int* file_, uint offset, int whence)
 	{
-		uint result = (uint)fseek((_iobuf*)file_, (int)offset, whence);
-		return result;
+		return (uint)fseek((_iobuf*)file_, (int)offset, whence);
 	}
 
 	/// <summary>
@@ -37,25 +33,21 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint SADFTell(int* file_)
 	{
-		uint result = (uint)ftell((_iobuf*)file_);
-		return result;
+		return (uint)ftell((_iobuf*)file_);
 	}
 
 	internal static unsafe int SADFFlush(int* file_)
 	{
-		int result = fflush((_iobuf*)file_);
-		return result;
+		return fflush((_iobuf*)file_);
 	}
 
 	internal static unsafe int SADFClose(int* file_)
 	{
-		int result = fclose((_iobuf*)file_);
-		return result;
+		return fclose((_iobuf*)file_);
 	}
 
 	internal static unsafe int SADRemove(sbyte* filename)
 	{
-		int result = @remove(filename);
-		return result;
+		return @remove(filename);
 	}
 }

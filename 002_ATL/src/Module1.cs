@@ -35,8 +35,7 @@ partial class Module1{
 }
 
  internal static unsafe CRuntimeClass* CLibSeleccionarColorDlgBaseClass(){
-CRuntimeClass* result = CDialogRuntimeClass();
-return result;
+return CDialogRuntimeClass();
 }
 
  internal static unsafe void DoDataExchange(CLibSeleccionarColorDlg* colorDlg, CDataExchange* pDX){
@@ -52,21 +51,18 @@ DDV_MinMaxInt(pDX, *(( int*) (dialog + 576)), 0, 255);
 }
 
  internal static unsafe AFX_MSGMAP* GetMessageMap(CLibSeleccionarColorDlg* dialog){
-AFX_MSGMAP* result = CLibSeleccionarColorDlgMessageMap();
-return result;
+return CLibSeleccionarColorDlgMessageMap();
 }
 
  internal static unsafe void Destroy(CObject* obj){
 }
 
  internal static unsafe CRuntimeClass* CLibCuadroColorBaseClass(){
-CRuntimeClass* result = CWndRuntimeClass();
-return result;
+return CWndRuntimeClass();
 }
 
  internal static unsafe AFX_MSGMAP* GetMessageMap(CLibCuadroColor* control){
-AFX_MSGMAP* result = CLibCuadroColorMessageMap();
-return result;
+return CLibCuadroColorMessageMap();
 }
 
  /// <summary>
@@ -192,28 +188,23 @@ Destroy(( CObject*) (((byte*) defecto) + 1000));
 }
 
  internal static unsafe AcGiDrawable.DrawableType GetDrawableType(AcGiDrawable* drawable){
-AcGiDrawable.DrawableType result = AcGiDrawable.DrawableType.kGeometry;
-return result;
+return AcGiDrawable.DrawableType.kGeometry;
 }
 
  internal static unsafe int RolloverHit(AcGiDrawable* drawable, uint nSubentId, uint nMouseFlags, int bReset){
-int result = 0;
-return result;
+return 0;
 }
 
  internal static unsafe uint ViewportDrawLogicalFlags(AcGiDrawable* drawable, AcGiViewportDraw* vd){
-uint result = 0;
-return result;
+return 0;
 }
 
  internal static unsafe int IsPlanar(AcDbEntity* entity){
-int result = 0;
-return result;
+return 0;
 }
 
  internal static unsafe Acad.ErrorStatus GetPlane(AcDbEntity* entity, AcGePlane* plane, AcDb.Planarity* planarity){
-Acad.ErrorStatus result = Acad.ErrorStatus.eNotApplicable;
-return result;
+return Acad.ErrorStatus.eNotApplicable;
 }
 
  internal static unsafe void AssertReadEnabled(AcDbEntity* entity){
@@ -222,8 +213,7 @@ AssertReadEnabled(( AcDbObject*) entity);
 
  internal static unsafe int WorldDraw(CEntidadPunto* punto, AcGiWorldDraw* worldDraw){
 AssertReadEnabledForDraw(( AcDbObject*) punto);
-int result = 0;
-return result;
+return 0;
 }
 
  internal static unsafe Acad.ErrorStatus TransformBy(CEntidadPunto* punto, AcGeMatrix3d* matrix){
@@ -231,8 +221,7 @@ AssertWriteEnabled(( AcDbObject*) punto, 1, 1);
 // Transforms the point stored at offset 8 by the matrix, after AssertWriteEnabled prepares the object for
 // writing.
 TransformBy(( AcGePoint3d*) (((byte*) punto) + 8), matrix);
-Acad.ErrorStatus result = Acad.ErrorStatus.eOk;
-return result;
+return Acad.ErrorStatus.eOk;
 }
 
  /// <summary>

@@ -19,8 +19,7 @@ public class CWin32Window : IWin32Window
 	{
 		get
 		{
-			IntPtr result = (IntPtr)(void*)this.m_hWnd;
-			return result;
+			return (IntPtr)(void*)this.m_hWnd;
 		}
 	}
 }
