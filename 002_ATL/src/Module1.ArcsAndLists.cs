@@ -669,9 +669,8 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ComputeBoundingBox(CGeometria* geometria, double* p1, double* p2, double* p3, double* p4, double* min, double* max, int cuantos)
     {
-        int count = cuantos;
         double maxY, minY, maxX, minX;
-        switch (count)
+        switch (cuantos)
         {
             case 2:
                 if (*(p1) <= *(p2))

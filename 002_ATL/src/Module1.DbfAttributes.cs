@@ -6,7 +6,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int DBFReadIntegerAttribute(DBFInfo* psDBF, int iRecord, int iField)
 	{
-		double* value = (double*)(void*)DBFReadAttribute(psDBF, iRecord, iField, 78);
+		double* value = (double*)DBFReadAttribute(psDBF, iRecord, iField, 78);
 		int result;
 		if (value == null)
 		{
@@ -24,7 +24,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe double DBFReadDoubleAttribute(DBFInfo* psDBF, int iRecord, int iField)
 	{
-		double* value = (double*)(void*)DBFReadAttribute(psDBF, iRecord, iField, 78);
+		double* value = (double*)DBFReadAttribute(psDBF, iRecord, iField, 78);
 		double result;
 		if (value == null)
 		{
