@@ -5,7 +5,8 @@ using Microsoft.VisualC;
 namespace ATL
 {
 /// <summary>
-/// A four-byte native value. Copy and release go through AtlCopyString and AtlReleaseString rather than a field copy.
+/// A four-byte native value. Copy and release go through AtlCopyString and AtlReleaseString
+/// rather than a field copy.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 4), NativeCppClass]
 [MiscellaneousBits(64)]
