@@ -8,7 +8,7 @@ using CFicheroIdioma = atl2::CFicheroIdioma;
 using _CADENA = atl2::_CADENA;
 using CArchive = atl2::CArchive;
 
-/// <summary>Job 19: longitudinal profile, TRN lines, file lines, RPKS, geometry, clothoid, language, archive.</summary>
+/// <summary>Longitudinal profile, TRN lines, file lines, RPKS, geometry, clothoid, language, archive.</summary>
 public unsafe class ProfileTests
 {
 	/// <summary>Vertices (pk, z) of tramo 0, linked next at 60 and previous at 64.</summary>

@@ -13,7 +13,7 @@ using _PUNTOSREPLANTEO = atl2::_PUNTOSREPLANTEO;
 using CCoordenadas = atl2::CCoordenadas;
 using _EDITOR = atl2::_EDITOR;
 
-/// <summary>Job 18: alignments, plan, volumes, terrain-model lists, CPunto copy, configuration.</summary>
+/// <summary>Alignments, plan, volumes, terrain-model lists, CPunto copy, configuration.</summary>
 public unsafe class RecordsTests
 {
 	[Fact]

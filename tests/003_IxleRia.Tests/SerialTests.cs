@@ -2,7 +2,7 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using Xunit;
 
-/// <summary>Job 16: the serial port controls, Serial and its other version Serial1 (Windows Forms: run under Xvfb).</summary>
+/// <summary>The serial port controls, Serial and its other version Serial1 (Windows Forms: run under Xvfb).</summary>
 public class SerialTests
 {
 	[Theory]

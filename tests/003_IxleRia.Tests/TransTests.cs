@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Job 17: cross sections (CTrans).</summary>
+/// <summary>Cross sections (CTrans).</summary>
 public unsafe class TransTests
 {
 	static int[] Order(_TRANS* head)
