@@ -260,7 +260,7 @@ public struct _VOLUMEN
 [DebugInfoInPDB]
 public struct CTreeCtrlX
 {
-	// A 96-byte colour and font entry, serialized as a block by bhh.
+	// A 96-byte colour and font entry, serialized as a block by SerializeElements.
 	[StructLayout(LayoutKind.Sequential, Size = 96), NativeCppClass]
 	[MiscellaneousBits(64)]
 	[DebugInfoInPDB]

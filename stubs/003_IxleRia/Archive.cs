@@ -1,4 +1,4 @@
-// Stand-in: MFC's CArchive reads and writes (byk, byl) and the AfxThrow... exceptions that
+// Stand-in: MFC's CArchive Read and Write and the AfxThrow... exceptions that
 // 003_IxleRia's serialization calls, written from those callers. The archive is a plain record over
 // an in-memory buffer (no CFile): +0 the current byte, +4 the end of the buffer, +24 the mode flags,
 // bit 1 set while loading (the bit the callers test). Pointers are 4 bytes (a 32-bit build).
@@ -26,7 +26,7 @@ internal partial class Module1
 	/// Reads up to nMax bytes into lpBuf and returns how many were read: fewer at the end of the
 	/// buffer, which the callers treat as an end-of-file archive error.
 	/// </summary>
-	internal static unsafe uint byk(CArchive* ar, void* lpBuf, uint nMax)
+	internal static unsafe uint Read(CArchive* ar, void* lpBuf, uint nMax)
 	{
 		byte* cur = *(byte**)ar;
 		byte* end = *(byte**)((byte*)ar + 4);
@@ -40,7 +40,7 @@ internal partial class Module1
 	/// Writes nMax bytes from lpBuf. A buffer too short for them throws the archive exception the
 	/// callers throw at the end of a file (cause 3) and writes nothing.
 	/// </summary>
-	internal static unsafe void byl(CArchive* ar, void* lpBuf, uint nMax)
+	internal static unsafe void Write(CArchive* ar, void* lpBuf, uint nMax)
 	{
 		byte* cur = *(byte**)ar;
 		byte* end = *(byte**)((byte*)ar + 4);

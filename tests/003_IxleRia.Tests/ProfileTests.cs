@@ -237,18 +237,18 @@ public unsafe class ProfileTests
 		byte* colours = N.New<byte>(2 * 96);
 		for (int i = 0; i < 2 * 96; i++) colours[i] = (byte)i;
 		CArchive* store = Archive(buf, 12 + 2 * 96, false);
-		Module1.bhg(store, (void**)words, 3);
-		Module1.bhh(store, (CTreeCtrlX.Color_Font*)colours, 2);
+		Module1.SerializeElements(store, (void**)words, 3);
+		Module1.SerializeElements(store, (CTreeCtrlX.Color_Font*)colours, 2);
 		Assert.True(N.P(store, 0) == N.P(store, 4));
 
 		int* back = stackalloc int[3];
 		byte* colours2 = N.New<byte>(2 * 96);
 		CArchive* load = Archive(buf, 12 + 2 * 96, true);
-		Module1.bhg(load, (void**)back, 3);
-		Module1.bhh(load, (CTreeCtrlX.Color_Font*)colours2, 2);
+		Module1.SerializeElements(load, (void**)back, 3);
+		Module1.SerializeElements(load, (CTreeCtrlX.Color_Font*)colours2, 2);
 		Assert.Equal(new[] { 7, -1, 1 << 30 }, new[] { back[0], back[1], back[2] });
 		Assert.Equal(191, colours2[191]);
-		Module1.bhg(load, null, 0);
+		Module1.SerializeElements(load, (void**)null, 0);
 	}
 
 	[Fact]
@@ -256,9 +256,9 @@ public unsafe class ProfileTests
 	{
 		byte* buf = N.New<byte>(8);
 		int* words = stackalloc int[3];
-		Assert.Equal(3, Assert.Throws<CArchiveException>(() => Module1.bhg(Archive(buf, 8, true), (void**)words, 3)).m_cause);
-		Assert.Throws<CArchiveException>(() => Module1.bhh(Archive(buf, 8, true), (CTreeCtrlX.Color_Font*)buf, 1));
-		Assert.Throws<CInvalidArgException>(() => Module1.bhg(Archive(buf, 8, false), null, 1));
-		Assert.Throws<CInvalidArgException>(() => Module1.bhh(Archive(buf, 8, true), null, 2));
+		Assert.Equal(3, Assert.Throws<CArchiveException>(() => Module1.SerializeElements(Archive(buf, 8, true), (void**)words, 3)).m_cause);
+		Assert.Throws<CArchiveException>(() => Module1.SerializeElements(Archive(buf, 8, true), (CTreeCtrlX.Color_Font*)buf, 1));
+		Assert.Throws<CInvalidArgException>(() => Module1.SerializeElements(Archive(buf, 8, false), (void**)null, 1));
+		Assert.Throws<CInvalidArgException>(() => Module1.SerializeElements(Archive(buf, 8, true), (CTreeCtrlX.Color_Font*)null, 2));
 	}
 }

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 // One Module1 per part: these members join the global partial class Module1 (src/Module1.cs).
     internal partial class Module1
     {
-        internal unsafe static void bhg(CArchive* ar, void** pElements, int nCount)
+        internal unsafe static void SerializeElements(CArchive* ar, void** pElements, int nCount)
         {
             uint lCountLong;
             uint lCountRemaining;
@@ -31,7 +31,7 @@ using System.Runtime.InteropServices;
                     {
                         nElementWrite = lCountLong;
                     }
-                    byl(ar, pElementNext, nElementWrite * 4);
+                    Write(ar, pElementNext, nElementWrite * 4);
                     lCountLong = lCountLong - nElementWrite;
                     pElementNext = pElementNext + nElementWrite * 4;
                 }
@@ -50,7 +50,7 @@ using System.Runtime.InteropServices;
                     {
                         nElementRead = lCountRemaining;
                     }
-                    if (byk(ar, pElementNext, nElementRead * 4) != nElementRead * 4)
+                    if (Read(ar, pElementNext, nElementRead * 4) != nElementRead * 4)
                     {
                         AfxThrowArchiveException(3, 0);
                         return;
@@ -60,10 +60,10 @@ using System.Runtime.InteropServices;
                 }
             }
         }
-        internal unsafe static void bhh(CArchive* ar, CTreeCtrlX.Color_Font* pElements, int nCount)
+        internal unsafe static void SerializeElements(CArchive* ar, CTreeCtrlX.Color_Font* pElements, int nCount)
         {
-            uint lCountLong, lCountLong1;
-            uint nElementWrite, nElementWrite1;
+            uint lCountLong, lCountRemaining;
+            uint nElementWrite, nElementRead;
             CTreeCtrlX.Color_Font* pElementNext;
             CTreeCtrlX.Color_Font* pElementTemp;
 
@@ -87,34 +87,34 @@ using System.Runtime.InteropServices;
                     {
                         nElementWrite = lCountLong;
                     }
-                    uint cx = nElementWrite * 96;
-                    byl(ar, (void*)pElementNext, cx);
+                    uint nBytes = nElementWrite * 96;
+                    Write(ar, pElementNext, nBytes);
                     lCountLong = lCountLong - nElementWrite;
-                    pElementNext = (CTreeCtrlX.Color_Font*)((byte*)pElementNext + cx);
+                    pElementNext = (CTreeCtrlX.Color_Font*)((byte*)pElementNext + nBytes);
                 }
             }
             else
             {
-                lCountLong1 = (uint)nCount;
+                lCountRemaining = (uint)nCount;
                 pElementTemp = pElements;
-                while (lCountLong1 > 0)
+                while (lCountRemaining > 0)
                 {
-                    if (lCountLong1 > 22369621)
+                    if (lCountRemaining > 22369621)
                     {
-                        nElementWrite1 = 22369621;
+                        nElementRead = 22369621;
                     }
                     else
                     {
-                        nElementWrite1 = lCountLong1;
+                        nElementRead = lCountRemaining;
                     }
-                    uint cx = nElementWrite1 * 96; uint cy = cx;
-                    if (byk(ar, (void*)pElementTemp, cy) != cy)
+                    uint nBytes = nElementRead * 96;
+                    if (Read(ar, pElementTemp, nBytes) != nBytes)
                     {
                         AfxThrowArchiveException(3, 0);
                         return;
                     }
-                    lCountLong1 = lCountLong1 - nElementWrite1;
-                    pElementTemp = (CTreeCtrlX.Color_Font*)((byte*)pElementTemp + cx);
+                    lCountRemaining = lCountRemaining - nElementRead;
+                    pElementTemp = (CTreeCtrlX.Color_Font*)((byte*)pElementTemp + nBytes);
                 }
             }
         }
