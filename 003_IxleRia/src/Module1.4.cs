@@ -28,24 +28,24 @@ internal partial class Module1
 	}
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe int atoi(sbyte* p0);
+	public static extern unsafe int atoi(sbyte* str);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern int fgetc(int p0);
+	public static extern int fgetc(int stream);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern int feof(int p0);
+	public static extern int feof(int stream);
 
 	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern int ferror(int p0);
+	public static extern int ferror(int stream);
 
 	/// <summary>
-	/// The C++ overloads of strchr (bzx) and strrchr (bzy): the first and the last place of the
+	/// The C++ overloads of strchr and strrchr: the first and the last place of the
 	/// character in the string, or null.
 	/// </summary>
-	[DllImport("msvcrt.dll", EntryPoint = "strchr", CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe sbyte* bzx(sbyte* p0, int p1);
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe sbyte* strchr(sbyte* str, int c);
 
-	[DllImport("msvcrt.dll", EntryPoint = "strrchr", CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe sbyte* bzy(sbyte* p0, int p1);
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe sbyte* strrchr(sbyte* str, int c);
 }

@@ -134,7 +134,7 @@ using System.Runtime.InteropServices;
 
             if (d == 34)
             {
-                p = bzy(linea, 44);
+                p = strrchr(linea, 44);
                 if (p == null)
                 {
                     return 0x1394;
@@ -143,7 +143,7 @@ using System.Runtime.InteropServices;
                 return 0x1394;
             }
 
-            p = bzy(linea, 44);
+            p = strrchr(linea, 44);
             if (p == null)
             {
                 return 0x1394;
@@ -176,7 +176,7 @@ using System.Runtime.InteropServices;
             int* pt;
 
             bif((CLeerLineaFichero*)trn, linea);
-            sbyte* pp = bzx(linea, 44);
+            sbyte* pp = strchr(linea, 44);
             if (pp == null)
             {
                 return 0x1394;
@@ -199,7 +199,7 @@ using System.Runtime.InteropServices;
                     {
                         return -5001;
                     }
-                    pp = bzy(linea, 44);
+                    pp = strrchr(linea, 44);
                     if (pp == null)
                     {
                         return 0x1394;
