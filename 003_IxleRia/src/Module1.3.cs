@@ -38,7 +38,7 @@ internal partial class Module1
 	/// before and after the text are dropped, so the TRN parsers can look at the first character
 	/// ('*' for a comment, '"' for a named chainage) and split at the comma.
 	/// </summary>
-	internal unsafe static void bif(CLeerLineaFichero* lector, sbyte* linea)
+	internal unsafe static void TrimLine(CLeerLineaFichero* lector, sbyte* linea)
 	{
 		sbyte* p = linea;
 		while (*p == 32 || *p == 9)
@@ -72,6 +72,6 @@ internal partial class Module1
 	/// int at 236 of the CTRN record, returning 0x1394 when it was stored. The files show neither
 	/// that list's record nor how a point is placed in it, so the member stays native.
 	/// </summary>
-	[DllImport("003_IxleRia.native.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe short bhm(CTRN* trn, double pk, double x, double y, int lista);
+	[DllImport("003_IxleRia.native.dll", EntryPoint = "bhm", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe short AddTrnPoint(CTRN* trn, double pk, double x, double y, int lista);
 }

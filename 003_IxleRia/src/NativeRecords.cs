@@ -32,7 +32,7 @@ public struct CLongitudinal
 public struct CLeerLineaFichero
 {}
 
-// a CLeerLineaFichero at 0 (FILE* at 4); the int at 236 handed to bhm
+// a CLeerLineaFichero at 0 (FILE* at 4); the int at 236 handed to AddTrnPoint
 [StructLayout(LayoutKind.Sequential, Size = 240), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]

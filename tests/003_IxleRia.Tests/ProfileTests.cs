@@ -87,7 +87,7 @@ public unsafe class ProfileTests
 	{
 		CTRN* trn = N.New<CTRN>(240);
 		double valor = 5;
-		Assert.Equal(result, Module1.bho(trn, N.Str(line), &valor));
+		Assert.Equal(result, Module1.ParseTrnLine(trn, N.Str(line), &valor));
 		Assert.Equal(pk, valor);
 	}
 
@@ -96,9 +96,9 @@ public unsafe class ProfileTests
 	{
 		CTRN* trn = N.New<CTRN>(240);
 		double valor = 1E+09;
-		Assert.Equal(0x1394, Module1.bho(trn, N.Str("12.5,3"), &valor));
-		Assert.Equal(0x1394, Module1.bhp(trn, N.Str(" 100.0,0 ")));
-		Assert.Equal(0x1394, Module1.bhp(trn, N.Str("100.0")));
+		Assert.Equal(0x1394, Module1.ParseTrnLine(trn, N.Str("12.5,3"), &valor));
+		Assert.Equal(0x1394, Module1.ParseTrnSection(trn, N.Str(" 100.0,0 ")));
+		Assert.Equal(0x1394, Module1.ParseTrnSection(trn, N.Str("100.0")));
 	}
 
 	[Fact]
@@ -113,7 +113,7 @@ public unsafe class ProfileTests
 		var lines = new System.Collections.Generic.List<string>();
 		for (int i = 0; i < 5; i++)
 		{
-			Assert.True(Module1.bie(lector, linea));
+			Assert.True(Module1.ReadLine(lector, linea));
 			lines.Add(N.Str(linea));
 		}
 		atl2::Module1.fclose(f);

@@ -118,45 +118,45 @@ using System.Runtime.InteropServices;
                 }
             }
         }
-        internal static unsafe int bho(CTRN* trn, sbyte* linea, double* valor)
+        internal static unsafe int ParseTrnLine(CTRN* trn, sbyte* linea, double* pk)
         {
-            double h;
-            double f;
-            sbyte* p;
+            double x;
+            double y;
+            sbyte* comma;
             int retval;
 
-            bif((CLeerLineaFichero*)trn, linea);
-            sbyte d = *linea;
-            if (d == '*')
+            TrimLine((CLeerLineaFichero*)trn, linea);
+            sbyte first = *linea;
+            if (first == '*')
             {
                 return 20;
             }
 
-            if (d == 34)
+            if (first == 34)
             {
-                p = strrchr(linea, 44);
-                if (p == null)
+                comma = strrchr(linea, 44);
+                if (comma == null)
                 {
                     return 0x1394;
                 }
-                *valor = atof(p + 1);
+                *pk = atof(comma + 1);
                 return 0x1394;
             }
 
-            p = strrchr(linea, 44);
-            if (p == null)
+            comma = strrchr(linea, 44);
+            if (comma == null)
             {
                 return 0x1394;
             }
-            *p = 0;
-            f = atof(p + 1);
-            h = atof(linea);
-            if (*valor == (double)1E+09)
+            *comma = 0;
+            y = atof(comma + 1);
+            x = atof(linea);
+            if (*pk == 1E+09)
             {
                 return 0x1394;
             }
 
-            if (bhm(trn, *valor, h, f, *(int*)((int)trn + 0xEC)) == 0x1394)
+            if (AddTrnPoint(trn, *pk, x, y, *(int*)((int)trn + 0xEC)) == 0x1394)
             {
                 retval = 0x1394;
             }
@@ -166,59 +166,59 @@ using System.Runtime.InteropServices;
             }
             return retval;
         }
-        internal static unsafe int bhp(CTRN* trn, sbyte* linea)
+        internal static unsafe int ParseTrnSection(CTRN* trn, sbyte* linea)
         {
-            int ultimo;
+            int read;
             int nPuntos;
             double pk;
-            double xe;
-            double ye;
-            int* pt;
+            double x;
+            double y;
+            int* stream;
 
-            bif((CLeerLineaFichero*)trn, linea);
-            sbyte* pp = strchr(linea, 44);
-            if (pp == null)
+            TrimLine((CLeerLineaFichero*)trn, linea);
+            sbyte* comma = strchr(linea, 44);
+            if (comma == null)
             {
                 return 0x1394;
             }
-            *pp = 0;
+            *comma = 0;
             pk = atof(linea);
-            nPuntos = atoi(pp + 1);
-            ultimo = 0;
+            nPuntos = atoi(comma + 1);
+            read = 0;
             if (0 < nPuntos)
             {
-                pt = (int*)((int)trn + 4);
+                stream = (int*)((int)trn + 4);
                 do
                 {
-                    if (feof(*pt) != 0)
+                    if (feof(*stream) != 0)
                     {
                         break;
                     }
                     *linea = 0;
-                    if (!bie((CLeerLineaFichero*)trn, linea))
+                    if (!ReadLine((CLeerLineaFichero*)trn, linea))
                     {
                         return -5001;
                     }
-                    pp = strrchr(linea, 44);
-                    if (pp == null)
+                    comma = strrchr(linea, 44);
+                    if (comma == null)
                     {
                         return 0x1394;
                     }
-                    *pp = 0;
-                    ye = atof(pp + 1);
-                    xe = atof(linea);
-                    if (bhm(trn, pk, xe, ye, *(int*)((int)trn + 0xEC)) != 0x1394)
+                    *comma = 0;
+                    y = atof(comma + 1);
+                    x = atof(linea);
+                    if (AddTrnPoint(trn, pk, x, y, *(int*)((int)trn + 0xEC)) != 0x1394)
                     {
                         return -5001;
                     }
-                    ultimo = ultimo + 1;
+                    read = read + 1;
                 }
-                while (ultimo < nPuntos);
+                while (read < nPuntos);
             }
             return 0x1394;
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool bie(CLeerLineaFichero* lector, sbyte* linea)
+        internal static unsafe bool ReadLine(CLeerLineaFichero* lector, sbyte* linea)
         {
             sbyte c;
             sbyte* p;
