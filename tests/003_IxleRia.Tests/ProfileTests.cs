@@ -25,7 +25,7 @@ public unsafe class ProfileTests
 			if (prev != null) N.P(prev, 60, p); else N.P(l, 52, p);
 			prev = p;
 		}
-		N.I(l, 48, Module1.bjn(l, (_PERFILES*)N.P(l, 52)));
+		N.I(l, 48, Module1.CountPerfilesList(l, (_PERFILES*)N.P(l, 52)));
 		return l;
 	}
 
@@ -34,16 +34,16 @@ public unsafe class ProfileTests
 	{
 		CLongitudinal* l = Profile(0, 100, 100, 110, 200, 100);
 		Assert.Equal(3, N.I(l, 48));
-		Assert.Equal(105.0, Module1.bjr(l, 0, 50, 0), 9);
-		Assert.Equal(110.0, Module1.bjr(l, 0, 100, 0), 9);
+		Assert.Equal(105.0, Module1.ComputeElevationAtPk(l, 0, 50, 0), 9);
+		Assert.Equal(110.0, Module1.ComputeElevationAtPk(l, 0, 100, 0), 9);
 		_PERFILES* v = (_PERFILES*)N.P(N.P(l, 52), 60);
 		// A 40 m crest curve of radius 200 at pk 100: 0.25 below the grade line 10 m into it.
 		N.D(v, 32, 40);
 		N.D(v, 40, 200);
-		Assert.Equal(108.75, Module1.bjr(l, 0, 90, 0), 9);
-		Assert.Equal(109.0, Module1.bjr(l, 0, 90, 1), 9);
-		Assert.Equal(108.75, Module1.bjr(l, 0, 110, 0), 9);
-		Assert.Equal(0x1394, Module1.bjo(l, (_PERFILES**)((byte*)l + 52)));
+		Assert.Equal(108.75, Module1.ComputeElevationAtPk(l, 0, 90, 0), 9);
+		Assert.Equal(109.0, Module1.ComputeElevationAtPk(l, 0, 90, 1), 9);
+		Assert.Equal(108.75, Module1.ComputeElevationAtPk(l, 0, 110, 0), 9);
+		Assert.Equal(0x1394, Module1.FreePerfilesList(l, (_PERFILES**)((byte*)l + 52)));
 		Assert.Equal(0, N.I(l, 52));
 	}
 
@@ -54,9 +54,9 @@ public unsafe class ProfileTests
 	public void StationsOffTheProfileAndOnVertices(double pk, double expected)
 	{
 		CLongitudinal* l = Profile(0, 100, 100, 110, 200, 100);
-		Assert.Equal(expected, Module1.bjr(l, 0, pk, 0), 9);
+		Assert.Equal(expected, Module1.ComputeElevationAtPk(l, 0, pk, 0), 9);
 		N.I(l, 48, 1);
-		Assert.Equal(0.0, Module1.bjr(l, 0, 50, 0));
+		Assert.Equal(0.0, Module1.ComputeElevationAtPk(l, 0, 50, 0));
 	}
 
 	[Fact]
@@ -64,18 +64,18 @@ public unsafe class ProfileTests
 	{
 		CLongitudinal* l = Profile(0, 100, 100, 110, 200, 100);
 		_PERFILES* v = (_PERFILES*)N.P(N.P(l, 52), 60);
-		Assert.True(Module1.bjw(l, v, 0));
+		Assert.True(Module1.RecomputeVertexGrade(l, v, 0));
 		Assert.Equal(10.0, N.D(v, 24), 9);
 		N.D(v, 32, 40);
-		Assert.True(Module1.bjx(l, v, 3));
+		Assert.True(Module1.RecomputeVertexCurve(l, v, 3));
 		Assert.Equal(200.0, N.D(v, 40), 9);
 		Assert.Equal(1.0, N.D(v, 48), 9);
 		// The curve overruns neither neighbour: no overlap kinds.
 		Assert.Equal(0, *((byte*)v + 56) + *((byte*)v + 57));
 		N.D(v, 32, 250);
-		Assert.True(Module1.bjv(l, v));
+		Assert.True(Module1.CheckCurveOverlaps(l, v));
 		Assert.Equal(2, (int)*((byte*)v + 56));
-		Assert.False(Module1.bjv(l, null));
+		Assert.False(Module1.CheckCurveOverlaps(l, null));
 	}
 
 	[Theory]

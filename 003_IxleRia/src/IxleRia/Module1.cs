@@ -347,7 +347,7 @@ using System.Runtime.InteropServices;
             *(int*)calculos = 0;
             return 0x1394;
         }
-        internal unsafe static int bjn(CLongitudinal* longitudinal, _PERFILES* perfil)
+        internal unsafe static int CountPerfilesList(CLongitudinal* longitudinal, _PERFILES* perfil)
         {
             int n = 0;
             if (perfil != null)
@@ -361,62 +361,62 @@ using System.Runtime.InteropServices;
             }
             return n;
         }
-        internal unsafe static short bjo(CLongitudinal* longitudinal, _PERFILES** lista)
+        internal unsafe static short FreePerfilesList(CLongitudinal* longitudinal, _PERFILES** lista)
         {
-            _PERFILES* this_PERFILES;
-            _PERFILES* next_PERFILES;
+            _PERFILES* node;
+            _PERFILES* next;
 
-            this_PERFILES = *lista;
-            if (this_PERFILES != null)
+            node = *lista;
+            if (node != null)
             {
                 while (true)
                 {
-                    next_PERFILES = (_PERFILES*)(*(int*)((int)this_PERFILES + 60));
-                    free(this_PERFILES);
-                    if (next_PERFILES == null)
+                    next = (_PERFILES*)(*(int*)((int)node + 60));
+                    free(node);
+                    if (next == null)
                     {
                         break;
                     }
-                    this_PERFILES = next_PERFILES;
+                    node = next;
                 }
             }
             *(int*)lista = 0;
             return 0x1394;
         }
-        internal unsafe static double bjq(CLongitudinal* longitudinal, _PERFILES* perfil, double pk)
+        internal unsafe static double ComputeVerticalCurveElevation(CLongitudinal* longitudinal, _PERFILES* perfil, double pk)
         {
-            _PERFILES* this_PERFILES;
-            _PERFILES* next_PERFILES;
-            double d;
-            double d1;
-            double e;
-            double pe;
-            double pd;
+            _PERFILES* previous;
+            _PERFILES* next;
+            double gradeIn;
+            double distance;
+            double radius;
+            double halfLength;
+            double gradeOut;
 
-            this_PERFILES = *(_PERFILES**)((int)perfil + 0x40);
-            next_PERFILES = *(_PERFILES**)((int)perfil + 60);
-            d = (*(double*)((int)perfil + 16) - *(double*)((int)this_PERFILES + 16)) / (*(double*)((int)perfil + 8) - *(double*)((int)this_PERFILES + 8));
-            e = System.Math.Abs(*(double*)((int)perfil + 40));
-            pd = (*(double*)((int)next_PERFILES + 16) - *(double*)((int)perfil + 16)) / (*(double*)((int)next_PERFILES + 8) - *(double*)((int)perfil + 8));
-            if (pd < d)
+            previous = *(_PERFILES**)((int)perfil + 0x40);
+            next = *(_PERFILES**)((int)perfil + 60);
+            gradeIn = (*(double*)((int)perfil + 16) - *(double*)((int)previous + 16)) / (*(double*)((int)perfil + 8) - *(double*)((int)previous + 8));
+            radius = System.Math.Abs(*(double*)((int)perfil + 40));
+            gradeOut = (*(double*)((int)next + 16) - *(double*)((int)perfil + 16)) / (*(double*)((int)next + 8) - *(double*)((int)perfil + 8));
+            if (gradeOut < gradeIn)
             {
-                e = e * -1;
+                radius = radius * -1;
             }
-            pe = *(double*)((int)perfil + 32) * 0.5;
-            d1 = pk - (*(double*)((int)perfil + 8) - pe);
-            return *(double*)((int)perfil + 16) - pe * d + d1 * d + d1 * d1 / (e * 2);
+            halfLength = *(double*)((int)perfil + 32) * 0.5;
+            distance = pk - (*(double*)((int)perfil + 8) - halfLength);
+            return *(double*)((int)perfil + 16) - halfLength * gradeIn + distance * gradeIn + distance * distance / (radius * 2);
         }
-        internal unsafe static double bjr(CLongitudinal* longitudinal, sbyte tramo, double pk, sbyte sinAjuste)
+        internal unsafe static double ComputeElevationAtPk(CLongitudinal* longitudinal, sbyte tramo, double pk, sbyte sinAjuste)
         {
-            _PERFILES* this_PERFILES;
-            _PERFILES* pc;
-            double dpk;
-            double xdif;
-            double j;
-            double k;
-            double cdis;
-            double dras;
-            double pan;
+            _PERFILES* perfil;
+            _PERFILES* previous;
+            double perfilPk;
+            double distance;
+            double gradeElevation;
+            double safePkDiff;
+            double pkDiff;
+            double zDiff;
+            double elevation;
 
             if (*(int*)((int)longitudinal + tramo * 8 + 0x30) < 2) // si hay menos de dos perfiles
             {
@@ -424,40 +424,40 @@ using System.Runtime.InteropServices;
             }
 
             // puntero donde comenzar a mirar los pks
-            this_PERFILES = (_PERFILES*)(*(int*)((int)longitudinal + tramo * 8 + 52));
-            while (this_PERFILES != null)
+            perfil = (_PERFILES*)(*(int*)((int)longitudinal + tramo * 8 + 52));
+            while (perfil != null)
             {
-                if (!(*(double*)((int)this_PERFILES + 8) + 0.0009 < pk))
+                if (!(*(double*)((int)perfil + 8) + 0.0009 < pk))
                 {
                     break;
                 }
-                this_PERFILES = (_PERFILES*)(*(int*)((int)this_PERFILES + 0x3C));
+                perfil = (_PERFILES*)(*(int*)((int)perfil + 0x3C));
             }
-            if (this_PERFILES == null)
+            if (perfil == null)
             {
                 return -1;
             }
 
-            dpk = *(double*)((int)this_PERFILES + 8);
-            if (dpk - 0.0009 < pk && dpk + 0.0009 > pk)
+            perfilPk = *(double*)((int)perfil + 8);
+            if (perfilPk - 0.0009 < pk && perfilPk + 0.0009 > pk)
             {
                 if (sinAjuste != 0)
                 {
-                    pan = *(double*)((int)this_PERFILES + 0x10);
+                    elevation = *(double*)((int)perfil + 0x10);
                 }
                 else
                 {
-                    pan = *(double*)((int)this_PERFILES + 0x10) - *(double*)((int)this_PERFILES + 0x30);
+                    elevation = *(double*)((int)perfil + 0x10) - *(double*)((int)perfil + 0x30);
                 }
-                return pan;
+                return elevation;
             }
 
-            pc = *(_PERFILES**)((int)this_PERFILES + 0x40);
-            if (pc == null)
+            previous = *(_PERFILES**)((int)perfil + 0x40);
+            if (previous == null)
             {
-                if (dpk - 0.001 < pk && dpk + 0.001 > pk)
+                if (perfilPk - 0.001 < pk && perfilPk + 0.001 > pk)
                 {
-                    return *(double*)((int)this_PERFILES + 0x10);
+                    return *(double*)((int)perfil + 0x10);
                 }
                 else
                 {
@@ -465,45 +465,45 @@ using System.Runtime.InteropServices;
                 }
             }
 
-            if (*(int*)((int)this_PERFILES + 0x3C) == 0)
+            if (*(int*)((int)perfil + 0x3C) == 0)
             {
-                *(double*)((int)this_PERFILES + 0x20) = 0;
+                *(double*)((int)perfil + 0x20) = 0;
             }
 
-            cdis = dpk - *(double*)((int)pc + 8);
-            dras = *(double*)((int)this_PERFILES + 0x10) - *(double*)((int)pc + 16);
-            k = cdis == 0 ? (double)(1E-05) : cdis;
+            pkDiff = perfilPk - *(double*)((int)previous + 8);
+            zDiff = *(double*)((int)perfil + 0x10) - *(double*)((int)previous + 16);
+            safePkDiff = pkDiff == 0 ? (double)(1E-05) : pkDiff;
 
-            xdif = dpk - pk;
-            j = *(double*)((int)this_PERFILES + 0x10) - xdif * dras / k;
+            distance = perfilPk - pk;
+            gradeElevation = *(double*)((int)perfil + 0x10) - distance * zDiff / safePkDiff;
 
             if (sinAjuste != 0)
             {
-                return j;
+                return gradeElevation;
             }
-            if (*(double*)((int)pc + 32) != 0 || *(double*)((int)this_PERFILES + 0x20) != 0)
+            if (*(double*)((int)previous + 32) != 0 || *(double*)((int)perfil + 0x20) != 0)
             {
-                if (*(sbyte*)((int)pc + 57) == 0 && *(sbyte*)((int)this_PERFILES + 56) == 0)
+                if (*(sbyte*)((int)previous + 57) == 0 && *(sbyte*)((int)perfil + 56) == 0)
                 {
-                    if (*(double*)((int)pc + 32) != 0 && *(double*)((int)pc + 32) * 0.5 > pk - *(double*)((int)pc + 8))
+                    if (*(double*)((int)previous + 32) != 0 && *(double*)((int)previous + 32) * 0.5 > pk - *(double*)((int)previous + 8))
                     {
-                        return bjq(longitudinal, pc, pk);
+                        return ComputeVerticalCurveElevation(longitudinal, previous, pk);
                     }
-                    if (*(double*)((int)this_PERFILES + 32) != 0 && *(double*)((int)this_PERFILES + 32) * 0.5 > xdif)
+                    if (*(double*)((int)perfil + 32) != 0 && *(double*)((int)perfil + 32) * 0.5 > distance)
                     {
-                        return bjq(longitudinal, this_PERFILES, pk);
+                        return ComputeVerticalCurveElevation(longitudinal, perfil, pk);
                     }
                 }
             }
-            return j;
+            return gradeElevation;
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool bjv(CLongitudinal* longitudinal, _PERFILES* perfil)
+        internal unsafe static bool CheckCurveOverlaps(CLongitudinal* longitudinal, _PERFILES* perfil)
         {
-            _PERFILES* pc;
-            _PERFILES* pa;
-            double dpre = 0, dpos = 0;
-            double radv, d;
+            _PERFILES* previous;
+            _PERFILES* next;
+            double distanceBefore = 0, distanceAfter = 0;
+            double previousHalfLength, nextHalfLength;
 
             if (perfil == null) { return false; }
 
@@ -522,39 +522,39 @@ using System.Runtime.InteropServices;
                 return true;
             }
 
-            pc = *(_PERFILES**)((int)perfil + 0x40);
-            if (pc != null)
+            previous = *(_PERFILES**)((int)perfil + 0x40);
+            if (previous != null)
             {
-                dpre = *(double*)((int)perfil + 8) - *(double*)((int)pc + 8);
-                if ((double)(*(double*)((int)perfil + 32) * 0.5) > dpre)
+                distanceBefore = *(double*)((int)perfil + 8) - *(double*)((int)previous + 8);
+                if ((double)(*(double*)((int)perfil + 32) * 0.5) > distanceBefore)
                 {
                     *(sbyte*)((int)perfil + 0x38) = 2;
                 }
             }
-            pa = *(_PERFILES**)((int)perfil + 0x3C);
-            if (pa != null)
+            next = *(_PERFILES**)((int)perfil + 0x3C);
+            if (next != null)
             {
-                dpos = *(double*)((int)pa + 8) - *(double*)((int)perfil + 8);
-                if ((double)(*(double*)((int)perfil + 32) * 0.5) > dpos)
+                distanceAfter = *(double*)((int)next + 8) - *(double*)((int)perfil + 8);
+                if ((double)(*(double*)((int)perfil + 32) * 0.5) > distanceAfter)
                 {
                     *(sbyte*)((int)perfil + 0x39) = 2;
                     if (*(sbyte*)((int)perfil + 0x38) == 2) { return true; }
                 }
             }
 
-            if (*(sbyte*)((int)perfil + 0x38) == 0 && pc != null && *(double*)((int)pc + 40) != 0)
+            if (*(sbyte*)((int)perfil + 0x38) == 0 && previous != null && *(double*)((int)previous + 40) != 0)
             {
-                radv = (double)(*(double*)((int)pc + 32) * 0.5);
-                if (radv < dpre && (double)(*(double*)((int)perfil + 32) * 0.5 + radv) > dpre)
+                previousHalfLength = (double)(*(double*)((int)previous + 32) * 0.5);
+                if (previousHalfLength < distanceBefore && (double)(*(double*)((int)perfil + 32) * 0.5 + previousHalfLength) > distanceBefore)
                 {
                     *(sbyte*)((int)perfil + 0x38) = 1;
                 }
             }
 
-            if (*(sbyte*)((int)perfil + 0x39) == 0 && pa != null && *(double*)((int)pa + 40) != 0)
+            if (*(sbyte*)((int)perfil + 0x39) == 0 && next != null && *(double*)((int)next + 40) != 0)
             {
-                d = (double)(*(double*)((int)pa + 32) * 0.5);
-                if (d < dpos && (double)(*(double*)((int)perfil + 32) * 0.5 + d) > dpos)
+                nextHalfLength = (double)(*(double*)((int)next + 32) * 0.5);
+                if (nextHalfLength < distanceAfter && (double)(*(double*)((int)perfil + 32) * 0.5 + nextHalfLength) > distanceAfter)
                 {
                     *(sbyte*)((int)perfil + 0x39) = 1;
                 }
@@ -562,101 +562,101 @@ using System.Runtime.InteropServices;
             return true;
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool bjw(CLongitudinal* longitudinal, _PERFILES* perfil, int modo)
+        internal unsafe static bool RecomputeVertexGrade(CLongitudinal* longitudinal, _PERFILES* perfil, int modo)
         {
-            _PERFILES* pc;
-            _PERFILES* pa;
-            double dpre;
+            _PERFILES* previous;
+            _PERFILES* next;
+            double distance;
 
             if (perfil == null) { return false; }
 
-            pc = *(_PERFILES**)((int)perfil + 0x40);
-            pa = *(_PERFILES**)((int)perfil + 0x3C);
+            previous = *(_PERFILES**)((int)perfil + 0x40);
+            next = *(_PERFILES**)((int)perfil + 0x3C);
 
             if (modo >= 0)
             {
                 if (modo <= 1)
                 {
-                    if (pc != null)
+                    if (previous != null)
                     {
-                        dpre = *(double*)((int)perfil + 8) - *(double*)((int)pc + 8);
-                        double pre = dpre == 0 ? (double)(0.0001) : dpre;
-                        *(double*)((int)perfil + 0x18) = (*(double*)((int)perfil + 0x10) - *(double*)((int)pc + 0x10)) / pre * 100;
+                        distance = *(double*)((int)perfil + 8) - *(double*)((int)previous + 8);
+                        double safeDistance = distance == 0 ? (double)(0.0001) : distance;
+                        *(double*)((int)perfil + 0x18) = (*(double*)((int)perfil + 0x10) - *(double*)((int)previous + 0x10)) / safeDistance * 100;
                     }
                 }
                 else
                 {
                     if (modo == 2)
                     {
-                        if (pc == null)
+                        if (previous == null)
                         {
                             *(double*)((int)perfil + 0x18) = 0;
                         }
                         else
                         {
-                            *(double*)((int)perfil + 0x10) = (*(double*)((int)perfil + 8) - *(double*)((int)pc + 8)) * (*(double*)((int)perfil + 0x18) / 100) + *(double*)((int)pc + 0x10);
+                            *(double*)((int)perfil + 0x10) = (*(double*)((int)perfil + 8) - *(double*)((int)previous + 8)) * (*(double*)((int)perfil + 0x18) / 100) + *(double*)((int)previous + 0x10);
                         }
                     }
                 }
             }
 
-            bjv(longitudinal, pc);
-            bjv(longitudinal, perfil);
-            bjv(longitudinal, pa);
+            CheckCurveOverlaps(longitudinal, previous);
+            CheckCurveOverlaps(longitudinal, perfil);
+            CheckCurveOverlaps(longitudinal, next);
 
             return true;
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool bjx(CLongitudinal* longitudinal, _PERFILES* perfil, int modo)
+        internal unsafe static bool RecomputeVertexCurve(CLongitudinal* longitudinal, _PERFILES* perfil, int modo)
         {
-            _PERFILES* pc;
-            _PERFILES* pa;
-            double d_vfp;
-            double k;
-            double dpre, dpos;
-            double drasa, drasd, drasp;
+            _PERFILES* previous;
+            _PERFILES* next;
+            double safeDistanceBefore;
+            double gradeChange;
+            double distanceBefore, distanceAfter;
+            double riseBefore, safeDistanceAfter, riseAfter;
 
             if (perfil == null) { return false; }
-            pc = *(_PERFILES**)((int)perfil + 0x40);
-            if (pc == null)
+            previous = *(_PERFILES**)((int)perfil + 0x40);
+            if (previous == null)
             {
                 *(double*)((int)perfil + 0x30) = 0;
                 *(double*)((int)perfil + 0x20) = 0;
                 *(double*)((int)perfil + 0x28) = 0;
                 return true;
             }
-            pa = *(_PERFILES**)((int)perfil + 0x3C);
-            if (pa == null) { return true; }
+            next = *(_PERFILES**)((int)perfil + 0x3C);
+            if (next == null) { return true; }
 
-            dpre = (double)(*(double*)((int)perfil + 8) - *(double*)((int)pc + 8));
-            dpos = (double)(*(double*)((int)pa + 8) - *(double*)((int)perfil + 8));
-            drasa = (double)(*(double*)((int)perfil + 16) - *(double*)((int)pc + 16));
-            drasp = (double)(*(double*)((int)pa + 16) - *(double*)((int)perfil + 16));
-            d_vfp = dpre <= 0 ? (double)(0.0001) : dpre;
-            drasd = dpos <= 0 ? (double)(0.0001) : dpos;
-            k = drasa / d_vfp - drasp / drasd;
+            distanceBefore = (double)(*(double*)((int)perfil + 8) - *(double*)((int)previous + 8));
+            distanceAfter = (double)(*(double*)((int)next + 8) - *(double*)((int)perfil + 8));
+            riseBefore = (double)(*(double*)((int)perfil + 16) - *(double*)((int)previous + 16));
+            riseAfter = (double)(*(double*)((int)next + 16) - *(double*)((int)perfil + 16));
+            safeDistanceBefore = distanceBefore <= 0 ? (double)(0.0001) : distanceBefore;
+            safeDistanceAfter = distanceAfter <= 0 ? (double)(0.0001) : distanceAfter;
+            gradeChange = riseBefore / safeDistanceBefore - riseAfter / safeDistanceAfter;
 
             switch (modo)
             {
                 case 3:
-                    double aux = *(double*)((int)perfil + 0x20) / (k == 0 ? (double)(0.0001) : k);
-                    *(double*)((int)perfil + 0x28) = aux;
-                    *(double*)((int)perfil + 0x30) = aux * k * k * 0.125;
+                    double radiusFromLength = *(double*)((int)perfil + 0x20) / (gradeChange == 0 ? (double)(0.0001) : gradeChange);
+                    *(double*)((int)perfil + 0x28) = radiusFromLength;
+                    *(double*)((int)perfil + 0x30) = radiusFromLength * gradeChange * gradeChange * 0.125;
                     break;
                 case 4:
-                    *(double*)((int)perfil + 0x20) = *(double*)((int)perfil + 0x28) * k;
-                    *(double*)((int)perfil + 0x30) = *(double*)((int)perfil + 0x28) * k * k * 0.125;
+                    *(double*)((int)perfil + 0x20) = *(double*)((int)perfil + 0x28) * gradeChange;
+                    *(double*)((int)perfil + 0x30) = *(double*)((int)perfil + 0x28) * gradeChange * gradeChange * 0.125;
                     break;
                 case 5:
-                    double e = k == 0 ? (double)(0.0001) : k * k;
-                    double dclmR = *((double*)((int)perfil + 0x30)) * 8 / e;
-                    *(double*)((int)perfil + 0x28) = dclmR;
-                    *((double*)((int)perfil + 0x20)) = dclmR * k;
+                    double gradeChangeSquared = gradeChange == 0 ? (double)(0.0001) : gradeChange * gradeChange;
+                    double radiusFromOffset = *((double*)((int)perfil + 0x30)) * 8 / gradeChangeSquared;
+                    *(double*)((int)perfil + 0x28) = radiusFromOffset;
+                    *((double*)((int)perfil + 0x20)) = radiusFromOffset * gradeChange;
                     break;
             }
-            bjv(longitudinal, pc);
-            bjv(longitudinal, perfil);
-            bjv(longitudinal, pa);
+            CheckCurveOverlaps(longitudinal, previous);
+            CheckCurveOverlaps(longitudinal, perfil);
+            CheckCurveOverlaps(longitudinal, next);
             return true;
         }
         // Liberar memoria de perfiles transversales
