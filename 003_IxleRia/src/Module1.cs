@@ -250,7 +250,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The list at 260, which is handed to bkw on delete, and the next link at 268 start empty.
+    /// The list at 260, which is handed to FreeRpksList on delete, and the next link at 268 start empty.
     /// </summary>
     internal unsafe static _TRNRPKS* InitTrnRpks(_TRNRPKS* trnRpks)
     {
@@ -494,7 +494,7 @@ internal partial class Module1
 
     /// <summary>
     /// When the list is non-empty, trans must point to a valid CTrans. Its part at offset 1968 is
-    /// passed to bkw together with each node's list at 260, before any node is deleted.
+    /// passed to FreeRpksList together with each node's list at 260, before any node is deleted.
     /// </summary>
     internal unsafe static bool DeleteTransList(CTrans* trans, _TRNRPKS** list)
     {
@@ -505,7 +505,7 @@ internal partial class Module1
             CGeometria* geometria = (CGeometria*)((byte*)trans + 1968);
             do
             {
-                bkw(geometria, (_RPKS**)((byte*)current + 260));
+                FreeRpksList(geometria, (_RPKS**)((byte*)current + 260));
                 current = *(_TRNRPKS**)((byte*)current + 268);
             }
             while (current != null);

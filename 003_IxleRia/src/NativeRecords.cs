@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Microsoft.VisualC;
 
-// the config list head at 12; a CGeometria at 1968 (handed to bkw)
+// the config list head at 12; a CGeometria at 1968 (handed to FreeRpksList)
 [StructLayout(LayoutKind.Sequential, Size = 1976), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]

@@ -125,10 +125,10 @@ public unsafe class ProfileTests
 	public void RpksListTakesHeadMiddleAndTailAndIsFreed()
 	{
 		_RPKS* head = null;
-		_RPKS* a = Module1.bkx(null, &head, null, false, 10, false, 1, 2.5, 3.5);
-		_RPKS* b = Module1.bkx(null, &head, null, false, 30, true, 0, 0, 0);
-		Module1.bkx(null, &head, a, true, 0, false, 0, 0, 0);
-		Module1.bkx(null, &head, b, true, 20, false, 0, 0, 0);
+		_RPKS* a = Module1.AddRpksNode(null, &head, null, false, 10, false, 1, 2.5, 3.5);
+		_RPKS* b = Module1.AddRpksNode(null, &head, null, false, 30, true, 0, 0, 0);
+		Module1.AddRpksNode(null, &head, a, true, 0, false, 0, 0, 0);
+		Module1.AddRpksNode(null, &head, b, true, 20, false, 0, 0, 0);
 		var pks = new System.Collections.Generic.List<double>();
 		_RPKS* prev = null;
 		for (_RPKS* n = head; n != null; prev = n, n = (_RPKS*)N.P(n, 36))
@@ -139,8 +139,8 @@ public unsafe class ProfileTests
 		Assert.Equal(new[] { 0.0, 10, 20, 30 }, pks);
 		Assert.Equal(new[] { 2.5, 3.5 }, new[] { N.D(a, 16), N.D(a, 24) });
 		Assert.Equal(1, (int)*((sbyte*)a + 9));
-		Assert.Equal(4, Module1.bky(null, head));
-		Assert.True(Module1.bkw(null, &head));
+		Assert.Equal(4, Module1.CountRpksList(null, head));
+		Assert.True(Module1.FreeRpksList(null, &head));
 		Assert.True(head == null);
 	}
 

@@ -136,7 +136,7 @@ public unsafe class TransTests
 
 		CTrans* trans = N.New<CTrans>(1976);
 		_TRNRPKS* rp = Module1.InitTrnRpks(N.New<_TRNRPKS>(276));
-		Module1.bkx(null, (_RPKS**)((byte*)rp + 260), null, false, 10, false, 0, 1, 1);
+		Module1.AddRpksNode(null, (_RPKS**)((byte*)rp + 260), null, false, 10, false, 0, 1, 1);
 		Assert.Equal(1, Module1.CountTransList(trans, rp));
 		Module1.DeleteTransList(trans, &rp);
 		Assert.True(rp == null);

@@ -308,40 +308,40 @@ using System.Runtime.InteropServices;
             *(int*)lista = 0;
             return 0x1394;
         }
-        internal unsafe static short bjg(CObservaciones* observaciones, _RADIAR** radiaciones, _CALCULO** calculos)
+        internal unsafe static short FreeObservacionesLists(CObservaciones* observaciones, _RADIAR** radiaciones, _CALCULO** calculos)
         {
-            _RADIAR* this_RADIAR;
-            _RADIAR* next_RADIAR;
-            _CALCULO* this_CALCULO;
-            _CALCULO* next_CALCULO;
+            _RADIAR* radiacion;
+            _RADIAR* nextRadiacion;
+            _CALCULO* calculo;
+            _CALCULO* nextCalculo;
 
-            this_RADIAR = *radiaciones;
-            if (this_RADIAR != null)
+            radiacion = *radiaciones;
+            if (radiacion != null)
             {
                 while (true)
                 {
-                    next_RADIAR = (_RADIAR*)(*(int*)((int)this_RADIAR + 92));
-                    free(this_RADIAR);
-                    if (next_RADIAR == null)
+                    nextRadiacion = (_RADIAR*)(*(int*)((int)radiacion + 92));
+                    free(radiacion);
+                    if (nextRadiacion == null)
                     {
                         break;
                     }
-                    this_RADIAR = next_RADIAR;
+                    radiacion = nextRadiacion;
                 }
             }
             *(int*)radiaciones = 0;
-            this_CALCULO = *calculos;
-            if (this_CALCULO != null)
+            calculo = *calculos;
+            if (calculo != null)
             {
                 while (true)
                 {
-                    next_CALCULO = (_CALCULO*)(*(int*)((int)this_CALCULO + 64));
-                    free(this_CALCULO);
-                    if (next_CALCULO == null)
+                    nextCalculo = (_CALCULO*)(*(int*)((int)calculo + 64));
+                    free(calculo);
+                    if (nextCalculo == null)
                     {
                         break;
                     }
-                    this_CALCULO = next_CALCULO;
+                    calculo = nextCalculo;
                 }
             }
             *(int*)calculos = 0;
@@ -661,26 +661,26 @@ using System.Runtime.InteropServices;
         }
         // Liberar memoria de perfiles transversales
 
-        internal unsafe static short bkc(CLibTrans* libTrans, _TRANSV** lista)
+        internal unsafe static short FreeTransVList(CLibTrans* libTrans, _TRANSV** lista)
         {
-            _TRANSV* this_TRANSV;
-            _TRANSV* next_TRANSV;
-            CPerfill* v;
+            _TRANSV* node;
+            _TRANSV* next;
+            CPerfill* perfill;
 
-            this_TRANSV = *lista;
-            if (this_TRANSV != null)
+            node = *lista;
+            if (node != null)
             {
-                v = (CPerfill*)((int)libTrans + 16);
+                perfill = (CPerfill*)((int)libTrans + 16);
                 while (true)
                 {
-                    next_TRANSV = (_TRANSV*)(*(int*)((int)this_TRANSV + 12));
-                    bmd(v, (_PERFILL**)((int)this_TRANSV + 8));
-                    free(this_TRANSV);
-                    if (next_TRANSV == null)
+                    next = (_TRANSV*)(*(int*)((int)node + 12));
+                    bmd(perfill, (_PERFILL**)((int)node + 8));
+                    free(node);
+                    if (next == null)
                     {
                         break;
                     }
-                    this_TRANSV = next_TRANSV;
+                    node = next;
                 }
             }
             *(int*)lista = 0;
@@ -758,7 +758,7 @@ using System.Runtime.InteropServices;
         }
         // Función de inicialización de la estructura RPKS
 
-        internal unsafe static _RPKS* bkq(_RPKS* rpks)
+        internal unsafe static _RPKS* InitRpks(_RPKS* rpks)
         {
             *(double*)rpks = 0;
             *(sbyte*)((int)rpks + 8) = 0;
@@ -819,54 +819,54 @@ using System.Runtime.InteropServices;
             P1[1] = System.Math.Cos(an) * dist + P2[1];
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool bkw(CGeometria* geometria, _RPKS** lista)
+        internal unsafe static bool FreeRpksList(CGeometria* geometria, _RPKS** lista)
         {
-            _RPKS* this_RPKS;
-            _RPKS* next_RPKS;
+            _RPKS* node;
+            _RPKS* next;
 
-            this_RPKS = *lista;
-            if (this_RPKS != null)
+            node = *lista;
+            if (node != null)
             {
                 while (true)
                 {
-                    next_RPKS = (_RPKS*)(*(int*)((int)this_RPKS + 36));
-                    free(this_RPKS);
-                    if (next_RPKS == null)
+                    next = (_RPKS*)(*(int*)((int)node + 36));
+                    free(node);
+                    if (next == null)
                     {
                         break;
                     }
-                    this_RPKS = next_RPKS;
+                    node = next;
                 }
             }
             *(int*)lista = 0;
             return true;
         }
-        internal unsafe static _RPKS* bkx(CGeometria* geometria, _RPKS** ini, _RPKS* indice, [MarshalAs(UnmanagedType.U1)] bool insertar, double pk, [MarshalAs(UnmanagedType.U1)] bool marcado, sbyte codigo, double izquierda, double derecha)
+        internal unsafe static _RPKS* AddRpksNode(CGeometria* geometria, _RPKS** ini, _RPKS* indice, [MarshalAs(UnmanagedType.U1)] bool insertar, double pk, [MarshalAs(UnmanagedType.U1)] bool marcado, sbyte codigo, double izquierda, double derecha)
         {
             _RPKS* nuevo;
             uint sig_indice;
             uint temp;
-            _RPKS* sizeof_RPKS = (_RPKS*)@new(40);
-            bool flag = false;
+            _RPKS* memory = (_RPKS*)@new(40);
+            bool constructed = false;
 
 
             try
             {
-                if (sizeof_RPKS != null)
+                if (memory != null)
                 {
-                    nuevo = bkq(sizeof_RPKS);
+                    nuevo = InitRpks(memory);
                 }
                 else
                 {
                     nuevo = (_RPKS*)0;
                 }
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (flag == false)
+                if (constructed == false)
                 {
-                    delete(sizeof_RPKS);
+                    delete(memory);
                 }
             }
 
@@ -920,14 +920,14 @@ using System.Runtime.InteropServices;
                 *(int*)((int)indice + 32) = (int)nuevo;
                 return nuevo;
             }
-            _RPKS* nuevo1 = (_RPKS*)sig_indice;
-            *(int*)((int)nuevo1 + 36) = (int)nuevo;
-            *(int*)((int)nuevo + 32) = (int)nuevo1;
+            _RPKS* anterior = (_RPKS*)sig_indice;
+            *(int*)((int)anterior + 36) = (int)nuevo;
+            *(int*)((int)nuevo + 32) = (int)anterior;
             *(int*)((int)nuevo + 36) = (int)indice;
             *(int*)((int)indice + 32) = (int)nuevo;
             return nuevo;
         }
-        internal unsafe static int bky(CGeometria* geometria, _RPKS* rpks)
+        internal unsafe static int CountRpksList(CGeometria* geometria, _RPKS* rpks)
         {
             int n = 0;
 
@@ -1080,27 +1080,27 @@ using System.Runtime.InteropServices;
             _CADENA* nuevo;
             uint sig_indice;
             uint temp;
-            _CADENA* sizeof_CADENA = (_CADENA*)@new(16);
-            bool flag = false;
+            _CADENA* memory = (_CADENA*)@new(16);
+            bool constructed = false;
 
 
             try
             {
-                if (sizeof_CADENA != null)
+                if (memory != null)
                 {
-                    nuevo = ble(sizeof_CADENA);
+                    nuevo = ble(memory);
                 }
                 else
                 {
                     nuevo = (_CADENA*)0;
                 }
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (flag == false)
+                if (constructed == false)
                 {
-                    delete(sizeof_CADENA);
+                    delete(memory);
                 }
             }
 
@@ -1152,9 +1152,9 @@ using System.Runtime.InteropServices;
                 *(int*)((int)indice + 12) = (int)nuevo;
                 return nuevo;
             }
-            _CADENA* nuevo1 = (_CADENA*)sig_indice;
-            *(int*)((int)nuevo1 + 8) = (int)nuevo;
-            *(int*)((int)nuevo + 12) = (int)nuevo1;
+            _CADENA* anterior = (_CADENA*)sig_indice;
+            *(int*)((int)anterior + 8) = (int)nuevo;
+            *(int*)((int)nuevo + 12) = (int)anterior;
             *(int*)((int)nuevo + 8) = (int)indice;
             *(int*)((int)indice + 12) = (int)nuevo;
             return nuevo;
