@@ -156,7 +156,7 @@ public unsafe class ProfileTests
 	{
 		double* o = stackalloc double[] { 0, 0 };
 		double* p = stackalloc double[] { x, y };
-		Assert.Equal(gon, Module1.bku(null, o, p), 9);
+		Assert.Equal(gon, Module1.ComputeBearing(null, o, p), 9);
 	}
 
 	[Fact]
@@ -164,7 +164,7 @@ public unsafe class ProfileTests
 	{
 		double* o = stackalloc double[] { 0, 0 };
 		double* r = stackalloc double[2];
-		Module1.bkv(null, r, o, -10, 100);
+		Module1.ComputePolarPoint(null, r, o, -10, 100);
 		Assert.Equal(new[] { 10.0, 0.0 }, new[] { Math.Round(r[0], 9), Math.Round(r[1], 9) });
 		Assert.Equal(0x1394, Module1.bkz(null, -5, o, 0, r));
 		Assert.Equal(-5.0, r[0], 9);

@@ -769,7 +769,7 @@ using System.Runtime.InteropServices;
             *(int*)((int)rpks + 36) = 0;
             return rpks;
         }
-        internal unsafe static double bku(CGeometria* geometria, double* p1, double* p2)
+        internal unsafe static double ComputeBearing(CGeometria* geometria, double* p1, double* p2)
         {
             // Vectores tienen la X como 0 y la Y como 1
             double acimut;
@@ -809,14 +809,14 @@ using System.Runtime.InteropServices;
             return acimut;
         }
 
-        internal unsafe static void bkv(CGeometria* geometria, double* P1, double* P2, double D, double Ang)
+        internal unsafe static void ComputePolarPoint(CGeometria* geometria, double* destino, double* origen, double distancia, double acimut)
         {
-            double an;
-            double dist;
-            an = System.Math.Acos(0) * 2 * Ang / 200;
-            dist = System.Math.Abs(D);
-            P1[0] = System.Math.Sin(an) * dist + P2[0];
-            P1[1] = System.Math.Cos(an) * dist + P2[1];
+            double radianes;
+            double distanciaAbs;
+            radianes = System.Math.Acos(0) * 2 * acimut / 200;
+            distanciaAbs = System.Math.Abs(distancia);
+            destino[0] = System.Math.Sin(radianes) * distanciaAbs + origen[0];
+            destino[1] = System.Math.Cos(radianes) * distanciaAbs + origen[1];
         }
         [return: MarshalAs(UnmanagedType.U1)]
         internal unsafe static bool FreeRpksList(CGeometria* geometria, _RPKS** lista)
@@ -969,7 +969,7 @@ using System.Runtime.InteropServices;
                     angulo = ((double)(angulo - 400));
                 }
             }
-            bkv(geometria, destino, origen, distancia, angulo);
+            ComputePolarPoint(geometria, destino, origen, distancia, angulo);
             return 0x1394;
         }
         internal unsafe static short bla(CGeometria* geometria, double* p1, double lado, double* p2, double* acimut)
@@ -988,7 +988,7 @@ using System.Runtime.InteropServices;
             {
                 giro = (double)(-100);
             }
-            angulo = (double)(bku(geometria, p1, p2) + giro);
+            angulo = (double)(ComputeBearing(geometria, p1, p2) + giro);
 
             *acimut = angulo;
 
@@ -1025,7 +1025,7 @@ using System.Runtime.InteropServices;
             giro = (double)(arcoAbs / radioAbs);
             if (radio > 0)
             {
-                angulo = ((double)(bku(geometria, centro, punto) + (giro * 200) / (System.Math.Acos((double)0) * 2)));
+                angulo = ((double)(ComputeBearing(geometria, centro, punto) + (giro * 200) / (System.Math.Acos((double)0) * 2)));
                 if (angulo >= 400)
                 {
                     angulo = ((double)(angulo - 400));
@@ -1033,13 +1033,13 @@ using System.Runtime.InteropServices;
             }
             else
             {
-                angulo = ((double)(bku(geometria, centro, punto) - (giro * 200) / (System.Math.Acos((double)0) * 2)));
+                angulo = ((double)(ComputeBearing(geometria, centro, punto) - (giro * 200) / (System.Math.Acos((double)0) * 2)));
                 if (angulo < 0)
                 {
                     angulo = ((double)(angulo + 400));
                 }
             }
-            bkv(geometria, resultado, centro, radioAbs, angulo);
+            ComputePolarPoint(geometria, resultado, centro, radioAbs, angulo);
             return 0x1394;
         }
         // Función de inicialización de la cadena doble
