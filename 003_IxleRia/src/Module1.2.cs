@@ -239,7 +239,7 @@ internal partial class Module1
 	{
 		Module1.FreeList(mdt, (_LINEAS**)((byte*)mdt + 68));
 		Module1.FreeList(mdt, (_TRIANGULOS**)((byte*)mdt + 72));
-		Module1.bou(mdt, (_PUNTOS**)((byte*)mdt + 64), true);
+		Module1.FreeList(mdt, (_PUNTOS**)((byte*)mdt + 64), true);
 		Module1.FreeList(mdt, (_HAZPUNTOS**)((byte*)mdt + 648));
 		Module1.FreeList(mdt, (_LINEASROTURA**)((byte*)mdt + 76));
 		Module1.FreeList(mdt, (_CONTORNOS**)((byte*)mdt + 80));
@@ -365,7 +365,7 @@ internal partial class Module1
 			do
 			{
 				ptr2 = *(_CONTORNOS**)((byte*)ptr + 264);
-				Module1.bou(mdt, (_PUNTOS**)((byte*)ptr + 260), true);
+				Module1.FreeList(mdt, (_PUNTOS**)((byte*)ptr + 260), true);
 				free((void*)ptr);
 				ptr = ptr2;
 			}
@@ -385,7 +385,7 @@ internal partial class Module1
 			do
 			{
 				ptr2 = *(_CURVASNIVEL**)((byte*)ptr + 16);
-				Module1.bou(mdt, (_PUNTOS**)((byte*)ptr + 12), true);
+				Module1.FreeList(mdt, (_PUNTOS**)((byte*)ptr + 12), true);
 				free((void*)ptr);
 				ptr = ptr2;
 			}

@@ -11,7 +11,7 @@ internal partial class Module1
 	/// name, no grid list at 280 and no links at 284 and 288, so a record added without inicio owns
 	/// nothing that DeleteTransList would release.
 	/// </summary>
-	internal unsafe static _STPTALUD* bmv(_STPTALUD* talud)
+	internal unsafe static _STPTALUD* InitStPtTalud(_STPTALUD* talud)
 	{
 		*(int*)talud = 0;
 		*(sbyte*)((byte*)talud + 4) = 0;
@@ -28,7 +28,7 @@ internal partial class Module1
 
 	/// <summary>The terrain-model point list release, held by 002_ATL (one loop for both parts).</summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bou(CMDTVar* mdt, _PUNTOS** head, [MarshalAs(UnmanagedType.U1)] bool todos)
+	internal unsafe static bool FreeList(CMDTVar* mdt, _PUNTOS** head, [MarshalAs(UnmanagedType.U1)] bool todos)
 	{
 		return atl2::Module1.FreeList(mdt, head, todos);
 	}

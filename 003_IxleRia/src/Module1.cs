@@ -883,9 +883,9 @@ internal partial class Module1
         {
             if (memory != null)
             {
-                // Fields not written below keep whatever bmv leaves. For example, the grid list at
+                // Fields not written below keep whatever InitStPtTalud leaves. For example, the grid list at
                 // 280 does so when inicio is null.
-                node = bmv(memory);
+                node = InitStPtTalud(memory);
             }
             else
             {
