@@ -166,16 +166,16 @@ public unsafe class ProfileTests
 		double* r = stackalloc double[2];
 		Module1.ComputePolarPoint(null, r, o, -10, 100);
 		Assert.Equal(new[] { 10.0, 0.0 }, new[] { Math.Round(r[0], 9), Math.Round(r[1], 9) });
-		Assert.Equal(0x1394, Module1.bkz(null, -5, o, 0, r));
+		Assert.Equal(0x1394, Module1.ComputePerpendicularPoint(null, -5, o, 0, r));
 		Assert.Equal(-5.0, r[0], 9);
-		Assert.Equal(-5001, Module1.bkz(null, 0, o, 0, r));
+		Assert.Equal(-5001, Module1.ComputePerpendicularPoint(null, 0, o, 0, r));
 		double* p = stackalloc double[] { 0, 10 };
 		double acimut;
-		Assert.Equal(0x1394, Module1.bla(null, o, -1, p, &acimut));
+		Assert.Equal(0x1394, Module1.ComputePerpendicularBearing(null, o, -1, p, &acimut));
 		Assert.Equal(300.0, acimut, 9);
-		Assert.Equal(-5001, Module1.bla(null, o, 0, p, &acimut));
+		Assert.Equal(-5001, Module1.ComputePerpendicularBearing(null, o, 0, p, &acimut));
 		// A quarter of a radius-10 circle, clockwise from north of the centre, ends east of it.
-		Assert.Equal(0x1394, Module1.blb(null, p, Math.PI * 5, 10, o, r));
+		Assert.Equal(0x1394, Module1.ComputePointAlongArc(null, p, Math.PI * 5, 10, o, r));
 		Assert.Equal(new[] { 10.0, 0.0 }, new[] { Math.Round(r[0], 9), Math.Round(r[1], 9) });
 	}
 

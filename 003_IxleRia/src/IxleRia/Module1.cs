@@ -943,7 +943,7 @@ using System.Runtime.InteropServices;
 
             return n;
         }
-        internal unsafe static short bkz(CGeometria* geometria, double distancia, double* origen, double acimut, double* destino)
+        internal unsafe static short ComputePerpendicularPoint(CGeometria* geometria, double distancia, double* origen, double acimut, double* destino)
         {
 
             double angulo;
@@ -972,7 +972,7 @@ using System.Runtime.InteropServices;
             ComputePolarPoint(geometria, destino, origen, distancia, angulo);
             return 0x1394;
         }
-        internal unsafe static short bla(CGeometria* geometria, double* p1, double lado, double* p2, double* acimut)
+        internal unsafe static short ComputePerpendicularBearing(CGeometria* geometria, double* p1, double lado, double* p2, double* acimut)
         {
             double giro;
             double angulo;
@@ -1004,7 +1004,7 @@ using System.Runtime.InteropServices;
 
             return 0x1394;
         }
-        internal unsafe static short blb(CGeometria* geometria, double* punto, double arco, double radio, double* centro, double* resultado)
+        internal unsafe static short ComputePointAlongArc(CGeometria* geometria, double* punto, double arco, double radio, double* centro, double* resultado)
         {
 
             double angulo;
