@@ -31,17 +31,17 @@ internal partial class Module1
 	internal unsafe static int GetConfigCount(CTrans* trans)
 	{
 		_CONFIGTRANS* list = *(_CONFIGTRANS**)((byte*)trans + 12);
-		int num = 0;
+		int count = 0;
 		if (list != null)
 		{
 			do
 			{
-				num = (int)(*(int*)list + 1);
+				count = (int)(*(int*)list + 1);
 				list = (_CONFIGTRANS*)(*(int*)((byte*)list + 1056));
 			}
 			while (list != null);
 		}
-		return num;
+		return count;
 	}
 
 	/// <summary>
@@ -50,21 +50,21 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int CountActiveConfigs(CTrans* trans, _CONFIGTRANS* configs)
 	{
-		_CONFIGTRANS* ptr = configs;
-		int num = 0;
+		_CONFIGTRANS* node = configs;
+		int count = 0;
 		if (configs != null)
 		{
 			do
 			{
-				if (*(byte*)((byte*)ptr + 528) != 0)
+				if (*(byte*)((byte*)node + 528) != 0)
 				{
-					num++;
+					count++;
 				}
-				ptr = (_CONFIGTRANS*)(*(int*)((byte*)ptr + 1056));
+				node = (_CONFIGTRANS*)(*(int*)((byte*)node + 1056));
 			}
-			while (ptr != null);
+			while (node != null);
 		}
-		return num;
+		return count;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -72,17 +72,17 @@ internal partial class Module1
 	{
 		// Each node's next pointer is read before the node is freed, and the head is zeroed
 		// afterwards so it never points at freed memory.
-		_VOLUMEN* ptr = *(_VOLUMEN**)((byte*)volume + 4);
-		if (ptr != null)
+		_VOLUMEN* node = *(_VOLUMEN**)((byte*)volume + 4);
+		if (node != null)
 		{
-			_VOLUMEN* ptr2;
+			_VOLUMEN* next;
 			do
 			{
-				ptr2 = *(_VOLUMEN**)((byte*)ptr + 28);
-				free((void*)ptr);
-				ptr = ptr2;
+				next = *(_VOLUMEN**)((byte*)node + 28);
+				free((void*)node);
+				node = next;
 			}
-			while (ptr2 != null);
+			while (next != null);
 		}
 		*(int*)((byte*)volume + 4) = 0;
 		return true;
@@ -91,17 +91,17 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CVolumen* volume, _MOVIDO** head)
 	{
-		_MOVIDO* ptr = *(_MOVIDO**)head;
-		if (ptr != null)
+		_MOVIDO* node = *(_MOVIDO**)head;
+		if (node != null)
 		{
-			_MOVIDO* ptr2;
+			_MOVIDO* next;
 			do
 			{
-				ptr2 = *(_MOVIDO**)((byte*)ptr + 16);
-				free((void*)ptr);
-				ptr = ptr2;
+				next = *(_MOVIDO**)((byte*)node + 16);
+				free((void*)node);
+				node = next;
 			}
-			while (ptr2 != null);
+			while (next != null);
 		}
 		*(int*)head = 0;
 		return true;
@@ -110,21 +110,21 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CVolumen* volume, _TRANSPORTE** head)
 	{
-		_TRANSPORTE* ptr = *(_TRANSPORTE**)head;
-		if (ptr != null)
+		_TRANSPORTE* node = *(_TRANSPORTE**)head;
+		if (node != null)
 		{
-			_TRANSPORTE* ptr2;
+			_TRANSPORTE* next;
 			do
 			{
-				ptr2 = *(_TRANSPORTE**)((byte*)ptr + 48);
+				next = *(_TRANSPORTE**)((byte*)node + 48);
 				// The two sub-lists are reachable only through this node, so they are freed before
 				// it.
-				Module1.FreeList(volume, (_MOVIDO**)((byte*)ptr + 40));
-				Module1.FreeList(volume, (_MOVIDO**)((byte*)ptr + 44));
-				free((void*)ptr);
-				ptr = ptr2;
+				Module1.FreeList(volume, (_MOVIDO**)((byte*)node + 40));
+				Module1.FreeList(volume, (_MOVIDO**)((byte*)node + 44));
+				free((void*)node);
+				node = next;
 			}
-			while (ptr2 != null);
+			while (next != null);
 		}
 		*(int*)head = 0;
 		return true;
@@ -155,39 +155,39 @@ internal partial class Module1
 		// Each string is copied up to and including its terminator at the same offset in target;
 		// bytes after it in target keep their old values. The source must be terminated within its
 		// field.
-		sbyte* ptr = (sbyte*)((byte*)source + 48);
-		long ptr2 = (byte*)target + 48 - (byte*)ptr;
-		sbyte* ptr3 = ptr;
-		sbyte value;
+		sbyte* text = (sbyte*)((byte*)source + 48);
+		long offset = (byte*)target + 48 - (byte*)text;
+		sbyte* p = text;
+		sbyte c;
 		do
 		{
-			value = *ptr3;
-			ptr3[ptr2] = value;
-			ptr3 = ptr3 + 1;
+			c = *p;
+			p[offset] = c;
+			p = p + 1;
 		}
-		while (value != 0);
-		sbyte* ptr4 = (sbyte*)((byte*)source + 63);
-		long ptr5 = (byte*)target + 63 - (byte*)ptr4;
-		sbyte* ptr6 = ptr4;
-		sbyte value2;
+		while (c != 0);
+		sbyte* text2 = (sbyte*)((byte*)source + 63);
+		long offset2 = (byte*)target + 63 - (byte*)text2;
+		sbyte* p2 = text2;
+		sbyte c2;
 		do
 		{
-			value2 = *ptr6;
-			ptr6[ptr5] = value2;
-			ptr6 = ptr6 + 1;
+			c2 = *p2;
+			p2[offset2] = c2;
+			p2 = p2 + 1;
 		}
-		while (value2 != 0);
-		sbyte* ptr7 = (sbyte*)((byte*)source + 168);
-		long ptr8 = (byte*)target + 168 - (byte*)ptr7;
-		sbyte* ptr9 = ptr7;
-		sbyte value3;
+		while (c2 != 0);
+		sbyte* text3 = (sbyte*)((byte*)source + 168);
+		long offset3 = (byte*)target + 168 - (byte*)text3;
+		sbyte* p3 = text3;
+		sbyte c3;
 		do
 		{
-			value3 = *ptr9;
-			ptr9[ptr8] = value3;
-			ptr9 = ptr9 + 1;
+			c3 = *p3;
+			p3[offset3] = c3;
+			p3 = p3 + 1;
 		}
-		while (value3 != 0);
+		while (c3 != 0);
 		*(double*)((byte*)target + 80) = *(double*)((byte*)source + 80);
 		*(double*)((byte*)target + 88) = *(double*)((byte*)source + 88);
 		*(double*)((byte*)target + 128) = *(double*)((byte*)source + 128);
@@ -257,17 +257,17 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CMDTVar* mdt, _LINEAS** head)
 	{
-		_LINEAS* ptr = *(_LINEAS**)head;
-		if (ptr != null)
+		_LINEAS* node = *(_LINEAS**)head;
+		if (node != null)
 		{
-			_LINEAS* ptr2;
+			_LINEAS* next;
 			do
 			{
-				ptr2 = *(_LINEAS**)((byte*)ptr + 24);
-				free((void*)ptr);
-				ptr = ptr2;
+				next = *(_LINEAS**)((byte*)node + 24);
+				free((void*)node);
+				node = next;
 			}
-			while (ptr2 != null);
+			while (next != null);
 		}
 		*(int*)head = 0;
 		return true;
@@ -276,17 +276,17 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CMDTVar* mdt, _TRIANGULOS** head)
 	{
-		_TRIANGULOS* ptr = *(_TRIANGULOS**)head;
-		if (ptr != null)
+		_TRIANGULOS* node = *(_TRIANGULOS**)head;
+		if (node != null)
 		{
-			_TRIANGULOS* ptr2;
+			_TRIANGULOS* next;
 			do
 			{
-				ptr2 = *(_TRIANGULOS**)((byte*)ptr + 28);
-				free((void*)ptr);
-				ptr = ptr2;
+				next = *(_TRIANGULOS**)((byte*)node + 28);
+				free((void*)node);
+				node = next;
 			}
-			while (ptr2 != null);
+			while (next != null);
 		}
 		*(int*)head = 0;
 		return true;
@@ -295,17 +295,17 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CMDTVar* mdt, _HAZ** head)
 	{
-		_HAZ* ptr = *(_HAZ**)head;
-		if (ptr != null)
+		_HAZ* node = *(_HAZ**)head;
+		if (node != null)
 		{
-			_HAZ* ptr2;
+			_HAZ* next;
 			do
 			{
-				ptr2 = *(_HAZ**)((byte*)ptr + 16);
-				free((void*)ptr);
-				ptr = ptr2;
+				next = *(_HAZ**)((byte*)node + 16);
+				free((void*)node);
+				node = next;
 			}
-			while (ptr2 != null);
+			while (next != null);
 		}
 		*(int*)head = 0;
 		return true;
@@ -314,20 +314,20 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CMDTVar* mdt, _HAZPUNTOS** head)
 	{
-		_HAZPUNTOS* ptr = *(_HAZPUNTOS**)head;
-		if (ptr != null)
+		_HAZPUNTOS* node = *(_HAZPUNTOS**)head;
+		if (node != null)
 		{
-			_HAZPUNTOS* ptr2;
+			_HAZPUNTOS* next;
 			do
 			{
-				ptr2 = *(_HAZPUNTOS**)((byte*)ptr + 4);
+				next = *(_HAZPUNTOS**)((byte*)node + 4);
 				// The node's first field is the head of its _HAZ list, so the node pointer doubles
 				// as that head.
-				Module1.FreeList(mdt, (_HAZ**)ptr);
-				free((void*)ptr);
-				ptr = ptr2;
+				Module1.FreeList(mdt, (_HAZ**)node);
+				free((void*)node);
+				node = next;
 			}
-			while (ptr2 != null);
+			while (next != null);
 		}
 		*(int*)head = 0;
 		return true;
@@ -336,20 +336,20 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CMDTVar* mdt, _LINEASROTURA** head)
 	{
-		_LINEASROTURA* ptr = *(_LINEASROTURA**)head;
-		if (ptr != null)
+		_LINEASROTURA* node = *(_LINEASROTURA**)head;
+		if (node != null)
 		{
-			_LINEASROTURA* ptr2;
+			_LINEASROTURA* next;
 			do
 			{
-				ptr2 = *(_LINEASROTURA**)((byte*)ptr + 264);
+				next = *(_LINEASROTURA**)((byte*)node + 264);
 				// Each break line owns its line list at 260, which is freed before the break line
 				// itself.
-				Module1.FreeList(mdt, (_LINEAS**)((byte*)ptr + 260));
-				free((void*)ptr);
-				ptr = ptr2;
+				Module1.FreeList(mdt, (_LINEAS**)((byte*)node + 260));
+				free((void*)node);
+				node = next;
 			}
-			while (ptr2 != null);
+			while (next != null);
 		}
 		*(int*)head = 0;
 		return true;
@@ -358,18 +358,18 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CMDTVar* mdt, _CONTORNOS** head)
 	{
-		_CONTORNOS* ptr = *(_CONTORNOS**)head;
-		if (ptr != null)
+		_CONTORNOS* node = *(_CONTORNOS**)head;
+		if (node != null)
 		{
-			_CONTORNOS* ptr2;
+			_CONTORNOS* next;
 			do
 			{
-				ptr2 = *(_CONTORNOS**)((byte*)ptr + 264);
-				Module1.FreeList(mdt, (_PUNTOS**)((byte*)ptr + 260), true);
-				free((void*)ptr);
-				ptr = ptr2;
+				next = *(_CONTORNOS**)((byte*)node + 264);
+				Module1.FreeList(mdt, (_PUNTOS**)((byte*)node + 260), true);
+				free((void*)node);
+				node = next;
 			}
-			while (ptr2 != null);
+			while (next != null);
 		}
 		*(int*)head = 0;
 		return true;
@@ -378,18 +378,18 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CMDTVar* mdt, _CURVASNIVEL** head)
 	{
-		_CURVASNIVEL* ptr = *(_CURVASNIVEL**)head;
-		if (ptr != null)
+		_CURVASNIVEL* node = *(_CURVASNIVEL**)head;
+		if (node != null)
 		{
-			_CURVASNIVEL* ptr2;
+			_CURVASNIVEL* next;
 			do
 			{
-				ptr2 = *(_CURVASNIVEL**)((byte*)ptr + 16);
-				Module1.FreeList(mdt, (_PUNTOS**)((byte*)ptr + 12), true);
-				free((void*)ptr);
-				ptr = ptr2;
+				next = *(_CURVASNIVEL**)((byte*)node + 16);
+				Module1.FreeList(mdt, (_PUNTOS**)((byte*)node + 12), true);
+				free((void*)node);
+				node = next;
 			}
-			while (ptr2 != null);
+			while (next != null);
 		}
 		*(int*)head = 0;
 		return true;
@@ -400,31 +400,31 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int CountList(CMDTVar* mdt, _PUNTOS* list)
 	{
-		int num = 0;
+		int count = 0;
 		if (list != null)
 		{
 			do
 			{
 				list = (_PUNTOS*)(*(int*)((byte*)list + 32));
-				num++;
+				count++;
 			}
 			while (list != null);
 		}
-		return num;
+		return count;
 	}
 
 	internal unsafe static int CountList(CMDTVar* mdt, _CONTORNOS* list)
 	{
-		int num = 0;
+		int count = 0;
 		if (list != null)
 		{
 			do
 			{
 				list = (_CONTORNOS*)(*(int*)((byte*)list + 264));
-				num++;
+				count++;
 			}
 			while (list != null);
 		}
-		return num;
+		return count;
 	}
 }
