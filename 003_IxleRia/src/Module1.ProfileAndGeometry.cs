@@ -420,7 +420,7 @@ using System.Runtime.InteropServices;
 
             if (*(int*)((int)longitudinal + tramo * 8 + 0x30) < 2) // si hay menos de dos perfiles
             {
-                return (double)(0);
+                return 0;
             }
 
             // puntero donde comenzar a mirar los pks
@@ -472,7 +472,7 @@ using System.Runtime.InteropServices;
 
             pkDiff = perfilPk - *(double*)((int)previous + 8);
             zDiff = *(double*)((int)perfil + 0x10) - *(double*)((int)previous + 16);
-            safePkDiff = pkDiff == 0 ? (double)(1E-05) : pkDiff;
+            safePkDiff = pkDiff == 0 ? 1E-05 : pkDiff;
 
             distance = perfilPk - pk;
             gradeElevation = *(double*)((int)perfil + 0x10) - distance * zDiff / safePkDiff;
@@ -526,7 +526,7 @@ using System.Runtime.InteropServices;
             if (previous != null)
             {
                 distanceBefore = *(double*)((int)perfil + 8) - *(double*)((int)previous + 8);
-                if ((double)(*(double*)((int)perfil + 32) * 0.5) > distanceBefore)
+                if (*(double*)((int)perfil + 32) * 0.5 > distanceBefore)
                 {
                     *(sbyte*)((int)perfil + 0x38) = 2;
                 }
@@ -535,7 +535,7 @@ using System.Runtime.InteropServices;
             if (next != null)
             {
                 distanceAfter = *(double*)((int)next + 8) - *(double*)((int)perfil + 8);
-                if ((double)(*(double*)((int)perfil + 32) * 0.5) > distanceAfter)
+                if (*(double*)((int)perfil + 32) * 0.5 > distanceAfter)
                 {
                     *(sbyte*)((int)perfil + 0x39) = 2;
                     if (*(sbyte*)((int)perfil + 0x38) == 2) { return true; }
@@ -544,8 +544,8 @@ using System.Runtime.InteropServices;
 
             if (*(sbyte*)((int)perfil + 0x38) == 0 && previous != null && *(double*)((int)previous + 40) != 0)
             {
-                previousHalfLength = (double)(*(double*)((int)previous + 32) * 0.5);
-                if (previousHalfLength < distanceBefore && (double)(*(double*)((int)perfil + 32) * 0.5 + previousHalfLength) > distanceBefore)
+                previousHalfLength = *(double*)((int)previous + 32) * 0.5;
+                if (previousHalfLength < distanceBefore && *(double*)((int)perfil + 32) * 0.5 + previousHalfLength > distanceBefore)
                 {
                     *(sbyte*)((int)perfil + 0x38) = 1;
                 }
@@ -553,8 +553,8 @@ using System.Runtime.InteropServices;
 
             if (*(sbyte*)((int)perfil + 0x39) == 0 && next != null && *(double*)((int)next + 40) != 0)
             {
-                nextHalfLength = (double)(*(double*)((int)next + 32) * 0.5);
-                if (nextHalfLength < distanceAfter && (double)(*(double*)((int)perfil + 32) * 0.5 + nextHalfLength) > distanceAfter)
+                nextHalfLength = *(double*)((int)next + 32) * 0.5;
+                if (nextHalfLength < distanceAfter && *(double*)((int)perfil + 32) * 0.5 + nextHalfLength > distanceAfter)
                 {
                     *(sbyte*)((int)perfil + 0x39) = 1;
                 }
@@ -580,7 +580,7 @@ using System.Runtime.InteropServices;
                     if (previous != null)
                     {
                         distance = *(double*)((int)perfil + 8) - *(double*)((int)previous + 8);
-                        double safeDistance = distance == 0 ? (double)(0.0001) : distance;
+                        double safeDistance = distance == 0 ? 0.0001 : distance;
                         *(double*)((int)perfil + 0x18) = (*(double*)((int)perfil + 0x10) - *(double*)((int)previous + 0x10)) / safeDistance * 100;
                     }
                 }
@@ -628,18 +628,18 @@ using System.Runtime.InteropServices;
             next = *(_PERFILES**)((int)perfil + 0x3C);
             if (next == null) { return true; }
 
-            distanceBefore = (double)(*(double*)((int)perfil + 8) - *(double*)((int)previous + 8));
-            distanceAfter = (double)(*(double*)((int)next + 8) - *(double*)((int)perfil + 8));
-            riseBefore = (double)(*(double*)((int)perfil + 16) - *(double*)((int)previous + 16));
-            riseAfter = (double)(*(double*)((int)next + 16) - *(double*)((int)perfil + 16));
-            safeDistanceBefore = distanceBefore <= 0 ? (double)(0.0001) : distanceBefore;
-            safeDistanceAfter = distanceAfter <= 0 ? (double)(0.0001) : distanceAfter;
+            distanceBefore = *(double*)((int)perfil + 8) - *(double*)((int)previous + 8);
+            distanceAfter = *(double*)((int)next + 8) - *(double*)((int)perfil + 8);
+            riseBefore = *(double*)((int)perfil + 16) - *(double*)((int)previous + 16);
+            riseAfter = *(double*)((int)next + 16) - *(double*)((int)perfil + 16);
+            safeDistanceBefore = distanceBefore <= 0 ? 0.0001 : distanceBefore;
+            safeDistanceAfter = distanceAfter <= 0 ? 0.0001 : distanceAfter;
             gradeChange = riseBefore / safeDistanceBefore - riseAfter / safeDistanceAfter;
 
             switch (modo)
             {
                 case 3:
-                    double radiusFromLength = *(double*)((int)perfil + 0x20) / (gradeChange == 0 ? (double)(0.0001) : gradeChange);
+                    double radiusFromLength = *(double*)((int)perfil + 0x20) / (gradeChange == 0 ? 0.0001 : gradeChange);
                     *(double*)((int)perfil + 0x28) = radiusFromLength;
                     *(double*)((int)perfil + 0x30) = radiusFromLength * gradeChange * gradeChange * 0.125;
                     break;
@@ -648,7 +648,7 @@ using System.Runtime.InteropServices;
                     *(double*)((int)perfil + 0x30) = *(double*)((int)perfil + 0x28) * gradeChange * gradeChange * 0.125;
                     break;
                 case 5:
-                    double gradeChangeSquared = gradeChange == 0 ? (double)(0.0001) : gradeChange * gradeChange;
+                    double gradeChangeSquared = gradeChange == 0 ? 0.0001 : gradeChange * gradeChange;
                     double radiusFromOffset = *((double*)((int)perfil + 0x30)) * 8 / gradeChangeSquared;
                     *(double*)((int)perfil + 0x28) = radiusFromOffset;
                     *((double*)((int)perfil + 0x20)) = radiusFromOffset * gradeChange;
@@ -694,7 +694,7 @@ using System.Runtime.InteropServices;
                 return 0;
             }
 
-            double d = (double)(radio * 2 * longitud);
+            double d = radio * 2 * longitud;
             double q;
             if (d == 0)
             {
@@ -704,7 +704,7 @@ using System.Runtime.InteropServices;
             {
                 q = d;
             }
-            return arco - System.Math.Pow(arco, (double)5) / (System.Math.Pow(q, (double)2) * 10) + System.Math.Pow(arco, (double)9) / (System.Math.Pow(q, (double)4) * 216) - System.Math.Pow(arco, (double)13) / (System.Math.Pow(q, (double)6) * 9360) + System.Math.Pow(arco, (double)17) / (System.Math.Pow(q, (double)8) * 685440) - System.Math.Pow(arco, (double)21) / (System.Math.Pow(q, (double)10) * 76204800);
+            return arco - System.Math.Pow(arco, 5) / (System.Math.Pow(q, 2) * 10) + System.Math.Pow(arco, 9) / (System.Math.Pow(q, 4) * 216) - System.Math.Pow(arco, 13) / (System.Math.Pow(q, 6) * 9360) + System.Math.Pow(arco, 17) / (System.Math.Pow(q, 8) * 685440) - System.Math.Pow(arco, 21) / (System.Math.Pow(q, 10) * 76204800);
         }
         internal unsafe static double bkm(CClotoide* clotoide, double arco, double radio, double longitud)
         {
@@ -722,7 +722,7 @@ using System.Runtime.InteropServices;
             {
                 q = d;
             }
-            return System.Math.Pow(arco, (double)3) / (q * 3) - System.Math.Pow(arco, (double)7) / (System.Math.Pow(q, (double)3) * 42) + System.Math.Pow(arco, (double)11) / (System.Math.Pow(q, (double)5) * 1320) - System.Math.Pow(arco, (double)15) / (System.Math.Pow(q, (double)7) * 75600) + System.Math.Pow(arco, (double)19) / (System.Math.Pow(q, (double)9) * 6894720) - System.Math.Pow(arco, (double)23) / (System.Math.Pow(q, (double)11) * 918086400);
+            return System.Math.Pow(arco, 3) / (q * 3) - System.Math.Pow(arco, 7) / (System.Math.Pow(q, 3) * 42) + System.Math.Pow(arco, 11) / (System.Math.Pow(q, 5) * 1320) - System.Math.Pow(arco, 15) / (System.Math.Pow(q, 7) * 75600) + System.Math.Pow(arco, 19) / (System.Math.Pow(q, 9) * 6894720) - System.Math.Pow(arco, 23) / (System.Math.Pow(q, 11) * 918086400);
         }
         [return: MarshalAs(UnmanagedType.U1)]
         internal unsafe static bool bko(CClotoide* clotoide, double longitud, double radio, double* x, double* y, double* tau, double* xCentro, double* retranqueo, double* tangenteCorta, double* tangenteLarga)
@@ -732,28 +732,28 @@ using System.Runtime.InteropServices;
             double d;
             radio = System.Math.Abs(radio);
             longitud = System.Math.Abs(longitud);
-            d = (double)(longitud * radio);
+            d = longitud * radio;
             if (d == 0)
             {
                 parametro = 0.0001;
             }
             else
             {
-                parametro = System.Math.Sqrt((double)d);
+                parametro = System.Math.Sqrt(d);
             }
             *x = bkl(clotoide, longitud, radio, longitud);
             *y = bkm(clotoide, longitud, radio, longitud);
-            dx = (double)(longitud * 0.5 / parametro * longitud / parametro);
+            dx = longitud * 0.5 / parametro * longitud / parametro;
             *tau = dx;
             if (dx == 0)
             {
-                *tau = (double)0.000001;
+                *tau = 0.000001;
             }
-            *xCentro = (double)(*x - System.Math.Sin(*tau) * radio);
-            *retranqueo = (double)((System.Math.Cos(*tau) - 1) * radio + *y);
-            *tangenteCorta = (double)(*y / System.Math.Sin(*tau));
-            *tangenteLarga = (double)(*x - *y / System.Math.Tan(*tau));
-            *tau = (double)(200 / (System.Math.Acos((double)0) * 2) * *tau);
+            *xCentro = *x - System.Math.Sin(*tau) * radio;
+            *retranqueo = (System.Math.Cos(*tau) - 1) * radio + *y;
+            *tangenteCorta = *y / System.Math.Sin(*tau);
+            *tangenteLarga = *x - *y / System.Math.Tan(*tau);
+            *tau = 200 / (System.Math.Acos(0) * 2) * *tau;
             return true;
         }
         // Función de inicialización de la estructura RPKS
@@ -775,7 +775,7 @@ using System.Runtime.InteropServices;
             double acimut;
             if (p2[1] != p1[1])
             {
-                acimut = System.Math.Atan((p2[0] - p1[0]) / (p2[1] - p1[1])) * 200 / (System.Math.Acos((double)0) * 2);
+                acimut = System.Math.Atan((p2[0] - p1[0]) / (p2[1] - p1[1])) * 200 / (System.Math.Acos(0) * 2);
                 if (p1[0] > p2[0])
                 {
                     if (p1[1] > p2[1])
@@ -858,7 +858,7 @@ using System.Runtime.InteropServices;
                 }
                 else
                 {
-                    nuevo = (_RPKS*)0;
+                    nuevo = null;
                 }
                 constructed = true;
             }
@@ -873,7 +873,7 @@ using System.Runtime.InteropServices;
 
             if (nuevo == null)
             {
-                return (_RPKS*)0;
+                return null;
             }
 
 
@@ -954,19 +954,19 @@ using System.Runtime.InteropServices;
             }
             if (distancia < 0)
             {
-                angulo = ((double)acimut - (double)100);
+                angulo = acimut - 100;
                 if (angulo < 0)
                 {
-                    angulo = ((double)(angulo + 400));
+                    angulo = angulo + 400;
                 }
-                distancia = ((double)(distancia * -1));
+                distancia = distancia * -1;
             }
             else
             {
-                angulo = ((double)acimut + (double)100);
+                angulo = acimut + 100;
                 if (angulo >= 400)
                 {
-                    angulo = ((double)(angulo - 400));
+                    angulo = angulo - 400;
                 }
             }
             ComputePolarPoint(geometria, destino, origen, distancia, angulo);
@@ -982,13 +982,13 @@ using System.Runtime.InteropServices;
             }
             if (lado > 0)
             {
-                giro = (double)100;
+                giro = 100;
             }
             else
             {
-                giro = (double)(-100);
+                giro = -100;
             }
-            angulo = (double)(ComputeBearing(geometria, p1, p2) + giro);
+            angulo = ComputeBearing(geometria, p1, p2) + giro;
 
             *acimut = angulo;
 
@@ -1012,31 +1012,31 @@ using System.Runtime.InteropServices;
             double giro;
             double arcoAbs;
 
-            arcoAbs = (double)arco;
-            radioAbs = (double)radio;
+            arcoAbs = arco;
+            radioAbs = radio;
             if (arco < 0)
             {
-                arcoAbs = ((double)(arco * -1));
+                arcoAbs = arco * -1;
             }
             if (radio < 0)
             {
-                radioAbs = ((double)(radio * -1));
+                radioAbs = radio * -1;
             }
-            giro = (double)(arcoAbs / radioAbs);
+            giro = arcoAbs / radioAbs;
             if (radio > 0)
             {
-                angulo = ((double)(ComputeBearing(geometria, centro, punto) + (giro * 200) / (System.Math.Acos((double)0) * 2)));
+                angulo = ComputeBearing(geometria, centro, punto) + (giro * 200) / (System.Math.Acos(0) * 2);
                 if (angulo >= 400)
                 {
-                    angulo = ((double)(angulo - 400));
+                    angulo = angulo - 400;
                 }
             }
             else
             {
-                angulo = ((double)(ComputeBearing(geometria, centro, punto) - (giro * 200) / (System.Math.Acos((double)0) * 2)));
+                angulo = ComputeBearing(geometria, centro, punto) - (giro * 200) / (System.Math.Acos(0) * 2);
                 if (angulo < 0)
                 {
-                    angulo = ((double)(angulo + 400));
+                    angulo = angulo + 400;
                 }
             }
             ComputePolarPoint(geometria, resultado, centro, radioAbs, angulo);
@@ -1092,7 +1092,7 @@ using System.Runtime.InteropServices;
                 }
                 else
                 {
-                    nuevo = (_CADENA*)0;
+                    nuevo = null;
                 }
                 constructed = true;
             }
@@ -1107,7 +1107,7 @@ using System.Runtime.InteropServices;
 
             if (nuevo == null)
             {
-                return (_CADENA*)0;
+                return null;
             }
 
 
@@ -1163,7 +1163,7 @@ using System.Runtime.InteropServices;
         {
             if (inicio == null)
             {
-                return (_CADENA*)0;
+                return null;
             }
             uint siguiente;
             _CADENA* indice = inicio;
@@ -1230,7 +1230,7 @@ using System.Runtime.InteropServices;
             }
             else
             {
-                ar = (char*)0;
+                ar = null;
             }
             return ar;
         }

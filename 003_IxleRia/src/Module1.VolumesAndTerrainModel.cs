@@ -36,7 +36,7 @@ internal partial class Module1
 		{
 			do
 			{
-				count = (int)(*(int*)list + 1);
+				count = *(int*)list + 1;
 				list = (_CONFIGTRANS*)(*(int*)((byte*)list + 1056));
 			}
 			while (list != null);
@@ -79,7 +79,7 @@ internal partial class Module1
 			do
 			{
 				next = *(_VOLUMEN**)((byte*)node + 28);
-				free((void*)node);
+				free(node);
 				node = next;
 			}
 			while (next != null);
@@ -91,14 +91,14 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CVolumen* volume, _MOVIDO** head)
 	{
-		_MOVIDO* node = *(_MOVIDO**)head;
+		_MOVIDO* node = *head;
 		if (node != null)
 		{
 			_MOVIDO* next;
 			do
 			{
 				next = *(_MOVIDO**)((byte*)node + 16);
-				free((void*)node);
+				free(node);
 				node = next;
 			}
 			while (next != null);
@@ -110,7 +110,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CVolumen* volume, _TRANSPORTE** head)
 	{
-		_TRANSPORTE* node = *(_TRANSPORTE**)head;
+		_TRANSPORTE* node = *head;
 		if (node != null)
 		{
 			_TRANSPORTE* next;
@@ -121,7 +121,7 @@ internal partial class Module1
 				// it.
 				Module1.FreeList(volume, (_MOVIDO**)((byte*)node + 40));
 				Module1.FreeList(volume, (_MOVIDO**)((byte*)node + 44));
-				free((void*)node);
+				free(node);
 				node = next;
 			}
 			while (next != null);
@@ -257,14 +257,14 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CMDTVar* mdt, _LINEAS** head)
 	{
-		_LINEAS* node = *(_LINEAS**)head;
+		_LINEAS* node = *head;
 		if (node != null)
 		{
 			_LINEAS* next;
 			do
 			{
 				next = *(_LINEAS**)((byte*)node + 24);
-				free((void*)node);
+				free(node);
 				node = next;
 			}
 			while (next != null);
@@ -276,14 +276,14 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CMDTVar* mdt, _TRIANGULOS** head)
 	{
-		_TRIANGULOS* node = *(_TRIANGULOS**)head;
+		_TRIANGULOS* node = *head;
 		if (node != null)
 		{
 			_TRIANGULOS* next;
 			do
 			{
 				next = *(_TRIANGULOS**)((byte*)node + 28);
-				free((void*)node);
+				free(node);
 				node = next;
 			}
 			while (next != null);
@@ -295,14 +295,14 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CMDTVar* mdt, _HAZ** head)
 	{
-		_HAZ* node = *(_HAZ**)head;
+		_HAZ* node = *head;
 		if (node != null)
 		{
 			_HAZ* next;
 			do
 			{
 				next = *(_HAZ**)((byte*)node + 16);
-				free((void*)node);
+				free(node);
 				node = next;
 			}
 			while (next != null);
@@ -314,7 +314,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CMDTVar* mdt, _HAZPUNTOS** head)
 	{
-		_HAZPUNTOS* node = *(_HAZPUNTOS**)head;
+		_HAZPUNTOS* node = *head;
 		if (node != null)
 		{
 			_HAZPUNTOS* next;
@@ -324,7 +324,7 @@ internal partial class Module1
 				// The node's first field is the head of its _HAZ list, so the node pointer doubles
 				// as that head.
 				Module1.FreeList(mdt, (_HAZ**)node);
-				free((void*)node);
+				free(node);
 				node = next;
 			}
 			while (next != null);
@@ -336,7 +336,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CMDTVar* mdt, _LINEASROTURA** head)
 	{
-		_LINEASROTURA* node = *(_LINEASROTURA**)head;
+		_LINEASROTURA* node = *head;
 		if (node != null)
 		{
 			_LINEASROTURA* next;
@@ -346,7 +346,7 @@ internal partial class Module1
 				// Each break line owns its line list at 260, which is freed before the break line
 				// itself.
 				Module1.FreeList(mdt, (_LINEAS**)((byte*)node + 260));
-				free((void*)node);
+				free(node);
 				node = next;
 			}
 			while (next != null);
@@ -358,7 +358,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CMDTVar* mdt, _CONTORNOS** head)
 	{
-		_CONTORNOS* node = *(_CONTORNOS**)head;
+		_CONTORNOS* node = *head;
 		if (node != null)
 		{
 			_CONTORNOS* next;
@@ -366,7 +366,7 @@ internal partial class Module1
 			{
 				next = *(_CONTORNOS**)((byte*)node + 264);
 				Module1.FreeList(mdt, (_PUNTOS**)((byte*)node + 260), true);
-				free((void*)node);
+				free(node);
 				node = next;
 			}
 			while (next != null);
@@ -378,7 +378,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FreeList(CMDTVar* mdt, _CURVASNIVEL** head)
 	{
-		_CURVASNIVEL* node = *(_CURVASNIVEL**)head;
+		_CURVASNIVEL* node = *head;
 		if (node != null)
 		{
 			_CURVASNIVEL* next;
@@ -386,7 +386,7 @@ internal partial class Module1
 			{
 				next = *(_CURVASNIVEL**)((byte*)node + 16);
 				Module1.FreeList(mdt, (_PUNTOS**)((byte*)node + 12), true);
-				free((void*)node);
+				free(node);
 				node = next;
 			}
 			while (next != null);
