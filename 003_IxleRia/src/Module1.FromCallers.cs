@@ -62,7 +62,7 @@ internal partial class Module1
 	/// <summary>
 	/// The point release of CPunto, joined with 002_ATL's CPunto (one type for both parts).
 	/// </summary>
-	internal unsafe static void bol(CPunto* punto)
+	internal unsafe static void Destroy(CPunto* punto)
 	{
 		CPunto.Release(punto);
 	}

@@ -264,45 +264,45 @@ using System.Runtime.InteropServices;
 
             return true;
         }
-        internal unsafe static short bik(CCoordenadas* coordenadas, _EDITOR** lista)
+        internal unsafe static short FreeEditorList(CCoordenadas* coordenadas, _EDITOR** lista)
         {
-            _EDITOR* this_EDITOR;
-            _EDITOR* next_EDITOR;
+            _EDITOR* node;
+            _EDITOR* next;
 
-            this_EDITOR = *lista;
-            if (this_EDITOR != null)
+            node = *lista;
+            if (node != null)
             {
                 while (true)
                 {
-                    next_EDITOR = (_EDITOR*)(*(int*)((int)this_EDITOR + 108));
-                    free(this_EDITOR);
-                    if (next_EDITOR == null)
+                    next = (_EDITOR*)(*(int*)((int)node + 108));
+                    free(node);
+                    if (next == null)
                     {
                         break;
                     }
-                    this_EDITOR = next_EDITOR;
+                    node = next;
                 }
             }
             *(int*)lista = 0;
             return 0x1394;
         }
-        internal unsafe static int biw(libreria* libreria, Planta** lista)
+        internal unsafe static int FreePlantaList(libreria* libreria, Planta** lista)
         {
-            Planta* this_Planta;
-            Planta* next_Planta;
+            Planta* node;
+            Planta* next;
 
-            this_Planta = *lista;
-            if (this_Planta != null)
+            node = *lista;
+            if (node != null)
             {
                 while (true)
                 {
-                    next_Planta = (Planta*)(*(int*)((int)this_Planta + 104));
-                    free(this_Planta);
-                    if (next_Planta == null)
+                    next = (Planta*)(*(int*)((int)node + 104));
+                    free(node);
+                    if (next == null)
                     {
                         break;
                     }
-                    this_Planta = next_Planta;
+                    node = next;
                 }
             }
             *(int*)lista = 0;
@@ -674,7 +674,7 @@ using System.Runtime.InteropServices;
                 while (true)
                 {
                     next = (_TRANSV*)(*(int*)((int)node + 12));
-                    bmd(perfill, (_PERFILL**)((int)node + 8));
+                    FreePerfilList(perfill, (_PERFILL**)((int)node + 8));
                     free(node);
                     if (next == null)
                     {
@@ -1044,7 +1044,7 @@ using System.Runtime.InteropServices;
         }
         // Función de inicialización de la cadena doble
 
-        internal unsafe static _CADENA* ble(_CADENA* cadena)
+        internal unsafe static _CADENA* InitCadena(_CADENA* cadena)
         {
             *(int*)cadena = 0;
             *(int*)((int)cadena + 4) = 0;
@@ -1053,29 +1053,29 @@ using System.Runtime.InteropServices;
             return cadena;
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool bli(CFicheroIdioma* idioma)
+        internal unsafe static bool FreeCadenaList(CFicheroIdioma* idioma)
         {
-            _CADENA* this_CADENA;
-            _CADENA* next_CADENA;
+            _CADENA* node;
+            _CADENA* next;
 
-            this_CADENA = *(_CADENA**)((int)idioma + 8);
-            if (this_CADENA != null)
+            node = *(_CADENA**)((int)idioma + 8);
+            if (node != null)
             {
                 while (true)
                 {
-                    next_CADENA = (_CADENA*)(*(int*)((int)this_CADENA + 8));
-                    delete(this_CADENA);
-                    if (next_CADENA == null)
+                    next = (_CADENA*)(*(int*)((int)node + 8));
+                    delete(node);
+                    if (next == null)
                     {
                         break;
                     }
-                    this_CADENA = next_CADENA;
+                    node = next;
                 }
             }
             *(int*)((int)idioma + 8) = 0;
             return true;
         }
-        internal unsafe static _CADENA* blj(CFicheroIdioma* idioma, _CADENA** ini, _CADENA* indice, [MarshalAs(UnmanagedType.U1)] bool insertar, char* sp, char* ng)
+        internal unsafe static _CADENA* AddCadenaNode(CFicheroIdioma* idioma, _CADENA** ini, _CADENA* indice, [MarshalAs(UnmanagedType.U1)] bool insertar, char* sp, char* ng)
         {
             _CADENA* nuevo;
             uint sig_indice;
@@ -1088,7 +1088,7 @@ using System.Runtime.InteropServices;
             {
                 if (memory != null)
                 {
-                    nuevo = ble(memory);
+                    nuevo = InitCadena(memory);
                 }
                 else
                 {
@@ -1159,7 +1159,7 @@ using System.Runtime.InteropServices;
             *(int*)((int)indice + 12) = (int)nuevo;
             return nuevo;
         }
-        internal unsafe static _CADENA* blk(CFicheroIdioma* idioma, _CADENA* inicio)
+        internal unsafe static _CADENA* LastCadenaNode(CFicheroIdioma* idioma, _CADENA* inicio)
         {
             if (inicio == null)
             {
@@ -1180,12 +1180,12 @@ using System.Runtime.InteropServices;
             return indice;
         }
 
-        internal unsafe static char* bll(CFicheroIdioma* idioma, char* texto, char* linea)
+        internal unsafe static char* ReadFicheroIdiomaLine(CFicheroIdioma* idioma, char* texto, char* linea)
         {
             ushort c;
             int lng;
             char* r;
-            char* ar;
+            char* siguiente;
 
             r = linea;
             c = *(ushort*)texto;
@@ -1226,34 +1226,34 @@ using System.Runtime.InteropServices;
 
             if (*(ushort*)linea != 0 && !((((int)r - (int)linea) & -2) >= 998))
             {
-                ar = texto;
+                siguiente = texto;
             }
             else
             {
-                ar = null;
+                siguiente = null;
             }
-            return ar;
+            return siguiente;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool blu(CPuntoProp* puntoProp)
+        internal unsafe static bool FreePuntoPropList(CPuntoProp* puntoProp)
         {
-            _PUNTOPROP* next_PUNTOPROP;
-            _PUNTOPROP* this_PUNTOPROP;
+            _PUNTOPROP* next;
+            _PUNTOPROP* node;
 
-            this_PUNTOPROP = *(_PUNTOPROP**)((int)puntoProp + 4);
-            if (this_PUNTOPROP != null)
+            node = *(_PUNTOPROP**)((int)puntoProp + 4);
+            if (node != null)
             {
                 while (true)
                 {
-                    next_PUNTOPROP = (_PUNTOPROP*)(*(int*)((int)this_PUNTOPROP + 296));
-                    bol((CPunto*)((int)this_PUNTOPROP + 24));
-                    delete(this_PUNTOPROP);
-                    if (next_PUNTOPROP == null)
+                    next = (_PUNTOPROP*)(*(int*)((int)node + 296));
+                    Destroy((CPunto*)((int)node + 24));
+                    delete(node);
+                    if (next == null)
                     {
                         break;
                     }
-                    this_PUNTOPROP = next_PUNTOPROP;
+                    node = next;
                 }
             }
             *(int*)((int)puntoProp + 4) = 0;
@@ -1261,23 +1261,23 @@ using System.Runtime.InteropServices;
         }
         // Función de destrucción de la estructura _PERFILL (Perfil Longitudinal)
 
-        internal unsafe static short bmd(CPerfill* perfill, _PERFILL** lista)
+        internal unsafe static short FreePerfilList(CPerfill* perfill, _PERFILL** lista)
         {
-            _PERFILL* this_PERFILL;
-            _PERFILL* next_PERFILL;
+            _PERFILL* node;
+            _PERFILL* next;
 
-            this_PERFILL = *lista;
-            if (this_PERFILL != null)
+            node = *lista;
+            if (node != null)
             {
                 while (true)
                 {
-                    next_PERFILL = (_PERFILL*)(*(int*)((int)this_PERFILL + 36));
-                    free(this_PERFILL);
-                    if (next_PERFILL == null)
+                    next = (_PERFILL*)(*(int*)((int)node + 36));
+                    free(node);
+                    if (next == null)
                     {
                         break;
                     }
-                    this_PERFILL = next_PERFILL;
+                    node = next;
                 }
             }
             *(int*)lista = 0;
@@ -1286,23 +1286,23 @@ using System.Runtime.InteropServices;
         // Función de destrucción de la estructura _ALINEACION (Alineación)
 
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool bmm(CAlineaciones* alineaciones, _ALINEACION** lista)
+        internal unsafe static bool FreeAlineacionesList(CAlineaciones* alineaciones, _ALINEACION** lista)
         {
-            _ALINEACION* this_ALINEACION;
-            _ALINEACION* next_ALINEACION;
+            _ALINEACION* node;
+            _ALINEACION* next;
 
-            this_ALINEACION = *lista;
-            if (this_ALINEACION != null)
+            node = *lista;
+            if (node != null)
             {
                 while (true)
                 {
-                    next_ALINEACION = (_ALINEACION*)(*(int*)((int)this_ALINEACION + 144));
-                    free(this_ALINEACION);
-                    if (next_ALINEACION == null)
+                    next = (_ALINEACION*)(*(int*)((int)node + 144));
+                    free(node);
+                    if (next == null)
                     {
                         break;
                     }
-                    this_ALINEACION = next_ALINEACION;
+                    node = next;
                 }
             }
             *(int*)lista = 0;

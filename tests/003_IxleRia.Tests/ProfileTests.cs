@@ -197,13 +197,13 @@ public unsafe class ProfileTests
 	{
 		CFicheroIdioma* idioma = N.New<CFicheroIdioma>(16);
 		_CADENA** ini = (_CADENA**)((byte*)idioma + 8);
-		_CADENA* a = Module1.blj(idioma, ini, null, false, (char*)1, (char*)2);
-		_CADENA* b = Module1.blj(idioma, ini, null, false, (char*)3, (char*)4);
-		_CADENA* c = Module1.blj(idioma, ini, b, true, (char*)5, (char*)6);
+		_CADENA* a = Module1.AddCadenaNode(idioma, ini, null, false, (char*)1, (char*)2);
+		_CADENA* b = Module1.AddCadenaNode(idioma, ini, null, false, (char*)3, (char*)4);
+		_CADENA* c = Module1.AddCadenaNode(idioma, ini, b, true, (char*)5, (char*)6);
 		Assert.True(*ini == a && N.P(a, 8) == c && N.P(c, 8) == b && N.P(b, 12) == c);
 		Assert.Equal(5, N.I(c, 0));
-		Assert.True(Module1.blk(idioma, *ini) == b && Module1.blk(idioma, null) == null);
-		Assert.True(Module1.bli(idioma));
+		Assert.True(Module1.LastCadenaNode(idioma, *ini) == b && Module1.LastCadenaNode(idioma, null) == null);
+		Assert.True(Module1.FreeCadenaList(idioma));
 		Assert.True(*ini == null);
 
 		string text = "uno\r\ndos\r\n\r\ntres";
@@ -212,12 +212,12 @@ public unsafe class ProfileTests
 		N.P(idioma, 4, buf);
 		N.I(idioma, 12, text.Length);
 		char* linea = N.New<char>(1000);
-		char* p = Module1.bll(idioma, buf, linea);
+		char* p = Module1.ReadFicheroIdiomaLine(idioma, buf, linea);
 		Assert.Equal("uno", new string(linea));
-		p = Module1.bll(idioma, p, linea);
+		p = Module1.ReadFicheroIdiomaLine(idioma, p, linea);
 		Assert.Equal("dos", new string(linea));
 		// A blank line ends the reading.
-		Assert.True(Module1.bll(idioma, p, linea) == null);
+		Assert.True(Module1.ReadFicheroIdiomaLine(idioma, p, linea) == null);
 	}
 
 	static CArchive* Archive(byte* buf, int size, bool loading)

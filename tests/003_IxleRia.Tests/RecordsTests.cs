@@ -25,9 +25,9 @@ public unsafe class RecordsTests
 		_CADENAERRORES* c = (_CADENAERRORES*)N.Chain(2, 120, 112);
 		_PUNTOSREPLANTEO* p = (_PUNTOSREPLANTEO*)N.Chain(2, 120, 108);
 		_EDITOR* ed = (_EDITOR*)N.Chain(2, 120, 108);
-		Assert.True(Module1.bmm(al, &a) && Module1.FreeAlineacionesList(al, &e));
+		Assert.True(Module1.FreeAlineacionesList(al, &a) && Module1.FreeAlineacionesList(al, &e));
 		Assert.True(Module1.FreeAlineacionesList(al, &c) && Module1.FreeAlineacionesList(al, &p));
-		Assert.Equal(0x1394, Module1.bik((CCoordenadas*)null, &ed));
+		Assert.Equal(0x1394, Module1.FreeEditorList((CCoordenadas*)null, &ed));
 		Assert.True(a == null && e == null && c == null && p == null && ed == null);
 	}
 
@@ -42,7 +42,7 @@ public unsafe class RecordsTests
 		Planta* next = N.New<Planta>(120);
 		Module1.InitPlanta(next);
 		N.P(planta, 104, next);
-		Assert.Equal(0x1394, Module1.biw((libreria*)null, &planta));
+		Assert.Equal(0x1394, Module1.FreePlantaList((libreria*)null, &planta));
 		Assert.True(planta == null);
 	}
 
