@@ -767,11 +767,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Creates a grid point and links it into *buffer. If the list is empty, the node becomes the
-    /// head and indice and insertar are ignored. A null indice stands for the last node. Returns
+    /// Creates a grid point and links it into *lista. If the list is empty, the node becomes the
+    /// head and posicion and insertar are ignored. A null posicion stands for the last node. Returns
     /// null, with the list unchanged, when allocation fails.
     /// </summary>
-    internal unsafe static _STPTALUDGRID* AddTransNode(CTrans* trans, _STPTALUDGRID** buffer, _STPTALUDGRID* indice, bool insertar, double* des, double* ter, bool marcado, _BLOQUE* bloque)
+    internal unsafe static _STPTALUDGRID* AddTransNode(CTrans* trans, _STPTALUDGRID** lista, _STPTALUDGRID* posicion, bool insertar, double* des, double* ter, bool marcado, _BLOQUE* bloque)
     {
         _STPTALUDGRID* node;
         _STPTALUDGRID* next;
@@ -825,54 +825,54 @@ internal partial class Module1
         *(_STPTALUDGRID**)((byte*)node + 56) = null;
         *(_STPTALUDGRID**)((byte*)node + 60) = null;
         _STPTALUDGRID* previous;
-        _STPTALUDGRID* first = *buffer;
+        _STPTALUDGRID* first = *lista;
         if (first == null)
         {
-            *buffer = node;
+            *lista = node;
             return node;
         }
         // Walks to the tail so that the default placement is an append.
-        if (indice == null)
+        if (posicion == null)
         {
-            indice = first;
-            next = *(_STPTALUDGRID**)((byte*)indice + 56);
+            posicion = first;
+            next = *(_STPTALUDGRID**)((byte*)posicion + 56);
             if (next != null)
             {
                 do
                 {
-                    indice = next;
-                    next = *(_STPTALUDGRID**)((byte*)indice + 56);
+                    posicion = next;
+                    next = *(_STPTALUDGRID**)((byte*)posicion + 56);
                 }
                 while (next != null);
             }
         }
-        // The node is appended only when indice is the tail and insertar is false. In every other
-        // case it goes before indice, even when insertar is false. indice must belong to this same
+        // The node is appended only when posicion is the tail and insertar is false. In every other
+        // case it goes before posicion, even when insertar is false. posicion must belong to this same
         // list.
-        if (*(_STPTALUDGRID**)((byte*)indice + 56) == null && insertar == false)
+        if (*(_STPTALUDGRID**)((byte*)posicion + 56) == null && insertar == false)
         {
-            *(_STPTALUDGRID**)((byte*)indice + 56) = node;
-            *(_STPTALUDGRID**)((byte*)node + 60) = indice;
+            *(_STPTALUDGRID**)((byte*)posicion + 56) = node;
+            *(_STPTALUDGRID**)((byte*)node + 60) = posicion;
             return node;
         }
-        // When indice is the head, the new node takes its place through *buffer. Otherwise it is
-        // spliced between previous and indice, with all four links updated.
-        previous = *(_STPTALUDGRID**)((byte*)indice + 60);
+        // When posicion is the head, the new node takes its place through *lista. Otherwise it is
+        // spliced between previous and posicion, with all four links updated.
+        previous = *(_STPTALUDGRID**)((byte*)posicion + 60);
         if (previous == null)
         {
-            *buffer = node;
-            *(_STPTALUDGRID**)((byte*)node + 56) = indice;
-            *(_STPTALUDGRID**)((byte*)indice + 60) = node;
+            *lista = node;
+            *(_STPTALUDGRID**)((byte*)node + 56) = posicion;
+            *(_STPTALUDGRID**)((byte*)posicion + 60) = node;
             return node;
         }
         *(_STPTALUDGRID**)((byte*)previous + 56) = node;
         *(_STPTALUDGRID**)((byte*)node + 60) = previous;
-        *(_STPTALUDGRID**)((byte*)node + 56) = indice;
-        *(_STPTALUDGRID**)((byte*)indice + 60) = node;
+        *(_STPTALUDGRID**)((byte*)node + 56) = posicion;
+        *(_STPTALUDGRID**)((byte*)posicion + 60) = node;
         return node;
     }
 
-    internal unsafe static _STPTALUD* AddTransNode(CTrans* trans, _STPTALUD** buffer, _STPTALUD* indice, bool insertar, int _indice, int capa, sbyte* nombre, bool desmonte, bool repetir, int dcodigo, int dorden, _STPTALUDGRID* inicio)
+    internal unsafe static _STPTALUD* AddTransNode(CTrans* trans, _STPTALUD** lista, _STPTALUD* posicion, bool insertar, int indice, int capa, sbyte* nombre, bool desmonte, bool repetir, int dcodigo, int dorden, _STPTALUDGRID* inicio)
     {
         _STPTALUD* node;
         _STPTALUD* next;
@@ -926,7 +926,7 @@ internal partial class Module1
         {
             *(_STPTALUDGRID**)((byte*)node + 280) = inicio;
         }
-        *(int*)node = _indice;
+        *(int*)node = indice;
         *(int*)((byte*)node + 260) = capa;
         *(bool*)((byte*)node + 264) = desmonte;
         *(bool*)((byte*)node + 276) = repetir;
@@ -934,44 +934,44 @@ internal partial class Module1
         *(int*)((byte*)node + 272) = dorden;
         *(_STPTALUD**)((byte*)node + 284) = null;
         *(_STPTALUD**)((byte*)node + 288) = null;
-        first = *buffer;
+        first = *lista;
         if (first == null)
         {
-            *buffer = node;
+            *lista = node;
             return node;
         }
-        if (indice == null)
+        if (posicion == null)
         {
-            indice = first;
-            next = *(_STPTALUD**)((byte*)indice + 284);
+            posicion = first;
+            next = *(_STPTALUD**)((byte*)posicion + 284);
             if (next != null)
             {
                 do
                 {
-                    indice = next;
-                    next = *(_STPTALUD**)((byte*)indice + 284);
+                    posicion = next;
+                    next = *(_STPTALUD**)((byte*)posicion + 284);
                 }
                 while (next != null);
             }
         }
-        if (*(_STPTALUD**)((byte*)indice + 284) == null && insertar == false)
+        if (*(_STPTALUD**)((byte*)posicion + 284) == null && insertar == false)
         {
-            *(_STPTALUD**)((byte*)indice + 284) = node;
-            *(_STPTALUD**)((byte*)node + 288) = indice;
+            *(_STPTALUD**)((byte*)posicion + 284) = node;
+            *(_STPTALUD**)((byte*)node + 288) = posicion;
             return node;
         }
-        previous = *(_STPTALUD**)((byte*)indice + 288);
+        previous = *(_STPTALUD**)((byte*)posicion + 288);
         if (previous == null)
         {
-            *buffer = node;
-            *(_STPTALUD**)((byte*)node + 284) = indice;
-            *(_STPTALUD**)((byte*)indice + 288) = node;
+            *lista = node;
+            *(_STPTALUD**)((byte*)node + 284) = posicion;
+            *(_STPTALUD**)((byte*)posicion + 288) = node;
             return node;
         }
         *(_STPTALUD**)((byte*)previous + 284) = node;
         *(_STPTALUD**)((byte*)node + 288) = previous;
-        *(_STPTALUD**)((byte*)node + 284) = indice;
-        *(_STPTALUD**)((byte*)indice + 288) = node;
+        *(_STPTALUD**)((byte*)node + 284) = posicion;
+        *(_STPTALUD**)((byte*)posicion + 288) = node;
         return node;
     }
 

@@ -52,7 +52,7 @@ public unsafe class TransTests
 		Module1.AddTransNode(null, &head, a, true, 3, true, false, null);
 		Module1.AddTransNode(null, &head, b, true, 4, true, false, null);
 		Assert.Equal(new[] { 3, 1, 4, 2 }, Order(head));
-		// Without insertar a node still goes before an indice that is not the tail.
+		// Without insertar a node still goes before a posicion that is not the tail.
 		Module1.AddTransNode(null, &head, a, false, 5, true, false, null);
 		Module1.AddTransNode(null, &head, b, false, 6, true, false, null);
 		Assert.Equal(new[] { 3, 5, 1, 4, 2, 6 }, Order(head));
