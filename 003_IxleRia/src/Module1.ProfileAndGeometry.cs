@@ -72,7 +72,6 @@ using System.Runtime.InteropServices;
                 AfxThrowInvalidArgException();
             }
 
-
             if ((*(int*)((int)ar + 24) & 1) == 0)
             {
                 lCountLong = (uint)nCount;
@@ -849,7 +848,6 @@ using System.Runtime.InteropServices;
             _RPKS* memory = (_RPKS*)@new(40);
             bool constructed = false;
 
-
             try
             {
                 if (memory != null)
@@ -870,13 +868,10 @@ using System.Runtime.InteropServices;
                 }
             }
 
-
             if (nuevo == null)
             {
                 return null;
             }
-
-
 
             *(double*)nuevo = pk;
             *(bool*)((int)nuevo + 8) = marcado;
@@ -1083,7 +1078,6 @@ using System.Runtime.InteropServices;
             _CADENA* memory = (_CADENA*)@new(16);
             bool constructed = false;
 
-
             try
             {
                 if (memory != null)
@@ -1104,14 +1098,10 @@ using System.Runtime.InteropServices;
                 }
             }
 
-
             if (nuevo == null)
             {
                 return null;
             }
-
-
-
 
             *(int*)nuevo = ((int)sp);
             *(int*)((int)nuevo + 4) = ((int)ng);
