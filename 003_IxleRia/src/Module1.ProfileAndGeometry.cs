@@ -686,7 +686,7 @@ using System.Runtime.InteropServices;
             return 0x1394;
         }
 
-        internal unsafe static double bkl(CClotoide* clotoide, double arco, double radio, double longitud)
+        internal unsafe static double ClotoideSeriesX(CClotoide* clotoide, double arco, double radio, double longitud)
         {
             if (arco == 0)
             {
@@ -705,7 +705,7 @@ using System.Runtime.InteropServices;
             }
             return arco - System.Math.Pow(arco, 5) / (System.Math.Pow(q, 2) * 10) + System.Math.Pow(arco, 9) / (System.Math.Pow(q, 4) * 216) - System.Math.Pow(arco, 13) / (System.Math.Pow(q, 6) * 9360) + System.Math.Pow(arco, 17) / (System.Math.Pow(q, 8) * 685440) - System.Math.Pow(arco, 21) / (System.Math.Pow(q, 10) * 76204800);
         }
-        internal unsafe static double bkm(CClotoide* clotoide, double arco, double radio, double longitud)
+        internal unsafe static double ClotoideSeriesY(CClotoide* clotoide, double arco, double radio, double longitud)
         {
             if (arco == 0)
             {
@@ -724,27 +724,27 @@ using System.Runtime.InteropServices;
             return System.Math.Pow(arco, 3) / (q * 3) - System.Math.Pow(arco, 7) / (System.Math.Pow(q, 3) * 42) + System.Math.Pow(arco, 11) / (System.Math.Pow(q, 5) * 1320) - System.Math.Pow(arco, 15) / (System.Math.Pow(q, 7) * 75600) + System.Math.Pow(arco, 19) / (System.Math.Pow(q, 9) * 6894720) - System.Math.Pow(arco, 23) / (System.Math.Pow(q, 11) * 918086400);
         }
         [return: MarshalAs(UnmanagedType.U1)]
-        internal unsafe static bool bko(CClotoide* clotoide, double longitud, double radio, double* x, double* y, double* tau, double* xCentro, double* retranqueo, double* tangenteCorta, double* tangenteLarga)
+        internal unsafe static bool ClotoideSolveCoordinates(CClotoide* clotoide, double longitud, double radio, double* x, double* y, double* tau, double* xCentro, double* retranqueo, double* tangenteCorta, double* tangenteLarga)
         {
             double parametro;
-            double dx;
-            double d;
+            double angulo;
+            double producto;
             radio = System.Math.Abs(radio);
             longitud = System.Math.Abs(longitud);
-            d = longitud * radio;
-            if (d == 0)
+            producto = longitud * radio;
+            if (producto == 0)
             {
                 parametro = 0.0001;
             }
             else
             {
-                parametro = System.Math.Sqrt(d);
+                parametro = System.Math.Sqrt(producto);
             }
-            *x = bkl(clotoide, longitud, radio, longitud);
-            *y = bkm(clotoide, longitud, radio, longitud);
-            dx = longitud * 0.5 / parametro * longitud / parametro;
-            *tau = dx;
-            if (dx == 0)
+            *x = ClotoideSeriesX(clotoide, longitud, radio, longitud);
+            *y = ClotoideSeriesY(clotoide, longitud, radio, longitud);
+            angulo = longitud * 0.5 / parametro * longitud / parametro;
+            *tau = angulo;
+            if (angulo == 0)
             {
                 *tau = 0.000001;
             }

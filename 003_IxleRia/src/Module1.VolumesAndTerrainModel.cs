@@ -133,7 +133,7 @@ internal partial class Module1
 	/// <summary>
 	/// Copies field by field into an existing record and returns target so the call can be chained.
 	/// </summary>
-	internal unsafe static CPunto* CopyPunto(CPunto* target, CPunto* source)
+	internal unsafe static CPunto* CopyCPunto(CPunto* target, CPunto* source)
 	{
 		*(int*)((byte*)target + 44) = *(int*)((byte*)source + 44);
 		*(sbyte*)((byte*)target + 24) = *(sbyte*)((byte*)source + 24);

@@ -183,13 +183,13 @@ public unsafe class ProfileTests
 	public void ClothoidCoordinatesAndTangentAngle()
 	{
 		double x, y, tau, xc, retr, tc, tl;
-		Assert.True(Module1.bko(null, 50, -100, &x, &y, &tau, &xc, &retr, &tc, &tl));
+		Assert.True(Module1.ClotoideSolveCoordinates(null, 50, -100, &x, &y, &tau, &xc, &retr, &tc, &tl));
 		Assert.Equal(49.68840, x, 4);
 		Assert.Equal(4.14810, y, 4);
 		Assert.Equal(0.25 * 200 / Math.PI, tau, 9);
 		Assert.Equal(x - Math.Sin(0.25) * 100, xc, 9);
-		Assert.Equal(0.0, Module1.bkl(null, 0, 100, 50));
-		Assert.Equal(0.0, Module1.bkm(null, 0, 100, 50));
+		Assert.Equal(0.0, Module1.ClotoideSeriesX(null, 0, 100, 50));
+		Assert.Equal(0.0, Module1.ClotoideSeriesY(null, 0, 100, 50));
 	}
 
 	[Fact]

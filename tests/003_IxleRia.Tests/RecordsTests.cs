@@ -121,7 +121,7 @@ public unsafe class RecordsTests
 		N.Str((byte*)t + 168, "texto mas largo");
 		N.D(s, 16, 101.5); N.D(s, 80, 1.25); N.D(s, 88, -2); N.D(s, 232, 7); N.D(s, 256, 0.5);
 		N.I(s, 44, 3); N.I(s, 264, -8); *((byte*)s + 8) = 1;
-		Assert.True(Module1.CopyPunto(t, s) == t);
+		Assert.True(Module1.CopyCPunto(t, s) == t);
 		Assert.Equal(new[] { "P12", "ARBOL", "junto al muro" }, new[] { N.Str((byte*)t + 48), N.Str((byte*)t + 63), N.Str((byte*)t + 168) });
 		Assert.Equal(new[] { 101.5, 1.25, -2, 7, 0.5 }, new[] { N.D(t, 16), N.D(t, 80), N.D(t, 88), N.D(t, 232), N.D(t, 256) });
 		Assert.Equal(new[] { 3, -8, 1 }, new[] { N.I(t, 44), N.I(t, 264), (int)*((byte*)t + 8) });
