@@ -31,7 +31,7 @@ static class Host
 		Module1.InitNativeHandle(languageSupport);
 		Module1.LoadNativeModule(languageSupport);
 		// Registered after the module's own handler, so it reports once that handler has run.
-		AppDomain.CurrentDomain.DomainUnload += (s, e) => Console.WriteLine("Module unloaded: its exit list ran " + Module1.kcfRuns + " time(s).");
+		AppDomain.CurrentDomain.DomainUnload += (s, e) => Console.WriteLine("Module unloaded: its exit list ran " + Module1.DestroyModuleGlobalsRuns + " time(s).");
 
 		var form = new Form { Text = "ATL", ClientSize = new Size(1000, 700) };
 		var estado = new Label { Dock = DockStyle.Top, Height = 20 };

@@ -31,54 +31,54 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IsShutdownPending()
+	internal static bool NeedsInitialization()
 	{
-		return (jzt() && !ue) || (jzu() && !uh && __native_startup_state == __enative_startup_state.__uninitialized);
+		return (InDefaultAppDomain() && !InitializedPerProcess) || (InOtherAppDomain() && !InitializedNative && __native_startup_state == __enative_startup_state.__uninitialized);
 	}
 
 	internal static void ClearExitPending()
 	{
-		// Once uc is zero, OnDomainUnload does nothing.
-		uc = 0;
+		// Once Initialized is zero, OnDomainUnload does nothing.
+		Initialized = 0;
 	}
 
 	internal static void ClearExitGuard()
 	{
 		// Lets the next OnDomainUnload pass its once-only guard again.
-		ua = 0;
+		Uninitialized = 0;
 	}
 
 	internal static void ClearInitFlag()
 	{
-		tr = false;
+		IsDefaultDomain = false;
 	}
 
-	internal static void ResetLoadProgress()
+	internal static void ResetVtablesProgress()
 	{
-		tp = NativeCore.Progress.State.not_started;
+		VtablesProgress = NativeCore.Progress.State.not_started;
 	}
 
-	internal static void ResetParseProgress()
+	internal static void ResetNativeProgress()
 	{
-		tx = NativeCore.Progress.State.not_started;
+		NativeProgress = NativeCore.Progress.State.not_started;
 	}
 
-	internal static void ResetExportProgress()
+	internal static void ResetPerProcessProgress()
 	{
-		uf = NativeCore.Progress.State.not_started;
+		PerProcessProgress = NativeCore.Progress.State.not_started;
 	}
 
-	internal static void ResetRenderProgress()
+	internal static void ResetPerAppDomainProgress()
 	{
-		tu = NativeCore.Progress.State.not_started;
+		PerAppDomainProgress = NativeCore.Progress.State.not_started;
 	}
 
-	internal unsafe static void ReportDefaultDomainLoadFailure(NativeCore.LanguageSupport* languageSupport)
+	internal unsafe static void InitializeDefaultAppDomain(NativeCore.LanguageSupport* languageSupport)
 	{
-		// The message is stored before jzw runs, so a later report names the default appdomain
-		// stage.
+		// The message is stored before RunNativeStartup runs, so a later report names the default
+		// appdomain stage.
 		SetHandleMessage((NativeHandle*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		jzw();
+		RunNativeStartup();
 	}
 
 	[DebuggerStepThrough]
@@ -86,7 +86,7 @@ internal partial class Module1
 	{
 		// Set before registering, so a failure during registration is reported with this stage.
 		SetHandleMessage((NativeHandle*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
-		nvj(new EventHandler(OnDomainUnload));
+		RegisterModuleUninitializer(new EventHandler(OnDomainUnload));
 	}
 
 	internal static void InvokeAppExitCallback()
@@ -95,21 +95,22 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The exit callback always runs first; _cexit and the startup-state reset run only while ul is
-	/// set, and clearing ul afterwards keeps a repeat call from running them again.
+	/// The exit callback always runs first; _cexit and the startup-state reset run only while
+	/// InitializedNativeFromCCTOR is set, and clearing it afterwards keeps a repeat call from running
+	/// them again.
 	/// </summary>
 	internal unsafe static int RunExitCleanup(void* cookie)
 	{
 		_exit_callback();
-		ue = false;
-		if (ul)
+		InitializedPerProcess = false;
+		if (InitializedNativeFromCCTOR)
 		{
 			_cexit();
-			// IsShutdownPending checks for this uninitialized state.
+			// NeedsInitialization checks for this uninitialized state.
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			ul = false;
+			InitializedNativeFromCCTOR = false;
 		}
-		uh = false;
+		InitializedNative = false;
 		return 0;
 	}
 
@@ -121,20 +122,20 @@ internal partial class Module1
 	[PrePrepareMethod]
 	internal static void OnDomainUnload(object source, EventArgs arguments)
 	{
-		if (uc != 0)
+		if (Initialized != 0)
 		{
-			// Only the first caller to swap ua from 0 to 1 runs the body; later unload events do
-			// nothing until ClearExitGuard resets ua.
-			bool flag = Interlocked.Exchange(ref ua, 1) == 0;
+			// Only the first caller to swap Uninitialized from 0 to 1 runs the body; later unload
+			// events do nothing until ClearExitGuard resets Uninitialized.
+			bool flag = Interlocked.Exchange(ref Uninitialized, 1) == 0;
 			if (flag)
 			{
-				// The decrement result is taken before the callback runs, and kan runs only for
-				// the caller that brought ui to zero.
-				bool value = Interlocked.Decrement(ref ui) == 0;
+				// The decrement result is taken before the callback runs, and
+				// UninitializeDefaultDomain runs only for the caller that brought DomainCount to zero.
+				bool value = Interlocked.Decrement(ref DomainCount) == 0;
 				_app_exit_callback();
 				if (value)
 				{
-					kan();
+					UninitializeDefaultDomain();
 				}
 			}
 		}
@@ -146,23 +147,23 @@ internal partial class Module1
 	{
 		try
 		{
-			// Same order as OnDomainUnload: decrement, callback, then kan only when the count
-			// reached zero.
-			bool value = Interlocked.Decrement(ref ui) == 0;
+			// Same order as OnDomainUnload: decrement, callback, then UninitializeDefaultDomain only
+			// when the count reached zero.
+			bool value = Interlocked.Decrement(ref DomainCount) == 0;
 			InvokeAppExitCallback();
 			if (value)
 			{
-				kan();
+				UninitializeDefaultDomain();
 			}
 		}
 		catch (Exception innerException2)
 		{
 			// A failure during cleanup is reported together with the exception that triggered it.
-			nvi(innerException, innerException2);
+			ThrowNestedModuleLoadException(innerException, innerException2);
 		}
 		catch
 		{
-			nvi(innerException, null);
+			ThrowNestedModuleLoadException(innerException, null);
 		}
 	}
 
@@ -186,10 +187,10 @@ internal partial class Module1
 				// The increment sits in the finally of an empty try under a constrained region, so
 				// a thread abort cannot land between it and setting flag; flag then tells the
 				// handlers whether a matching ReleaseDomainReference is owed.
-				Interlocked.Increment(ref ui);
+				Interlocked.Increment(ref DomainCount);
 				flag = true;
 			}
-			kak(languageSupport);
+			RunLoadStages(languageSupport);
 		}
 		catch (Exception ex)
 		{
@@ -199,7 +200,7 @@ internal partial class Module1
 			}
 			// The message is read back from the handle at failure time, so it names whichever
 			// stage last called SetHandleMessage.
-			nvg(GetHandleMessage((NativeHandle*)languageSupport), ex);
+			ThrowModuleLoadException(GetHandleMessage((NativeHandle*)languageSupport), ex);
 		}
 		catch
 		{
@@ -207,7 +208,7 @@ internal partial class Module1
 			{
 				ReleaseDomainReference(languageSupport, null);
 			}
-			nvg(GetHandleMessage((NativeHandle*)languageSupport), null);
+			ThrowModuleLoadException(GetHandleMessage((NativeHandle*)languageSupport), null);
 		}
 	}
 
@@ -258,10 +259,10 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static ValueType GetStoredValue()
 	{
-		if (uw != 0L)
+		if (SyncObjectHandle != 0L)
 		{
-			IntPtr tempValue = new IntPtr(uw);
-			// Returns the boxed handle, not its target; null when uw is zero.
+			IntPtr tempValue = new IntPtr(SyncObjectHandle);
+			// Returns the boxed handle, not its target; null when SyncObjectHandle is zero.
 			return (ValueType)GCHandle.FromIntPtr(tempValue);
 		}
 		return null;
@@ -271,22 +272,22 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool HasSyncObject()
 	{
-		return kba() != null;
+		return GetSyncObject() != null;
 	}
 
 	[DebuggerStepThrough]
 	internal unsafe static void EnsureSyncObject()
 	{
-		// The first call creates the object and resets uw and uv; each call then adds one to uv,
-		// so after the first call uv is 1.
+		// The first call creates the object and resets SyncObjectHandle and SyncObjectRefCount; each
+		// call then adds one to SyncObjectRefCount, so after the first call it is 1.
 		if (!HasSyncObject())
 		{
 			object value = new object();
-			uw = 0L;
-			kaz(value);
-			uv = 0;
+			SyncObjectHandle = 0L;
+			SetSyncObject(value);
+			SyncObjectRefCount = 0;
 		}
-		uv++;
+		SyncObjectRefCount++;
 	}
 
 	[DebuggerStepThrough]
@@ -297,7 +298,7 @@ internal partial class Module1
 		// Does nothing and returns false when there is no sync object.
 		if (HasSyncObject())
 		{
-			Monitor.Enter(kba());
+			Monitor.Enter(GetSyncObject());
 			result = true;
 		}
 		return result;
@@ -312,7 +313,7 @@ internal partial class Module1
 		// lock is not held.
 		if (HasSyncObject())
 		{
-			Monitor.Exit(kba());
+			Monitor.Exit(GetSyncObject());
 			result = true;
 		}
 		return result;
@@ -329,12 +330,12 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static void DecrementRefCount()
 	{
-		// Each EnsureSyncObject must be matched by one call here; kbb runs when the count returns
-		// to zero.
-		uv--;
-		if (uv == 0)
+		// Each EnsureSyncObject must be matched by one call here; FreeSyncObject runs when the count
+		// returns to zero.
+		SyncObjectRefCount--;
+		if (SyncObjectRefCount == 0)
 		{
-			kbb();
+			FreeSyncObject();
 		}
 	}
 
@@ -349,9 +350,9 @@ internal partial class Module1
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
 			// The list pointer is stored encoded and must be decoded before use; begin equal to
 			// end means the list is empty.
-			ut = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
-			uu = ut;
-			us = 32uL;
+			__onexitbegin_m = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32uL;
 			result = 1;
 		}
 		return result;
@@ -454,7 +455,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExitFunction()
 	{
-		_atexit_m(&kcf);
+		_atexit_m(&DestroyModuleGlobals);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetBorrarLineasMessageMap(CBorrarLineasRoturaDlg* dialog)

@@ -22,31 +22,36 @@ internal partial class Module1
 	internal static uint __native_dllmain_reason = uint.MaxValue;
 	internal static uint __native_vcclrit_reason = uint.MaxValue;
 	internal static __enative_startup_state __native_startup_state;
-	// ua: once-only guard of OnDomainUnload; uc: unload work pending; ui: domain references.
-	internal static int ua;
-	internal static int uc;
-	internal static int ui;
-	// ue: initialised in the default appdomain; uh: initialised in this appdomain; ul: _cexit owed.
-	internal static bool ue;
-	internal static bool uh;
-	internal static bool ul;
-	internal static bool tr;
-	internal static NativeCore.Progress.State tp;
-	internal static NativeCore.Progress.State tx;
-	internal static NativeCore.Progress.State uf;
-	internal static NativeCore.Progress.State tu;
+	// The module's state in this appdomain: Initialized once its load stages ran (its unload work is
+	// then pending), Uninitialized as the once-only guard of OnDomainUnload; DomainCount: the
+	// appdomains holding the module.
+	internal static int Uninitialized;
+	internal static int Initialized;
+	internal static int DomainCount;
+	// The process's part: InitializedPerProcess once the native startup ran in the default
+	// appdomain, InitializedNative once a load has run its stages, InitializedNativeFromCCTOR while
+	// _cexit is owed. IsDefaultDomain and the progress of the load's parts (vtables, native,
+	// per-process, per-appdomain) are only reset here.
+	internal static bool InitializedPerProcess;
+	internal static bool InitializedNative;
+	internal static bool InitializedNativeFromCCTOR;
+	internal static bool IsDefaultDomain;
+	internal static NativeCore.Progress.State VtablesProgress;
+	internal static NativeCore.Progress.State NativeProgress;
+	internal static NativeCore.Progress.State PerProcessProgress;
+	internal static NativeCore.Progress.State PerAppDomainProgress;
 	// The module's exit list (encoded begin and end, capacity) and the appdomain's: arrays of
 	// encoded function pointers, kept as void* (Mono 6.8 fails on fields typed as pointers to
 	// function pointers).
-	internal static unsafe void* ut;
-	internal static unsafe void* uu;
-	internal static ulong us;
+	internal static unsafe void* __onexitbegin_m;
+	internal static unsafe void* __onexitend_m;
+	internal static ulong __exit_list_size;
 	internal static unsafe void* __onexitbegin_app_domain;
 	internal static unsafe void* __onexitend_app_domain;
 	internal static ulong __exit_list_size_app_domain;
 	// The sync object's GC handle and its use count.
-	internal static long uw;
-	internal static int uv;
+	internal static long SyncObjectHandle;
+	internal static int SyncObjectRefCount;
 
 	private static readonly long pointerCookie = 0x5A3C96E1L;
 
@@ -62,13 +67,13 @@ internal partial class Module1
 	}
 
 	/// <summary>True in the process's default appdomain.</summary>
-	internal static bool jzt()
+	internal static bool InDefaultAppDomain()
 	{
 		return AppDomain.CurrentDomain.IsDefaultAppDomain();
 	}
 
 	/// <summary>True in any other appdomain.</summary>
-	internal static bool jzu()
+	internal static bool InOtherAppDomain()
 	{
 		return !AppDomain.CurrentDomain.IsDefaultAppDomain();
 	}
@@ -78,21 +83,21 @@ internal partial class Module1
 	/// module's static initialisers (its exit function) and the unload registration. Each stage
 	/// stores its message first, so a failure names it.
 	/// </summary>
-	internal static unsafe void kak(NativeCore.LanguageSupport* languageSupport)
+	internal static unsafe void RunLoadStages(NativeCore.LanguageSupport* languageSupport)
 	{
-		ReportDefaultDomainLoadFailure(languageSupport);
+		InitializeDefaultAppDomain(languageSupport);
 		_initatexit_app_domain();
-		uh = true;
+		InitializedNative = true;
 		RegisterExitFunction();
 		RegisterUnloadHandlers(languageSupport);
-		uc = 1;
+		Initialized = 1;
 	}
 
 	/// <summary>
 	/// Default-appdomain stage: the process's native startup (its exit list) runs once. A startup
 	/// found half done (another load inside it) fails the stage.
 	/// </summary>
-	internal static void jzw()
+	internal static void RunNativeStartup()
 	{
 		if (__native_startup_state == __enative_startup_state.__initializing)
 		{
@@ -103,13 +108,13 @@ internal partial class Module1
 			__native_startup_state = __enative_startup_state.__initializing;
 			_initatexit_m();
 			__native_startup_state = __enative_startup_state.__initialized;
-			ul = true;
+			InitializedNativeFromCCTOR = true;
 		}
-		ue = true;
+		InitializedPerProcess = true;
 	}
 
 	/// <summary>The last domain reference is gone: the process cleanup runs (in the default domain).</summary>
-	internal static unsafe void kan()
+	internal static unsafe void UninitializeDefaultDomain()
 	{
 		RunExitCleanup(null);
 	}
@@ -117,22 +122,22 @@ internal partial class Module1
 	/// <summary>Adds f to the module's exit list, growing it when full. Returns 0, or -1 without a list.</summary>
 	internal static unsafe int _atexit_m(delegate*<void> f)
 	{
-		if (ut == null)
+		if (__onexitbegin_m == null)
 		{
 			return -1;
 		}
-		void** begin = (void**)DecodePointer(ut);
-		void** end = (void**)DecodePointer(uu);
+		void** begin = (void**)DecodePointer(__onexitbegin_m);
+		void** end = (void**)DecodePointer(__onexitend_m);
 		ulong count = (ulong)(end - begin);
-		if (count == us)
+		if (count == __exit_list_size)
 		{
-			begin = (void**)Marshal.ReAllocHGlobal((IntPtr)begin, (IntPtr)(long)(us * 2 * 8)).ToPointer();
-			us *= 2;
+			begin = (void**)Marshal.ReAllocHGlobal((IntPtr)begin, (IntPtr)(long)(__exit_list_size * 2 * 8)).ToPointer();
+			__exit_list_size *= 2;
 			end = begin + count;
-			ut = _encode_pointer(begin);
+			__onexitbegin_m = _encode_pointer(begin);
 		}
 		*end = _encode_pointer(f);
-		uu = _encode_pointer(end + 1);
+		__onexitend_m = _encode_pointer(end + 1);
 		return 0;
 	}
 
@@ -166,10 +171,10 @@ internal partial class Module1
 	/// <summary>Runs the module's exit list once.</summary>
 	internal static unsafe void _exit_callback()
 	{
-		void* begin = ut;
-		void* end = uu;
-		ut = null;
-		uu = null;
+		void* begin = __onexitbegin_m;
+		void* end = __onexitend_m;
+		__onexitbegin_m = null;
+		__onexitend_m = null;
 		RunExitList(begin, end);
 	}
 
@@ -179,42 +184,42 @@ internal partial class Module1
 		fflush(null);
 	}
 
-	internal static int kcfRuns;
+	internal static int DestroyModuleGlobalsRuns;
 
 	/// <summary>The exit function the module registers: its global objects' destruction, counted.</summary>
-	internal static void kcf()
+	internal static void DestroyModuleGlobals()
 	{
-		kcfRuns++;
+		DestroyModuleGlobalsRuns++;
 	}
 
-	internal static void kaz(object value)
+	internal static void SetSyncObject(object value)
 	{
-		uw = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToInt64();
+		SyncObjectHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToInt64();
 	}
 
-	internal static object kba()
+	internal static object GetSyncObject()
 	{
-		return uw == 0L ? null : GCHandle.FromIntPtr(new IntPtr(uw)).Target;
+		return SyncObjectHandle == 0L ? null : GCHandle.FromIntPtr(new IntPtr(SyncObjectHandle)).Target;
 	}
 
-	internal static void kbb()
+	internal static void FreeSyncObject()
 	{
-		if (uw != 0L)
+		if (SyncObjectHandle != 0L)
 		{
-			GCHandle.FromIntPtr(new IntPtr(uw)).Free();
-			uw = 0L;
+			GCHandle.FromIntPtr(new IntPtr(SyncObjectHandle)).Free();
+			SyncObjectHandle = 0L;
 		}
 	}
 
 	/// <summary>gcroot copy: destination gets its own handle to source's object.</summary>
-	internal static unsafe void nvq(ATL.NativePointer* destination, ATL.NativePointer* source)
+	internal static unsafe void CopyGcRoot(ATL.NativePointer* destination, ATL.NativePointer* source)
 	{
 		object target = *(long*)source == 0L ? null : GCHandle.FromIntPtr(new IntPtr(*(long*)source)).Target;
 		*(long*)destination = GCHandle.ToIntPtr(GCHandle.Alloc(target)).ToInt64();
 	}
 
 	/// <summary>gcroot release: frees the handle and clears it.</summary>
-	internal static unsafe void nvr(ATL.NativePointer* pointer)
+	internal static unsafe void ReleaseGcRoot(ATL.NativePointer* pointer)
 	{
 		if (*(long*)pointer != 0L)
 		{
@@ -224,20 +229,20 @@ internal partial class Module1
 	}
 
 	/// <summary>A load stage failed: reported with the stage's message.</summary>
-	internal static void nvg(string message, Exception inner)
+	internal static void ThrowModuleLoadException(string message, Exception inner)
 	{
 		throw new ModuleLoadException(message, inner);
 	}
 
 	/// <summary>Cleaning up after a failed load failed too: both errors are reported.</summary>
-	internal static void nvi(Exception innerException, Exception cleanupException)
+	internal static void ThrowNestedModuleLoadException(Exception innerException, Exception cleanupException)
 	{
 		throw new AggregateException("The C++ module failed while cleaning up after a failed load.",
 			cleanupException == null ? new[] { innerException ?? new Exception() } : new[] { innerException ?? new Exception(), cleanupException });
 	}
 
 	/// <summary>Registers the unload handler for this appdomain's unload and the process exit.</summary>
-	internal static void nvj(EventHandler handler)
+	internal static void RegisterModuleUninitializer(EventHandler handler)
 	{
 		AppDomain.CurrentDomain.DomainUnload += handler;
 		AppDomain.CurrentDomain.ProcessExit += handler;

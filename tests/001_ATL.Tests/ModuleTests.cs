@@ -17,17 +17,17 @@ public unsafe class ModuleTests
     public void LoadThenUnloadRunsTheExitListOnce()
     {
         var ls = NewLanguageSupport();
-        int references = Module1.ui, runs = Module1.kcfRuns;
+        int references = Module1.DomainCount, runs = Module1.DestroyModuleGlobalsRuns;
         Module1.LoadNativeModule(ls);
         Assert.Equal("The C++ module failed to load during registration for the unload events.\n", Module1.GetHandleMessage((NativeHandle*)ls));
-        Assert.Equal(references + 1, Module1.ui);
+        Assert.Equal(references + 1, Module1.DomainCount);
         Assert.Equal(__enative_startup_state.__initialized, Module1.__native_startup_state);
 
         Module1.ClearExitGuard();
         Module1.OnDomainUnload(null, EventArgs.Empty);
         Module1.OnDomainUnload(null, EventArgs.Empty);
-        Assert.Equal(runs + 1, Module1.kcfRuns);
-        Assert.Equal(references, Module1.ui);
+        Assert.Equal(runs + 1, Module1.DestroyModuleGlobalsRuns);
+        Assert.Equal(references, Module1.DomainCount);
         Assert.Equal(__enative_startup_state.__uninitialized, Module1.__native_startup_state);
         Module1.ReleaseNativeHandle(ls);
         Module1.delete(ls);
@@ -38,14 +38,14 @@ public unsafe class ModuleTests
     {
         var ls = NewLanguageSupport();
         IntPtr p = (IntPtr)ls;
-        int references = Module1.ui;
+        int references = Module1.DomainCount;
         Module1.__native_startup_state = __enative_startup_state.__initializing;
         try
         {
             var e = Assert.Throws<ModuleLoadException>(() => Module1.LoadNativeModule((NativeCore.LanguageSupport*)p));
             Assert.Equal("The C++ module failed to load while attempting to initialize the default appdomain.\n", e.Message);
             Assert.IsType<InvalidOperationException>(e.InnerException);
-            Assert.Equal(references, Module1.ui);
+            Assert.Equal(references, Module1.DomainCount);
         }
         finally
         {
@@ -58,15 +58,15 @@ public unsafe class ModuleTests
     public void UnloadDoesNothingOnceTheExitIsNoLongerPending()
     {
         var ls = NewLanguageSupport();
-        int runs = Module1.kcfRuns;
+        int runs = Module1.DestroyModuleGlobalsRuns;
         Module1.LoadNativeModule(ls);
         Module1.ClearExitGuard();
         Module1.ClearExitPending();
         Module1.OnDomainUnload(null, EventArgs.Empty);
-        Assert.Equal(runs, Module1.kcfRuns);
+        Assert.Equal(runs, Module1.DestroyModuleGlobalsRuns);
         // The reference is still held: releasing it runs the cleanup.
         Module1.ReleaseDomainReference(ls, null);
-        Assert.Equal(runs + 1, Module1.kcfRuns);
+        Assert.Equal(runs + 1, Module1.DestroyModuleGlobalsRuns);
         Module1.ReleaseNativeHandle(ls);
     }
 
@@ -76,20 +76,20 @@ public unsafe class ModuleTests
     public void ExitCleanupResetsTheStartupOnlyWhileOwed(bool owed)
     {
         var after = owed ? __enative_startup_state.__uninitialized : __enative_startup_state.__initialized;
-        Module1.ul = owed;
+        Module1.InitializedNativeFromCCTOR = owed;
         Module1.__native_startup_state = __enative_startup_state.__initialized;
         Module1.RunExitCleanup(null);
         Assert.Equal(after, Module1.__native_startup_state);
-        Assert.False(Module1.ul);
+        Assert.False(Module1.InitializedNativeFromCCTOR);
         Module1.__native_startup_state = __enative_startup_state.__uninitialized;
     }
 
     [Fact]
     public void SyncObjectLivesUntilTheLastReferenceIsGiven()
     {
-        int start = Module1.uv;
+        int start = Module1.SyncObjectRefCount;
         Module1.EnsureSyncObject();
-        Assert.Equal(start + 1, Module1.uv);
+        Assert.Equal(start + 1, Module1.SyncObjectRefCount);
         Assert.True(Module1.EnterSyncLock());
         Assert.True(Module1.ExitSyncLock());
         Assert.NotNull(Module1.GetStoredValue());
