@@ -12,7 +12,7 @@ internal partial class Module1
 {
 	internal unsafe static CRuntimeClass* VentanaCoordenadasGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.nzb();
+		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
@@ -22,7 +22,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* VentanaCoordenadasGetMessageMap(CVentanaCoordenadasDlg* self)
 	{
-		AFX_MSGMAP* result = Module1.lop();
+		AFX_MSGMAP* result = Module1.CVentanaCoordenadasDlgMessageMap();
 		return result;
 	}
 
@@ -35,7 +35,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Command 61536 is routed to low; every other command goes to nzi.
+	/// Command 61536 is routed to low; every other command goes to Default.
 	/// </summary>
 	internal unsafe static void VentanaCoordenadasOnCommand(CVentanaCoordenadasDlg* self, uint nID, long lParam)
 	{
@@ -45,13 +45,13 @@ internal partial class Module1
 		}
 		else
 		{
-			Module1.nzi((CWnd*)self);
+			Module1.Default((CWnd*)self);
 		}
 	}
 
-	internal unsafe static void VolumenModelosInitDialog(CVolumenModelosDlg* self)
+	internal unsafe static void DestroyVolumenModelos(CVolumenModelosDlg* self)
 	{
-		Module1.nyf((CDialog*)self);
+		Module1.DestroyCDialog((CDialog*)self);
 	}
 
 	internal unsafe static void VolumenModelosDoDataExchange(CVolumenModelosDlg* self, CDataExchange* pDX)
@@ -60,13 +60,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* VolumenModelosGetMessageMap(CVolumenModelosDlg* self)
 	{
-		AFX_MSGMAP* result = Module1.lph();
+		AFX_MSGMAP* result = Module1.CVolumenModelosDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void AcercaDeInitDialog(CAcercaDe* self)
+	internal unsafe static void DestroyAcercaDe(CAcercaDe* self)
 	{
-		Module1.nyf((CDialog*)self);
+		Module1.DestroyCDialog((CDialog*)self);
 	}
 
 	internal unsafe static void AcercaDeDoDataExchange(CAcercaDe* self, CDataExchange* pDX)
@@ -75,13 +75,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* AcercaDeGetMessageMap(CAcercaDe* self)
 	{
-		AFX_MSGMAP* result = Module1.lqo();
+		AFX_MSGMAP* result = Module1.CAcercaDeMessageMap();
 		return result;
 	}
 
 	internal unsafe static void AcercaDeOnClose(CAcercaDe* self)
 	{
-		Module1.nyd((CDialog*)self);
+		Module1.OnOK((CDialog*)self);
 	}
 
 	internal unsafe static void AcercaDeOnCreate(CAcercaDe* self)
@@ -90,7 +90,7 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* AcercaDeGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.nzb();
+		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
@@ -100,7 +100,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* AcercaDeInsteLuxGetMessageMap(CAcercaDeInsteLUX* self)
 	{
-		AFX_MSGMAP* result = Module1.lrb();
+		AFX_MSGMAP* result = Module1.CAcercaDeInsteLUXMessageMap();
 		return result;
 	}
 
@@ -108,9 +108,9 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void AcercaDeTopoWinInitDialog(CAcercaDeTopoWin* self)
+	internal unsafe static void DestroyAcercaDeTopoWin(CAcercaDeTopoWin* self)
 	{
-		Module1.nyf((CDialog*)self);
+		Module1.DestroyCDialog((CDialog*)self);
 	}
 
 	internal unsafe static void AcercaDeTopoWinDoDataExchange(CAcercaDeTopoWin* self, CDataExchange* pDX)
@@ -119,13 +119,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* AcercaDeTopoWinGetMessageMap(CAcercaDeTopoWin* self)
 	{
-		AFX_MSGMAP* result = Module1.lrm();
+		AFX_MSGMAP* result = Module1.CAcercaDeTopoWinMessageMap();
 		return result;
 	}
 
 	internal unsafe static void AcercaDeTopoWinOnClose(CAcercaDeTopoWin* self)
 	{
-		Module1.nyd((CDialog*)self);
+		Module1.OnOK((CDialog*)self);
 	}
 
 	internal unsafe static void AcercaDeTopoWinOnCreate(CAcercaDeTopoWin* self)
@@ -140,12 +140,12 @@ internal partial class Module1
 
 	internal unsafe static void NjOnNcDestroy(Microsoft.VisualC.MFC.nj* self)
 	{
-		Module1.nzj((CWnd*)self);
+		Module1.DestroyCWnd((CWnd*)self);
 	}
 
 	internal unsafe static AFX_MSGMAP* ListaLineasGetMessageMap(CListaLineas* self)
 	{
-		AFX_MSGMAP* result = Module1.lsf();
+		AFX_MSGMAP* result = Module1.CListaLineasMessageMap();
 		return result;
 	}
 
@@ -297,12 +297,12 @@ internal partial class Module1
 
 	internal unsafe static void PeOnNcDestroy(Microsoft.VisualC.MFC.pe* self)
 	{
-		Module1.nzj((CWnd*)self);
+		Module1.DestroyCWnd((CWnd*)self);
 	}
 
 	internal unsafe static AFX_MSGMAP* CMDTGetMessageMap(CMDTDlg* self)
 	{
-		AFX_MSGMAP* result = Module1.lwz();
+		AFX_MSGMAP* result = Module1.CMDTDlgMessageMap();
 		return result;
 	}
 
@@ -372,46 +372,46 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* ImportarDatosGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.nzb();
+		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* ImportarDatosGetMessageMap(CImportarDatosTopograficosDlg* self)
 	{
-		AFX_MSGMAP* result = Module1.mdh();
+		AFX_MSGMAP* result = Module1.CImportarDatosTopograficosDlgMessageMap();
 		return result;
 	}
 
 	/// <summary>
-	/// mdj runs before the button id is passed to oau. Button 3036 uses the same path.
+	/// mdj runs before the button id is passed to MfcEndDialog. Button 3036 uses the same path.
 	/// </summary>
 	internal unsafe static void ImportarDatosHandleButton3035(CImportarDatosTopograficosDlg* self)
 	{
 		Module1.mdj(self);
-		Module1.oau((CDialog*)self, 3035);
+		Module1.MfcEndDialog((CDialog*)self, 3035);
 	}
 
 	internal unsafe static void ImportarDatosHandleButton3036(CImportarDatosTopograficosDlg* self)
 	{
 		Module1.mdj(self);
-		Module1.oau((CDialog*)self, 3036);
+		Module1.MfcEndDialog((CDialog*)self, 3036);
 	}
 
 	internal unsafe static CRuntimeClass* InfoConfigurarGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.odq();
+		CRuntimeClass* result = Module1.CDialogExRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* InfoConfigurarGetMessageMap(CInfoConfigurar* self)
 	{
-		AFX_MSGMAP* result = Module1.men();
+		AFX_MSGMAP* result = Module1.CInfoConfigurarMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* InfoConfigurar1GetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.oed();
+		CRuntimeClass* result = Module1.CPropertyPageRuntimeClass();
 		return result;
 	}
 
@@ -421,13 +421,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* InfoConfigurar1GetMessageMap(CInfoConfigurar1* self)
 	{
-		AFX_MSGMAP* result = Module1.mey();
+		AFX_MSGMAP* result = Module1.CInfoConfigurar1MessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* InfoConfigurar2GetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.oed();
+		CRuntimeClass* result = Module1.CPropertyPageRuntimeClass();
 		return result;
 	}
 
@@ -437,13 +437,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* InfoConfigurar2GetMessageMap(CInfoConfigurar2* self)
 	{
-		AFX_MSGMAP* result = Module1.mft();
+		AFX_MSGMAP* result = Module1.CInfoConfigurar2MessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* InfoConfigurar3GetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.oed();
+		CRuntimeClass* result = Module1.CPropertyPageRuntimeClass();
 		return result;
 	}
 
@@ -453,13 +453,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* InfoConfigurar3GetMessageMap(CInfoConfigurar3* self)
 	{
-		AFX_MSGMAP* result = Module1.mgq();
+		AFX_MSGMAP* result = Module1.CInfoConfigurar3MessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* InfoCrearKMLCurvadoGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.nzb();
+		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
@@ -469,13 +469,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* InfoCrearKMLCurvadoGetMessageMap(CInfoCrearKMLCurvado* self)
 	{
-		AFX_MSGMAP* result = Module1.mhi();
+		AFX_MSGMAP* result = Module1.CInfoCrearKMLCurvadoMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* InfoCrearKMLPuntosGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.nzb();
+		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
@@ -485,13 +485,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* InfoCrearKMLPuntosGetMessageMap(CinfoCrearKMLPuntos* self)
 	{
-		AFX_MSGMAP* result = Module1.mhx();
+		AFX_MSGMAP* result = Module1.CinfoCrearKMLPuntosMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* InfoCrearKMLTriangulacionGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.nzb();
+		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
@@ -501,13 +501,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* InfoCrearKMLTriangulacionGetMessageMap(CInfoCrearKMLTriangulacion* self)
 	{
-		AFX_MSGMAP* result = Module1.mip();
+		AFX_MSGMAP* result = Module1.CInfoCrearKMLTriangulacionMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* InfoDibujarParchesGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.nzb();
+		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
@@ -517,7 +517,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* InfoDibujarParchesGetMessageMap(CInfoDibujarParchesDlg* self)
 	{
-		AFX_MSGMAP* result = Module1.mje();
+		AFX_MSGMAP* result = Module1.CInfoDibujarParchesDlgMessageMap();
 		return result;
 	}
 
@@ -527,19 +527,19 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* InfoDirectoriosGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.nzb();
+		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* InfoDirectoriosGetMessageMap(CInfoDirectoriosDlg* self)
 	{
-		AFX_MSGMAP* result = Module1.mkh();
+		AFX_MSGMAP* result = Module1.CInfoDirectoriosDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* InfoGeoreferenciarGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.nzb();
+		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
@@ -549,13 +549,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* InfoGeoreferenciarGetMessageMap(CInfoGeoreferenciar* self)
 	{
-		AFX_MSGMAP* result = Module1.mkx();
+		AFX_MSGMAP* result = Module1.CInfoGeoreferenciarMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* InfoHusosGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.nzb();
+		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
@@ -565,13 +565,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* InfoHusosGetMessageMap(CInfoHusosDlg* self)
 	{
-		AFX_MSGMAP* result = Module1.mlw();
+		AFX_MSGMAP* result = Module1.CInfoHusosDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static int InfoHusosOnInitDialog(CInfoHusosDlg* self)
+	internal unsafe static int OnInitDialog(CInfoHusosDlg* self)
 	{
-		Module1.nyb((CDialog*)self);
+		Module1.OnInitDialog((CDialog*)self);
 		Module1.TraducirVentana((CDialog*)self);
 		int result = 1;
 		return result;
@@ -579,24 +579,24 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* InfoMundoGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.nzb();
+		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static void QoOnNcDestroy(Microsoft.VisualC.MFC.qo* self)
 	{
-		Module1.nzj((CWnd*)self);
+		Module1.DestroyCWnd((CWnd*)self);
 	}
 
 	internal unsafe static AFX_MSGMAP* InfoMundoGetMessageMap(CInfoMundoDlg* self)
 	{
-		AFX_MSGMAP* result = Module1.mmi();
+		AFX_MSGMAP* result = Module1.CInfoMundoDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* ConfigurarElipsoideGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.nzb();
+		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
@@ -606,18 +606,18 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* ConfigurarElipsoideGetMessageMap(CMDTConfigurarDatosElipsoide* self)
 	{
-		AFX_MSGMAP* result = Module1.mnj();
+		AFX_MSGMAP* result = Module1.CMDTConfigurarDatosElipsoideMessageMap();
 		return result;
 	}
 
 	/// <summary>
-	/// The seccion and linea arguments are unused; success depends only on obi loading nID.
+	/// The seccion and linea arguments are unused; success depends only on LoadString loading nID.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool LeeString(uint nID, ATL.cw* str, int seccion, int linea)
 	{
 		bool loaded;
-		if (Module1.obi(str, nID) == 0)
+		if (Module1.LoadString(str, nID) == 0)
 		{
 			loaded = false;
 		}
@@ -630,30 +630,30 @@ internal partial class Module1
 
 	internal unsafe static void ExceptionDelete(CException* e)
 	{
-		Module1.kbs((CObject*)e);
+		Module1.DeleteException((CObject*)e);
 	}
 
 	internal unsafe static CRuntimeClass* SeleccionarColorDlgGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.nzb();
+		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* SeleccionarColorDlgGetMessageMap(CLibSeleccionarColorDlg* self)
 	{
-		AFX_MSGMAP* result = Module1.mor();
+		AFX_MSGMAP* result = Module1.CLibSeleccionarColorDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* LibCuadroColorGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.oji();
+		CRuntimeClass* result = Module1.CWndRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* LibCuadroColorGetMessageMap(CLibCuadroColor* self)
 	{
-		AFX_MSGMAP* result = Module1.mpe();
+		AFX_MSGMAP* result = Module1.CLibCuadroColorMessageMap();
 		return result;
 	}
 
@@ -754,19 +754,19 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* LibMensajesGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.nzb();
+		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* LibMensajesGetMessageMap(CLibMensajes* self)
 	{
-		AFX_MSGMAP* result = Module1.mwh();
+		AFX_MSGMAP* result = Module1.CLibMensajesMessageMap();
 		return result;
 	}
 
-	internal unsafe static int LibMensajesOnInitDialog(CLibMensajes* self)
+	internal unsafe static int OnInitDialog(CLibMensajes* self)
 	{
-		Module1.nyb((CDialog*)self);
+		Module1.OnInitDialog((CDialog*)self);
 		Module1.LibTraducirVentana((CDialog*)self);
 		return 1;
 	}
@@ -1263,27 +1263,27 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* ImportarShapeDbfGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.nzb();
+		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* ConfigurarShapeDbfGetMessageMap(CLibConfigurarImportarFicheroShapeDbf* self)
 	{
-		AFX_MSGMAP* result = Module1.nde();
+		AFX_MSGMAP* result = Module1.CLibConfigurarImportarFicheroShapeDbfMessageMap();
 		return result;
 	}
 
-	internal unsafe static int ConfigurarShapeDbfOnInitDialog(CLibConfigurarImportarFicheroShapeDbf* self)
+	internal unsafe static int OnInitDialog(CLibConfigurarImportarFicheroShapeDbf* self)
 	{
-		Module1.nyb((CDialog*)self);
+		Module1.OnInitDialog((CDialog*)self);
 		Module1.ndf(self);
 		return 1;
 	}
 
-	internal unsafe static void ConfigurarShapeDbfOnClose(CLibConfigurarImportarFicheroShapeDbf* self)
+	internal unsafe static void OnOK(CLibConfigurarImportarFicheroShapeDbf* self)
 	{
 		Module1.ndh(self);
-		Module1.nyd((CDialog*)self);
+		Module1.OnOK((CDialog*)self);
 	}
 
 	/// <summary>
@@ -1324,13 +1324,13 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* ImportarExportarGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.nzb();
+		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* LibImportarExportarGetMessageMap(CLibImportarExportarDlg* self)
 	{
-		AFX_MSGMAP* result = Module1.nfm();
+		AFX_MSGMAP* result = Module1.CLibImportarExportarDlgMessageMap();
 		return result;
 	}
 
@@ -1351,42 +1351,42 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* InternetGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.oul();
+		CRuntimeClass* result = Module1.CHtmlViewRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* InternetGetMessageMap(CInternet* self)
 	{
-		AFX_MSGMAP* result = Module1.niw();
+		AFX_MSGMAP* result = Module1.CInternetMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* SepararPuntosGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.nzb();
+		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static void SepararPuntosDoDataExchange(CSepararPuntosIgualesDlg* self, CDataExchange* pDX)
 	{
-		Module1.kbx((CWnd*)self, pDX);
+		Module1.DoDataExchange((CWnd*)self, pDX);
 	}
 
 	internal unsafe static AFX_MSGMAP* SepararPuntosGetMessageMap(CSepararPuntosIgualesDlg* self)
 	{
-		AFX_MSGMAP* result = Module1.njr();
+		AFX_MSGMAP* result = Module1.CSepararPuntosIgualesDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* LibSeleccionarColorGetRuntimeClass()
 	{
-		CRuntimeClass* result = Module1.oji();
+		CRuntimeClass* result = Module1.CWndRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* LibSeleccionarColorGetMessageMap(CLibSeleccionarColor* self)
 	{
-		AFX_MSGMAP* result = Module1.nln();
+		AFX_MSGMAP* result = Module1.CLibSeleccionarColorMessageMap();
 		return result;
 	}
 

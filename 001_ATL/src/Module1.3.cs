@@ -136,68 +136,68 @@ internal partial class Module1
         return (sbyte*)nra(psDBF, iRecord, iField, 67);
     }
     /// <summary>
-    /// Every dialog's class getter returns the same nzb() result. Only the message map getter
+    /// Every dialog's class getter returns the same CDialogRuntimeClass() result. Only the message map getter
     /// differs from one dialog to the next.
     /// </summary>
     internal static unsafe CRuntimeClass* GetProtocoloClass() {
-        return nzb();
+        return CDialogRuntimeClass();
     }
     /// <summary>
-    /// The dialog is passed to kbx as a CWnd*, so each dialog type must derive from CWnd.
+    /// The dialog is passed to DoDataExchange as a CWnd*, so each dialog type must derive from CWnd.
     /// </summary>
     internal static unsafe void DoProtocoloDataExchange(CLibProtocoloDlg* dialog, CDataExchange* pDX) {
-        kbx((CWnd*)dialog, pDX);
+        DoDataExchange((CWnd*)dialog, pDX);
     }
     /// <summary>
-    /// The dialog argument is ignored, because the message map comes from nrj() alone.
+    /// The dialog argument is ignored, because the message map comes from CLibProtocoloDlgMessageMap() alone.
     /// </summary>
     internal static unsafe AFX_MSGMAP* GetProtocoloMessageMap(CLibProtocoloDlg* dialog) {
-        return nrj();
+        return CLibProtocoloDlgMessageMap();
     }
     internal static unsafe CRuntimeClass* GetRejillaClass() {
-        return nzb();
+        return CDialogRuntimeClass();
     }
     internal static unsafe void DoRejillaDataExchange(CLibImportarFicheroRejilla* dialog, CDataExchange* pDX) {
-        kbx((CWnd*)dialog, pDX);
+        DoDataExchange((CWnd*)dialog, pDX);
     }
     internal static unsafe AFX_MSGMAP* GetRejillaMessageMap(CLibImportarFicheroRejilla* dialog) {
-        return nrt();
+        return CLibImportarFicheroRejillaMessageMap();
     }
     internal static unsafe CRuntimeClass* GetKmlGoogleClass() {
-        return nzb();
+        return CDialogRuntimeClass();
     }
     internal static unsafe void DoKmlGoogleDataExchange(CLibImportarFicheroKMLGoogleDlg* dialog, CDataExchange* pDX) {
-        kbx((CWnd*)dialog, pDX);
+        DoDataExchange((CWnd*)dialog, pDX);
     }
     internal static unsafe AFX_MSGMAP* GetKmlGoogleMessageMap(CLibImportarFicheroKMLGoogleDlg* dialog) {
-        return nsm();
+        return CLibImportarFicheroKMLGoogleDlgMessageMap();
     }
     internal static unsafe CRuntimeClass* GetAsciiClass() {
-        return nzb();
+        return CDialogRuntimeClass();
     }
     internal static unsafe void DoAsciiDataExchange(CLibImportarExportarASCII* dialog, CDataExchange* pDX) {
-        kbx((CWnd*)dialog, pDX);
+        DoDataExchange((CWnd*)dialog, pDX);
     }
     internal static unsafe AFX_MSGMAP* GetAsciiMessageMap(CLibImportarExportarASCII* dialog) {
-        return nsx();
+        return CLibImportarExportarASCIIMessageMap();
     }
     internal static unsafe CRuntimeClass* GetGeograficasClass() {
-        return nzb();
+        return CDialogRuntimeClass();
     }
     internal static unsafe void DoGeograficasDataExchange(CLibImportarFicheroGeograficasDlg* dialog, CDataExchange* pDX) {
-        kbx((CWnd*)dialog, pDX);
+        DoDataExchange((CWnd*)dialog, pDX);
     }
     internal static unsafe AFX_MSGMAP* GetGeograficasMessageMap(CLibImportarFicheroGeograficasDlg* dialog) {
-        return ntq();
+        return CLibImportarFicheroGeograficasDlgMessageMap();
     }
     internal static unsafe CRuntimeClass* GetEnviarRecibirClass() {
-        return nzb();
+        return CDialogRuntimeClass();
     }
     internal static unsafe void DoEnviarRecibirDataExchange(CLibEnviarRecibirDlg* dialog, CDataExchange* pDX) {
-        kbx((CWnd*)dialog, pDX);
+        DoDataExchange((CWnd*)dialog, pDX);
     }
     internal static unsafe AFX_MSGMAP* GetEnviarRecibirMessageMap(CLibEnviarRecibirDlg* dialog) {
-        return nub();
+        return CLibEnviarRecibirDlgMessageMap();
     }
     /// <summary>
     /// The FILE pointer from fopen is returned as int*, and every SADF wrapper casts it back.

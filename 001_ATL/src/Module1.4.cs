@@ -117,197 +117,197 @@ internal partial class Module1
 
 	// ---- Message maps: each class its own, chained to its MFC base class's map.
 
-	internal static unsafe AFX_MSGMAP* kcp() => atl2::Module1.MfcMessageMap("CBorrarLineasRoturaDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CBorrarLineasRoturaDlgMessageMap() => atl2::Module1.MfcMessageMap("CBorrarLineasRoturaDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kdf() => atl2::Module1.MfcMessageMap("CCambiarIdiomaDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CCambiarIdiomaDlgMessageMap() => atl2::Module1.MfcMessageMap("CCambiarIdiomaDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kee() => atl2::Module1.MfcMessageMap("CCearPaletaColores", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CCearPaletaColoresMessageMap() => atl2::Module1.MfcMessageMap("CCearPaletaColores", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* ker() => atl2::Module1.MfcMessageMap("CCirculoTestDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CCirculoTestDlgMessageMap() => atl2::Module1.MfcMessageMap("CCirculoTestDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kfg() => atl2::Module1.MfcMessageMap("CColorStaticST", MfcClassMap("CWnd"));
+	internal static unsafe AFX_MSGMAP* CColorStaticSTMessageMap() => atl2::Module1.MfcMessageMap("CColorStaticST", MfcClassMap("CWnd"));
 
-	internal static unsafe AFX_MSGMAP* kfx() => atl2::Module1.MfcMessageMap("CConfigurarGraficoMDT", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CConfigurarGraficoMDTMessageMap() => atl2::Module1.MfcMessageMap("CConfigurarGraficoMDT", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kgq() => atl2::Module1.MfcMessageMap("CConfigurarMDTSRTM", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CConfigurarMDTSRTMMessageMap() => atl2::Module1.MfcMessageMap("CConfigurarMDTSRTM", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* khe() => atl2::Module1.MfcMessageMap("CConfigurarOpcionesMapaDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CConfigurarOpcionesMapaDlgMessageMap() => atl2::Module1.MfcMessageMap("CConfigurarOpcionesMapaDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* khp() => atl2::Module1.MfcMessageMap("CCrearCurvas", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CCrearCurvasMessageMap() => atl2::Module1.MfcMessageMap("CCrearCurvas", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kic() => atl2::Module1.MfcMessageMap("CCrearCurvasNivelSRTMDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CCrearCurvasNivelSRTMDlgMessageMap() => atl2::Module1.MfcMessageMap("CCrearCurvasNivelSRTMDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kim() => atl2::Module1.MfcMessageMap("CCrearDirectorio", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CCrearDirectorioMessageMap() => atl2::Module1.MfcMessageMap("CCrearDirectorio", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kiy() => atl2::Module1.MfcMessageMap("CDibujarImagenCadDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CDibujarImagenCadDlgMessageMap() => atl2::Module1.MfcMessageMap("CDibujarImagenCadDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kjk() => atl2::Module1.MfcMessageMap("CDibujarSolidosDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CDibujarSolidosDlgMessageMap() => atl2::Module1.MfcMessageMap("CDibujarSolidosDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kku() => atl2::Module1.MfcMessageMap("CDistanciaMaximaLineas", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CDistanciaMaximaLineasMessageMap() => atl2::Module1.MfcMessageMap("CDistanciaMaximaLineas", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kle() => atl2::Module1.MfcMessageMap("CEditorConfigurarExplodeDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CEditorConfigurarExplodeDlgMessageMap() => atl2::Module1.MfcMessageMap("CEditorConfigurarExplodeDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kly() => atl2::Module1.MfcMessageMap("CExportarFicheroRejillaDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CExportarFicheroRejillaDlgMessageMap() => atl2::Module1.MfcMessageMap("CExportarFicheroRejillaDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kmq() => atl2::Module1.MfcMessageMap("CGenerarMallaDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CGenerarMallaDlgMessageMap() => atl2::Module1.MfcMessageMap("CGenerarMallaDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kny() => atl2::Module1.MfcMessageMap("CGraficoMDT", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CGraficoMDTMessageMap() => atl2::Module1.MfcMessageMap("CGraficoMDT", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* koq() => atl2::Module1.MfcMessageMap("CImportarFicheroLIDARDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CImportarFicheroLIDARDlgMessageMap() => atl2::Module1.MfcMessageMap("CImportarFicheroLIDARDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kpx() => atl2::Module1.MfcMessageMap("CImprimirVolumenDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CImprimirVolumenDlgMessageMap() => atl2::Module1.MfcMessageMap("CImprimirVolumenDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kqm() => atl2::Module1.MfcMessageMap("CIndiceCapas", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CIndiceCapasMessageMap() => atl2::Module1.MfcMessageMap("CIndiceCapas", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kqy() => atl2::Module1.MfcMessageMap("CInfoCrearKMLContornos", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CInfoCrearKMLContornosMessageMap() => atl2::Module1.MfcMessageMap("CInfoCrearKMLContornos", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* krm() => atl2::Module1.MfcMessageMap("CIntroducirEquidistanciaDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CIntroducirEquidistanciaDlgMessageMap() => atl2::Module1.MfcMessageMap("CIntroducirEquidistanciaDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kry() => atl2::Module1.MfcMessageMap("CIntroducirZetaDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CIntroducirZetaDlgMessageMap() => atl2::Module1.MfcMessageMap("CIntroducirZetaDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* ksn() => atl2::Module1.MfcMessageMap("CListaEquidistanciasDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CListaEquidistanciasDlgMessageMap() => atl2::Module1.MfcMessageMap("CListaEquidistanciasDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* ktc() => atl2::Module1.MfcMessageMap("CMapaDibujarMosaicoImagenesDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CMapaDibujarMosaicoImagenesDlgMessageMap() => atl2::Module1.MfcMessageMap("CMapaDibujarMosaicoImagenesDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* ktq() => atl2::Module1.MfcMessageMap("CMDTConfigurarCapasDatosDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CMDTConfigurarCapasDatosDlgMessageMap() => atl2::Module1.MfcMessageMap("CMDTConfigurarCapasDatosDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kum() => atl2::Module1.MfcMessageMap("CMDTCrearMDTDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CMDTCrearMDTDlgMessageMap() => atl2::Module1.MfcMessageMap("CMDTCrearMDTDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kvd() => atl2::Module1.MfcMessageMap("CMDTDibujarContornosDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CMDTDibujarContornosDlgMessageMap() => atl2::Module1.MfcMessageMap("CMDTDibujarContornosDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kvu() => atl2::Module1.MfcMessageMap("CMDTDibujarCurvasDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CMDTDibujarCurvasDlgMessageMap() => atl2::Module1.MfcMessageMap("CMDTDibujarCurvasDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kwk() => atl2::Module1.MfcMessageMap("CMDTDibujarLineasDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CMDTDibujarLineasDlgMessageMap() => atl2::Module1.MfcMessageMap("CMDTDibujarLineasDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kxa() => atl2::Module1.MfcMessageMap("CMDTDibujarPPuntos", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CMDTDibujarPPuntosMessageMap() => atl2::Module1.MfcMessageMap("CMDTDibujarPPuntos", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kxo() => atl2::Module1.MfcMessageMap("CMDTDibujarPuntos", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CMDTDibujarPuntosMessageMap() => atl2::Module1.MfcMessageMap("CMDTDibujarPuntos", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kyd() => atl2::Module1.MfcMessageMap("CMDTDibujarRoturaDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CMDTDibujarRoturaDlgMessageMap() => atl2::Module1.MfcMessageMap("CMDTDibujarRoturaDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kyr() => atl2::Module1.MfcMessageMap("CMDTDibujarTriangulosDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CMDTDibujarTriangulosDlgMessageMap() => atl2::Module1.MfcMessageMap("CMDTDibujarTriangulosDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kze() => atl2::Module1.MfcMessageMap("CMDTGrafico", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CMDTGraficoMessageMap() => atl2::Module1.MfcMessageMap("CMDTGrafico", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* kzr() => atl2::Module1.MfcMessageMap("CMDTGraficoPerfil", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CMDTGraficoPerfilMessageMap() => atl2::Module1.MfcMessageMap("CMDTGraficoPerfil", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* lat() => atl2::Module1.MfcMessageMap("CMDTMarcarDlg", MfcClassMap("CDialogEx"));
+	internal static unsafe AFX_MSGMAP* CMDTMarcarDlgMessageMap() => atl2::Module1.MfcMessageMap("CMDTMarcarDlg", MfcClassMap("CDialogEx"));
 
-	internal static unsafe AFX_MSGMAP* lbi() => atl2::Module1.MfcMessageMap("CMDTPlano", MfcClassMap("CPropertyPage"));
+	internal static unsafe AFX_MSGMAP* CMDTPlanoMessageMap() => atl2::Module1.MfcMessageMap("CMDTPlano", MfcClassMap("CPropertyPage"));
 
-	internal static unsafe AFX_MSGMAP* lbu() => atl2::Module1.MfcMessageMap("CMDTPlano1", MfcClassMap("CPropertyPage"));
+	internal static unsafe AFX_MSGMAP* CMDTPlano1MessageMap() => atl2::Module1.MfcMessageMap("CMDTPlano1", MfcClassMap("CPropertyPage"));
 
-	internal static unsafe AFX_MSGMAP* lcs() => atl2::Module1.MfcMessageMap("CMDTPlano2", MfcClassMap("CPropertyPage"));
+	internal static unsafe AFX_MSGMAP* CMDTPlano2MessageMap() => atl2::Module1.MfcMessageMap("CMDTPlano2", MfcClassMap("CPropertyPage"));
 
-	internal static unsafe AFX_MSGMAP* ldo() => atl2::Module1.MfcMessageMap("CMDTPlano3", MfcClassMap("CPropertyPage"));
+	internal static unsafe AFX_MSGMAP* CMDTPlano3MessageMap() => atl2::Module1.MfcMessageMap("CMDTPlano3", MfcClassMap("CPropertyPage"));
 
-	internal static unsafe AFX_MSGMAP* ldz() => atl2::Module1.MfcMessageMap("CMDTPPuntoNumeroInicialDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CMDTPPuntoNumeroInicialDlgMessageMap() => atl2::Module1.MfcMessageMap("CMDTPPuntoNumeroInicialDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* lei() => atl2::Module1.MfcMessageMap("CMDTPPuntosCodigoDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CMDTPPuntosCodigoDlgMessageMap() => atl2::Module1.MfcMessageMap("CMDTPPuntosCodigoDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* ler() => atl2::Module1.MfcMessageMap("CMDTZoomAutomaticoDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CMDTZoomAutomaticoDlgMessageMap() => atl2::Module1.MfcMessageMap("CMDTZoomAutomaticoDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* lfh() => atl2::Module1.MfcMessageMap("COptimizarSuavizado", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* COptimizarSuavizadoMessageMap() => atl2::Module1.MfcMessageMap("COptimizarSuavizado", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* lfq() => atl2::Module1.MfcMessageMap("CPlanoFicherosSalida", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CPlanoFicherosSalidaMessageMap() => atl2::Module1.MfcMessageMap("CPlanoFicherosSalida", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* lgd() => atl2::Module1.MfcMessageMap("CPlanoPendiente", MfcClassMap("CPropertyPage"));
+	internal static unsafe AFX_MSGMAP* CPlanoPendienteMessageMap() => atl2::Module1.MfcMessageMap("CPlanoPendiente", MfcClassMap("CPropertyPage"));
 
-	internal static unsafe AFX_MSGMAP* lgn() => atl2::Module1.MfcMessageMap("CProcesoFinalizado", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CProcesoFinalizadoMessageMap() => atl2::Module1.MfcMessageMap("CProcesoFinalizado", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* lhe() => atl2::Module1.MfcMessageMap("CRefinarTaludesDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CRefinarTaludesDlgMessageMap() => atl2::Module1.MfcMessageMap("CRefinarTaludesDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* lhu() => atl2::Module1.MfcMessageMap("CSeleccionarCapa", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CSeleccionarCapaMessageMap() => atl2::Module1.MfcMessageMap("CSeleccionarCapa", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* lif() => atl2::Module1.MfcMessageMap("CSeleccionarContorno", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CSeleccionarContornoMessageMap() => atl2::Module1.MfcMessageMap("CSeleccionarContorno", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* lio() => atl2::Module1.MfcMessageMap("CSeleccionarEstilo", MfcClassMap("CPropertyPage"));
+	internal static unsafe AFX_MSGMAP* CSeleccionarEstiloMessageMap() => atl2::Module1.MfcMessageMap("CSeleccionarEstilo", MfcClassMap("CPropertyPage"));
 
-	internal static unsafe AFX_MSGMAP* lje() => atl2::Module1.MfcMessageMap("CSuavizarAvanzadas", MfcClassMap("CDialogEx"));
+	internal static unsafe AFX_MSGMAP* CSuavizarAvanzadasMessageMap() => atl2::Module1.MfcMessageMap("CSuavizarAvanzadas", MfcClassMap("CDialogEx"));
 
-	internal static unsafe AFX_MSGMAP* ljp() => atl2::Module1.MfcMessageMap("CSuavizarDlg", MfcClassMap("CPropertyPage"));
+	internal static unsafe AFX_MSGMAP* CSuavizarDlgMessageMap() => atl2::Module1.MfcMessageMap("CSuavizarDlg", MfcClassMap("CPropertyPage"));
 
-	internal static unsafe AFX_MSGMAP* lkb() => atl2::Module1.MfcMessageMap("CSuavizarGeneral", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CSuavizarGeneralMessageMap() => atl2::Module1.MfcMessageMap("CSuavizarGeneral", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* lkp() => atl2::Module1.MfcMessageMap("CTaludesPoligonoDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CTaludesPoligonoDlgMessageMap() => atl2::Module1.MfcMessageMap("CTaludesPoligonoDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* llf() => atl2::Module1.MfcMessageMap("CTodosPropiedades", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CTodosPropiedadesMessageMap() => atl2::Module1.MfcMessageMap("CTodosPropiedades", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* lma() => atl2::Module1.MfcMessageMap("CToolBarMDTDatos", MfcClassMap("CWnd"));
+	internal static unsafe AFX_MSGMAP* CToolBarMDTDatosMessageMap() => atl2::Module1.MfcMessageMap("CToolBarMDTDatos", MfcClassMap("CWnd"));
 
-	internal static unsafe AFX_MSGMAP* lms() => atl2::Module1.MfcMessageMap("CToolBarMDTDatosWnd", MfcClassMap("CWnd"));
+	internal static unsafe AFX_MSGMAP* CToolBarMDTDatosWndMessageMap() => atl2::Module1.MfcMessageMap("CToolBarMDTDatosWnd", MfcClassMap("CWnd"));
 
-	internal static unsafe AFX_MSGMAP* loa() => atl2::Module1.MfcMessageMap("CTree", MfcClassMap("CWnd"));
+	internal static unsafe AFX_MSGMAP* CTreeMessageMap() => atl2::Module1.MfcMessageMap("CTree", MfcClassMap("CWnd"));
 
-	internal static unsafe AFX_MSGMAP* lop() => atl2::Module1.MfcMessageMap("CVentanaCoordenadasDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CVentanaCoordenadasDlgMessageMap() => atl2::Module1.MfcMessageMap("CVentanaCoordenadasDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* lph() => atl2::Module1.MfcMessageMap("CVolumenModelosDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CVolumenModelosDlgMessageMap() => atl2::Module1.MfcMessageMap("CVolumenModelosDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* lqo() => atl2::Module1.MfcMessageMap("CAcercaDe", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CAcercaDeMessageMap() => atl2::Module1.MfcMessageMap("CAcercaDe", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* lrb() => atl2::Module1.MfcMessageMap("CAcercaDeInsteLUX", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CAcercaDeInsteLUXMessageMap() => atl2::Module1.MfcMessageMap("CAcercaDeInsteLUX", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* lrm() => atl2::Module1.MfcMessageMap("CAcercaDeTopoWin", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CAcercaDeTopoWinMessageMap() => atl2::Module1.MfcMessageMap("CAcercaDeTopoWin", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* lsf() => atl2::Module1.MfcMessageMap("CListaLineas", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CListaLineasMessageMap() => atl2::Module1.MfcMessageMap("CListaLineas", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* lwz() => atl2::Module1.MfcMessageMap("CMDTDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CMDTDlgMessageMap() => atl2::Module1.MfcMessageMap("CMDTDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* mdh() => atl2::Module1.MfcMessageMap("CImportarDatosTopograficosDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CImportarDatosTopograficosDlgMessageMap() => atl2::Module1.MfcMessageMap("CImportarDatosTopograficosDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* men() => atl2::Module1.MfcMessageMap("CInfoConfigurar", MfcClassMap("CDialogEx"));
+	internal static unsafe AFX_MSGMAP* CInfoConfigurarMessageMap() => atl2::Module1.MfcMessageMap("CInfoConfigurar", MfcClassMap("CDialogEx"));
 
-	internal static unsafe AFX_MSGMAP* mey() => atl2::Module1.MfcMessageMap("CInfoConfigurar1", MfcClassMap("CPropertyPage"));
+	internal static unsafe AFX_MSGMAP* CInfoConfigurar1MessageMap() => atl2::Module1.MfcMessageMap("CInfoConfigurar1", MfcClassMap("CPropertyPage"));
 
-	internal static unsafe AFX_MSGMAP* mft() => atl2::Module1.MfcMessageMap("CInfoConfigurar2", MfcClassMap("CPropertyPage"));
+	internal static unsafe AFX_MSGMAP* CInfoConfigurar2MessageMap() => atl2::Module1.MfcMessageMap("CInfoConfigurar2", MfcClassMap("CPropertyPage"));
 
-	internal static unsafe AFX_MSGMAP* mgq() => atl2::Module1.MfcMessageMap("CInfoConfigurar3", MfcClassMap("CPropertyPage"));
+	internal static unsafe AFX_MSGMAP* CInfoConfigurar3MessageMap() => atl2::Module1.MfcMessageMap("CInfoConfigurar3", MfcClassMap("CPropertyPage"));
 
-	internal static unsafe AFX_MSGMAP* mhi() => atl2::Module1.MfcMessageMap("CInfoCrearKMLCurvado", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CInfoCrearKMLCurvadoMessageMap() => atl2::Module1.MfcMessageMap("CInfoCrearKMLCurvado", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* mhx() => atl2::Module1.MfcMessageMap("CinfoCrearKMLPuntos", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CinfoCrearKMLPuntosMessageMap() => atl2::Module1.MfcMessageMap("CinfoCrearKMLPuntos", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* mip() => atl2::Module1.MfcMessageMap("CInfoCrearKMLTriangulacion", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CInfoCrearKMLTriangulacionMessageMap() => atl2::Module1.MfcMessageMap("CInfoCrearKMLTriangulacion", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* mje() => atl2::Module1.MfcMessageMap("CInfoDibujarParchesDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CInfoDibujarParchesDlgMessageMap() => atl2::Module1.MfcMessageMap("CInfoDibujarParchesDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* mkh() => atl2::Module1.MfcMessageMap("CInfoDirectoriosDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CInfoDirectoriosDlgMessageMap() => atl2::Module1.MfcMessageMap("CInfoDirectoriosDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* mkx() => atl2::Module1.MfcMessageMap("CInfoGeoreferenciar", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CInfoGeoreferenciarMessageMap() => atl2::Module1.MfcMessageMap("CInfoGeoreferenciar", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* mlw() => atl2::Module1.MfcMessageMap("CInfoHusosDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CInfoHusosDlgMessageMap() => atl2::Module1.MfcMessageMap("CInfoHusosDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* mmi() => atl2::Module1.MfcMessageMap("CInfoMundoDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CInfoMundoDlgMessageMap() => atl2::Module1.MfcMessageMap("CInfoMundoDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* mnj() => atl2::Module1.MfcMessageMap("CMDTConfigurarDatosElipsoide", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CMDTConfigurarDatosElipsoideMessageMap() => atl2::Module1.MfcMessageMap("CMDTConfigurarDatosElipsoide", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* mor() => atl2::Module1.CLibSeleccionarColorDlgMessageMap();
+	internal static unsafe AFX_MSGMAP* CLibSeleccionarColorDlgMessageMap() => atl2::Module1.CLibSeleccionarColorDlgMessageMap();
 
-	internal static unsafe AFX_MSGMAP* mpe() => atl2::Module1.CLibCuadroColorMessageMap();
+	internal static unsafe AFX_MSGMAP* CLibCuadroColorMessageMap() => atl2::Module1.CLibCuadroColorMessageMap();
 
-	internal static unsafe AFX_MSGMAP* mwh() => atl2::Module1.CLibMensajesMessageMap();
+	internal static unsafe AFX_MSGMAP* CLibMensajesMessageMap() => atl2::Module1.CLibMensajesMessageMap();
 
-	internal static unsafe AFX_MSGMAP* nde() => atl2::Module1.CLibConfigurarImportarFicheroShapeDbfMessageMap();
+	internal static unsafe AFX_MSGMAP* CLibConfigurarImportarFicheroShapeDbfMessageMap() => atl2::Module1.CLibConfigurarImportarFicheroShapeDbfMessageMap();
 
-	internal static unsafe AFX_MSGMAP* nfm() => atl2::Module1.MfcMessageMap("CLibImportarExportarDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CLibImportarExportarDlgMessageMap() => atl2::Module1.MfcMessageMap("CLibImportarExportarDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* niw() => atl2::Module1.MfcMessageMap("CInternet", MfcClassMap("CHtmlView"));
+	internal static unsafe AFX_MSGMAP* CInternetMessageMap() => atl2::Module1.MfcMessageMap("CInternet", MfcClassMap("CHtmlView"));
 
-	internal static unsafe AFX_MSGMAP* njr() => atl2::Module1.MfcMessageMap("CSepararPuntosIgualesDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CSepararPuntosIgualesDlgMessageMap() => atl2::Module1.MfcMessageMap("CSepararPuntosIgualesDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* nln() => (AFX_MSGMAP*)atl2::Module1.CLibSeleccionarColorMessageMap();
+	internal static unsafe AFX_MSGMAP* CLibSeleccionarColorMessageMap() => (AFX_MSGMAP*)atl2::Module1.CLibSeleccionarColorMessageMap();
 
-	internal static unsafe AFX_MSGMAP* nrj() => atl2::Module1.MfcMessageMap("CLibProtocoloDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CLibProtocoloDlgMessageMap() => atl2::Module1.MfcMessageMap("CLibProtocoloDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* nrt() => atl2::Module1.MfcMessageMap("CLibImportarFicheroRejilla", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CLibImportarFicheroRejillaMessageMap() => atl2::Module1.MfcMessageMap("CLibImportarFicheroRejilla", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* nsm() => atl2::Module1.MfcMessageMap("CLibImportarFicheroKMLGoogleDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CLibImportarFicheroKMLGoogleDlgMessageMap() => atl2::Module1.MfcMessageMap("CLibImportarFicheroKMLGoogleDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* nsx() => atl2::Module1.MfcMessageMap("CLibImportarExportarASCII", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CLibImportarExportarASCIIMessageMap() => atl2::Module1.MfcMessageMap("CLibImportarExportarASCII", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* ntq() => atl2::Module1.MfcMessageMap("CLibImportarFicheroGeograficasDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CLibImportarFicheroGeograficasDlgMessageMap() => atl2::Module1.MfcMessageMap("CLibImportarFicheroGeograficasDlg", MfcClassMap("CDialog"));
 
-	internal static unsafe AFX_MSGMAP* nub() => atl2::Module1.MfcMessageMap("CLibEnviarRecibirDlg", MfcClassMap("CDialog"));
+	internal static unsafe AFX_MSGMAP* CLibEnviarRecibirDlgMessageMap() => atl2::Module1.MfcMessageMap("CLibEnviarRecibirDlg", MfcClassMap("CDialog"));
 
 	// ---- Native members whose bodies the files do not show: declared as this part declares its
 	// other native members. The library they name is not part of this build (its C runtime part is

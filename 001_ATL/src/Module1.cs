@@ -437,7 +437,7 @@ internal partial class Module1
 	internal unsafe static int CreateDialogFromTemplate(CDialog* dialog, uint nIDTemplate, CWnd* pParentWnd)
 	{
 		// The template ID is cut to 16 bits, so 0x10005 is sent as 5.
-		int result = kca(dialog, (ulong)(ushort)nIDTemplate, pParentWnd);
+		int result = Create(dialog, (ulong)(ushort)nIDTemplate, pParentWnd);
 		return result;
 	}
 
@@ -460,7 +460,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetBorrarLineasMessageMap(CBorrarLineasRoturaDlg* dialog)
 	{
-		AFX_MSGMAP* result = kcp();
+		AFX_MSGMAP* result = CBorrarLineasRoturaDlgMessageMap();
 		return result;
 	}
 
@@ -472,13 +472,13 @@ internal partial class Module1
 
 	internal unsafe static int ShowMessageBox(CWnd* window, char* lpszText, char* lpszCaption, uint nType)
 	{
-		int result = nza(window, lpszText, lpszCaption, nType);
+		int result = MessageBox(window, lpszText, lpszCaption, nType);
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetWndRuntimeClass()
 	{
-		CRuntimeClass* result = nzb();
+		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
@@ -488,19 +488,19 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetLanguageDialogMessageMap(CCambiarIdiomaDlg* dialog)
 	{
-		AFX_MSGMAP* result = kdf();
+		AFX_MSGMAP* result = CCambiarIdiomaDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static void HandleWndMouseInput(CWnd* window, uint nFlags, CPoint point)
 	{
 		// The flags and point are ignored; only the window is passed on.
-		nzi(window);
+		Default(window);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetPaletteColorsMessageMap(CCearPaletaColores* dialog)
 	{
-		AFX_MSGMAP* result = kee();
+		AFX_MSGMAP* result = CCearPaletaColoresMessageMap();
 		return result;
 	}
 
@@ -510,9 +510,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void InitCircleTestDialog(CCirculoTestDlg* dialog)
+	internal unsafe static void DestroyCircleTestDialog(CCirculoTestDlg* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
 	internal unsafe static void ExchangeCircleTestData(CCirculoTestDlg* dialog, CDataExchange* pDX)
@@ -521,84 +521,84 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetCircleTestMessageMap(CCirculoTestDlg* dialog)
 	{
-		AFX_MSGMAP* result = ker();
+		AFX_MSGMAP* result = CCirculoTestDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static void OnWndTimer(CWnd* window, ulong nIDEvent)
 	{
 		// The timer ID is ignored; only the window is passed on.
-		nzi(window);
+		Default(window);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetColorStaticMessageMap(CColorStaticST* control)
 	{
-		AFX_MSGMAP* result = kfg();
+		AFX_MSGMAP* result = CColorStaticSTMessageMap();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetGraphicConfigMessageMap(CConfigurarGraficoMDT* dialog)
 	{
-		AFX_MSGMAP* result = kfx();
+		AFX_MSGMAP* result = CConfigurarGraficoMDTMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetConfigGraphicRuntimeClass()
 	{
-		CRuntimeClass* result = nzb();
+		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetMdtSrtmConfigMessageMap(CConfigurarMDTSRTM* dialog)
 	{
-		AFX_MSGMAP* result = kgq();
+		AFX_MSGMAP* result = CConfigurarMDTSRTMMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetMdtSrtmRuntimeClass()
 	{
-		CRuntimeClass* result = nzb();
+		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetMapOptionsMessageMap(CConfigurarOpcionesMapaDlg* dialog)
 	{
-		AFX_MSGMAP* result = khe();
+		AFX_MSGMAP* result = CConfigurarOpcionesMapaDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void InitCreateCurvesDialog(CCrearCurvas* dialog)
+	internal unsafe static void DestroyCreateCurvesDialog(CCrearCurvas* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetCreateCurvesMessageMap(CCrearCurvas* dialog)
 	{
-		AFX_MSGMAP* result = khp();
+		AFX_MSGMAP* result = CCrearCurvasMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetCreateCurvesRuntimeClass()
 	{
-		CRuntimeClass* result = nzb();
+		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetCurvesSrtmLevelMessageMap(CCrearCurvasNivelSRTMDlg* dialog)
 	{
-		AFX_MSGMAP* result = kic();
+		AFX_MSGMAP* result = CCrearCurvasNivelSRTMDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetCreateDirectoryMessageMap(CCrearDirectorio* dialog)
 	{
-		AFX_MSGMAP* result = kim();
+		AFX_MSGMAP* result = CCrearDirectorioMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetCreateDirectoryRuntimeClass()
 	{
-		CRuntimeClass* result = nzb();
+		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
@@ -608,13 +608,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetDrawCadImageMessageMap(CDibujarImagenCadDlg* dialog)
 	{
-		AFX_MSGMAP* result = kiy();
+		AFX_MSGMAP* result = CDibujarImagenCadDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetDrawSolidsMessageMap(CDibujarSolidosDlg* dialog)
 	{
-		AFX_MSGMAP* result = kjk();
+		AFX_MSGMAP* result = CDibujarSolidosDlgMessageMap();
 		return result;
 	}
 
@@ -628,23 +628,23 @@ internal partial class Module1
 
 	internal unsafe static void PostDrawSolidsCommand(CDibujarSolidosDlg* dialog)
 	{
-		oau((CDialog*)dialog, 3034);
+		MfcEndDialog((CDialog*)dialog, 3034);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetMaxDistanceMessageMap(CDistanciaMaximaLineas* dialog)
 	{
-		AFX_MSGMAP* result = kku();
+		AFX_MSGMAP* result = CDistanciaMaximaLineasMessageMap();
 		return result;
 	}
 
 	internal unsafe static void PostMaxDistanceCommand(CDistanciaMaximaLineas* dialog)
 	{
-		oau((CDialog*)dialog, 3027);
+		MfcEndDialog((CDialog*)dialog, 3027);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetExplodeConfigMessageMap(CEditorConfigurarExplodeDlg* dialog)
 	{
-		AFX_MSGMAP* result = kle();
+		AFX_MSGMAP* result = CEditorConfigurarExplodeDlgMessageMap();
 		return result;
 	}
 
@@ -656,7 +656,7 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetExportGridRuntimeClass()
 	{
-		CRuntimeClass* result = nzb();
+		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
@@ -666,23 +666,23 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetExportGridMessageMap(CExportarFicheroRejillaDlg* dialog)
 	{
-		AFX_MSGMAP* result = kly();
+		AFX_MSGMAP* result = CExportarFicheroRejillaDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static void PostExportGridCommand(CExportarFicheroRejillaDlg* dialog)
 	{
-		oau((CDialog*)dialog, 1058);
+		MfcEndDialog((CDialog*)dialog, 1058);
 	}
 
-	internal unsafe static void InitGenerateMeshDialog(CGenerarMallaDlg* dialog)
+	internal unsafe static void DestroyGenerateMeshDialog(CGenerarMallaDlg* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetGenerateMeshMessageMap(CGenerarMallaDlg* dialog)
 	{
-		AFX_MSGMAP* result = kmq();
+		AFX_MSGMAP* result = CGenerarMallaDlgMessageMap();
 		return result;
 	}
 
@@ -728,30 +728,30 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetGraphicMdtMessageMap(CGraficoMDT* dialog)
 	{
-		AFX_MSGMAP* result = kny();
+		AFX_MSGMAP* result = CGraficoMDTMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetGraphicRuntimeClass()
 	{
-		CRuntimeClass* result = nzb();
+		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetImportLidarMessageMap(CImportarFicheroLIDARDlg* dialog)
 	{
-		AFX_MSGMAP* result = koq();
+		AFX_MSGMAP* result = CImportarFicheroLIDARDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static void ShowLidarImportStepTwo(CImportarFicheroLIDARDlg* dialog)
 	{
-		// Proceeds to nyd only when koz accepts step 2; otherwise the dialog stays as it is.
+		// Proceeds to OnOK only when koz accepts step 2; otherwise the dialog stays as it is.
 		if (!koz(dialog, 2))
 		{
 			return;
 		}
-		nyd((CDialog*)dialog);
+		OnOK((CDialog*)dialog);
 	}
 
 	internal unsafe static void ShowLidarImportStepThree(CImportarFicheroLIDARDlg* dialog)
@@ -761,7 +761,7 @@ internal partial class Module1
 		{
 			return;
 		}
-		nyd((CDialog*)dialog);
+		OnOK((CDialog*)dialog);
 	}
 
 	internal unsafe static CPoint* PassThroughPoint(CPoint* point)
@@ -771,35 +771,35 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetPointRuntimeClass()
 	{
-		CRuntimeClass* result = nzb();
+		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void RefreshMfcWindow(MfcWindowHandle* window)
+	internal unsafe static void DestroyMfcWindow(MfcWindowHandle* window)
 	{
-		nzj((CWnd*)window);
+		DestroyCWnd((CWnd*)window);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetPrintVolumeMessageMap(CImprimirVolumenDlg* dialog)
 	{
-		AFX_MSGMAP* result = kpx();
+		AFX_MSGMAP* result = CImprimirVolumenDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void InitLayerIndexDialog(CIndiceCapas* dialog)
+	internal unsafe static void DestroyLayerIndexDialog(CIndiceCapas* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetLayerIndexMessageMap(CIndiceCapas* dialog)
 	{
-		AFX_MSGMAP* result = kqm();
+		AFX_MSGMAP* result = CIndiceCapasMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetLayerIndexRuntimeClass()
 	{
-		CRuntimeClass* result = nzb();
+		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
@@ -809,13 +809,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetKmlContoursMessageMap(CInfoCrearKMLContornos* dialog)
 	{
-		AFX_MSGMAP* result = kqy();
+		AFX_MSGMAP* result = CInfoCrearKMLContornosMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetKmlRuntimeClass()
 	{
-		CRuntimeClass* result = nzb();
+		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
@@ -825,13 +825,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetSpacingMessageMap(CIntroducirEquidistanciaDlg* dialog)
 	{
-		AFX_MSGMAP* result = krm();
+		AFX_MSGMAP* result = CIntroducirEquidistanciaDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetSpacingRuntimeClass()
 	{
-		CRuntimeClass* result = nzb();
+		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
@@ -841,25 +841,25 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetZetaMessageMap(CIntroducirZetaDlg* dialog)
 	{
-		AFX_MSGMAP* result = kry();
+		AFX_MSGMAP* result = CIntroducirZetaDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetZetaRuntimeClass()
 	{
-		CRuntimeClass* result = nzb();
+		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetSpacingListMessageMap(CListaEquidistanciasDlg* dialog)
 	{
-		AFX_MSGMAP* result = ksn();
+		AFX_MSGMAP* result = CListaEquidistanciasDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetSpacingListRuntimeClass()
 	{
-		CRuntimeClass* result = nzb();
+		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
@@ -869,37 +869,37 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetMosaicMessageMap(CMapaDibujarMosaicoImagenesDlg* dialog)
 	{
-		AFX_MSGMAP* result = ktc();
+		AFX_MSGMAP* result = CMapaDibujarMosaicoImagenesDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void InitMdtLayerConfigDialog(CMDTConfigurarCapasDatosDlg* dialog)
+	internal unsafe static void DestroyMdtLayerConfigDialog(CMDTConfigurarCapasDatosDlg* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetMdtLayerConfigMessageMap(CMDTConfigurarCapasDatosDlg* dialog)
 	{
-		AFX_MSGMAP* result = ktq();
+		AFX_MSGMAP* result = CMDTConfigurarCapasDatosDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void InitMdtCreateDialog(CMDTCrearMDTDlg* dialog)
+	internal unsafe static void DestroyMdtCreateDialog(CMDTCrearMDTDlg* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetMdtCreateMessageMap(CMDTCrearMDTDlg* dialog)
 	{
-		AFX_MSGMAP* result = kum();
+		AFX_MSGMAP* result = CMDTCrearMDTDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static void ConfirmMdtCreate(CMDTCrearMDTDlg* dialog)
 	{
-		// kuo runs before nyd, so its work is done before the dialog is closed.
+		// kuo runs before OnOK, so its work is done before the dialog is closed.
 		kuo(dialog);
-		nyd((CDialog*)dialog);
+		OnOK((CDialog*)dialog);
 	}
 
 	internal unsafe static void PostMdtCreateCommand(CMDTCrearMDTDlg* dialog)
@@ -907,12 +907,12 @@ internal partial class Module1
 		// kuo runs before the command is posted; this dialog uses the same ID as
 		// PostMaxDistanceCommand.
 		kuo(dialog);
-		oau((CDialog*)dialog, 3027);
+		MfcEndDialog((CDialog*)dialog, 3027);
 	}
 
-	internal unsafe static void InitMdtContoursDialog(CMDTDibujarContornosDlg* dialog)
+	internal unsafe static void DestroyMdtContoursDialog(CMDTDibujarContornosDlg* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
 	internal unsafe static void ExchangeMdtContoursData(CMDTDibujarContornosDlg* dialog, CDataExchange* pDX)
@@ -921,13 +921,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetMdtContoursMessageMap(CMDTDibujarContornosDlg* dialog)
 	{
-		AFX_MSGMAP* result = kvd();
+		AFX_MSGMAP* result = CMDTDibujarContornosDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void InitMdtCurvesDialog(CMDTDibujarCurvasDlg* dialog)
+	internal unsafe static void DestroyMdtCurvesDialog(CMDTDibujarCurvasDlg* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
 	internal unsafe static void ExchangeMdtCurvesData(CMDTDibujarCurvasDlg* dialog, CDataExchange* pDX)
@@ -936,13 +936,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetMdtCurvesMessageMap(CMDTDibujarCurvasDlg* dialog)
 	{
-		AFX_MSGMAP* result = kvu();
+		AFX_MSGMAP* result = CMDTDibujarCurvasDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void InitMdtLinesDialog(CMDTDibujarLineasDlg* dialog)
+	internal unsafe static void DestroyMdtLinesDialog(CMDTDibujarLineasDlg* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
 	internal unsafe static void ExchangeMdtLinesData(CMDTDibujarLineasDlg* dialog, CDataExchange* pDX)
@@ -951,13 +951,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetMdtLinesMessageMap(CMDTDibujarLineasDlg* dialog)
 	{
-		AFX_MSGMAP* result = kwk();
+		AFX_MSGMAP* result = CMDTDibujarLineasDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetMdtLinesRuntimeClass()
 	{
-		CRuntimeClass* result = nzb();
+		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
@@ -967,13 +967,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetMdtPPointsMessageMap(CMDTDibujarPPuntos* dialog)
 	{
-		AFX_MSGMAP* result = kxa();
+		AFX_MSGMAP* result = CMDTDibujarPPuntosMessageMap();
 		return result;
 	}
 
-	internal unsafe static void InitMdtPointsDialog(CMDTDibujarPuntos* dialog)
+	internal unsafe static void DestroyMdtPointsDialog(CMDTDibujarPuntos* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
 	internal unsafe static void ExchangeMdtPointsData(CMDTDibujarPuntos* dialog, CDataExchange* pDX)
@@ -982,13 +982,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetMdtPointsMessageMap(CMDTDibujarPuntos* dialog)
 	{
-		AFX_MSGMAP* result = kxo();
+		AFX_MSGMAP* result = CMDTDibujarPuntosMessageMap();
 		return result;
 	}
 
-	internal unsafe static void InitMdtBreaklineDialog(CMDTDibujarRoturaDlg* dialog)
+	internal unsafe static void DestroyMdtBreaklineDialog(CMDTDibujarRoturaDlg* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
 	internal unsafe static void ExchangeMdtBreaklineData(CMDTDibujarRoturaDlg* dialog, CDataExchange* pDX)
@@ -997,13 +997,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetMdtBreaklineMessageMap(CMDTDibujarRoturaDlg* dialog)
 	{
-		AFX_MSGMAP* result = kyd();
+		AFX_MSGMAP* result = CMDTDibujarRoturaDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void InitMdtTrianglesDialog(CMDTDibujarTriangulosDlg* dialog)
+	internal unsafe static void DestroyMdtTrianglesDialog(CMDTDibujarTriangulosDlg* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
 	internal unsafe static void ExchangeMdtTrianglesData(CMDTDibujarTriangulosDlg* dialog, CDataExchange* pDX)
@@ -1012,13 +1012,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetMdtTrianglesMessageMap(CMDTDibujarTriangulosDlg* dialog)
 	{
-		AFX_MSGMAP* result = kyr();
+		AFX_MSGMAP* result = CMDTDibujarTriangulosDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetMdtGraphicMessageMap(CMDTGrafico* dialog)
 	{
-		AFX_MSGMAP* result = kze();
+		AFX_MSGMAP* result = CMDTGraficoMessageMap();
 		return result;
 	}
 
@@ -1035,7 +1035,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetMdtProfileMessageMap(CMDTGraficoPerfil* dialog)
 	{
-		AFX_MSGMAP* result = kzr();
+		AFX_MSGMAP* result = CMDTGraficoPerfilMessageMap();
 		return result;
 	}
 
@@ -1054,9 +1054,9 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void InitMdtMarkDialog(CMDTMarcarDlg* dialog)
+	internal unsafe static void DestroyMdtMarkDialog(CMDTMarcarDlg* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
 	internal unsafe static void ExchangeMdtMarkData(CMDTMarcarDlg* dialog, CDataExchange* pDX)
@@ -1065,25 +1065,25 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetMdtMarkMessageMap(CMDTMarcarDlg* dialog)
 	{
-		AFX_MSGMAP* result = lat();
+		AFX_MSGMAP* result = CMDTMarcarDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetMdtMarkRuntimeClass()
 	{
-		CRuntimeClass* result = odq();
+		CRuntimeClass* result = CDialogExRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetMdtPlanoMessageMap(CMDTPlano* view)
 	{
-		AFX_MSGMAP* result = lbi();
+		AFX_MSGMAP* result = CMDTPlanoMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetMdtPlanoRuntimeClass()
 	{
-		CRuntimeClass* result = oed();
+		CRuntimeClass* result = CPropertyPageRuntimeClass();
 		return result;
 	}
 
@@ -1093,80 +1093,80 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetMdtPlanoOneMessageMap(CMDTPlano1* view)
 	{
-		AFX_MSGMAP* result = lbu();
+		AFX_MSGMAP* result = CMDTPlano1MessageMap();
 		return result;
 	}
 
-	internal unsafe static void InitPendingPlanoDialog(CPlanoPendiente* dialog)
+	internal unsafe static void DestroyPendingPlanoDialog(CPlanoPendiente* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
 	internal unsafe static CRuntimeClass* GetPendingPlanoRuntimeClass()
 	{
-		CRuntimeClass* result = oed();
+		CRuntimeClass* result = CPropertyPageRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetMdtPlanoTwoMessageMap(CMDTPlano2* view)
 	{
-		AFX_MSGMAP* result = lcs();
+		AFX_MSGMAP* result = CMDTPlano2MessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetMdtPlanoTwoRuntimeClass()
 	{
-		CRuntimeClass* result = oed();
+		CRuntimeClass* result = CPropertyPageRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetMdtPlanoThreeMessageMap(CMDTPlano3* view)
 	{
-		AFX_MSGMAP* result = ldo();
+		AFX_MSGMAP* result = CMDTPlano3MessageMap();
 		return result;
 	}
 
-	internal unsafe static void InitPlanoOutputFilesDialog(CPlanoFicherosSalida* dialog)
+	internal unsafe static void DestroyPlanoOutputFilesDialog(CPlanoFicherosSalida* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
-	internal unsafe static void InitMdtStartPointDialog(CMDTPPuntoNumeroInicialDlg* dialog)
+	internal unsafe static void DestroyMdtStartPointDialog(CMDTPPuntoNumeroInicialDlg* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetMdtStartPointMessageMap(CMDTPPuntoNumeroInicialDlg* dialog)
 	{
-		AFX_MSGMAP* result = ldz();
+		AFX_MSGMAP* result = CMDTPPuntoNumeroInicialDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetMdtPointCodesMessageMap(CMDTPPuntosCodigoDlg* dialog)
 	{
-		AFX_MSGMAP* result = lei();
+		AFX_MSGMAP* result = CMDTPPuntosCodigoDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void InitMdtAutoZoomDialog(CMDTZoomAutomaticoDlg* dialog)
+	internal unsafe static void DestroyMdtAutoZoomDialog(CMDTZoomAutomaticoDlg* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetMdtAutoZoomMessageMap(CMDTZoomAutomaticoDlg* dialog)
 	{
-		AFX_MSGMAP* result = ler();
+		AFX_MSGMAP* result = CMDTZoomAutomaticoDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void InitOptimizeSmoothDialog(COptimizarSuavizado* dialog)
+	internal unsafe static void DestroyOptimizeSmoothDialog(COptimizarSuavizado* dialog)
 	{
-		nyf((CDialog*)dialog);
+		DestroyCDialog((CDialog*)dialog);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetOptimizeSmoothMessageMap(COptimizarSuavizado* dialog)
 	{
-		AFX_MSGMAP* result = lfh();
+		AFX_MSGMAP* result = COptimizarSuavizadoMessageMap();
 		return result;
 	}
 
@@ -1176,24 +1176,24 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetPlanoOutputFilesMessageMap(CPlanoFicherosSalida* dialog)
 	{
-		AFX_MSGMAP* result = lfq();
+		AFX_MSGMAP* result = CPlanoFicherosSalidaMessageMap();
 		return result;
 	}
 
 	internal unsafe static void EndPlanoOutputFilesDialog(CPlanoFicherosSalida* dialog)
 	{
-		nyd((CDialog*)dialog);
+		OnOK((CDialog*)dialog);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetPendingPlanoMessageMap(CPlanoPendiente* dialog)
 	{
-		AFX_MSGMAP* result = lgd();
+		AFX_MSGMAP* result = CPlanoPendienteMessageMap();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetProcessFinishedMessageMap(CProcesoFinalizado* dialog)
 	{
-		AFX_MSGMAP* result = lgn();
+		AFX_MSGMAP* result = CProcesoFinalizadoMessageMap();
 		return result;
 	}
 
@@ -1206,93 +1206,93 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetRefineSlopesMessageMap(CRefinarTaludesDlg* dialog)
 	{
-		AFX_MSGMAP* result = lhe();
+		AFX_MSGMAP* result = CRefinarTaludesDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static void ConfirmRefineSlopes(CRefinarTaludesDlg* dialog)
 	{
-		// lhg runs before nyd.
+		// lhg runs before OnOK.
 		lhg(dialog);
-		nyd((CDialog*)dialog);
+		OnOK((CDialog*)dialog);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetSelectLayerMessageMap(CSeleccionarCapa* dialog)
 	{
-		AFX_MSGMAP* result = lhu();
+		AFX_MSGMAP* result = CSeleccionarCapaMessageMap();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetSelectContourMessageMap(CSeleccionarContorno* dialog)
 	{
-		AFX_MSGMAP* result = lif();
+		AFX_MSGMAP* result = CSeleccionarContornoMessageMap();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetSelectStyleMessageMap(CSeleccionarEstilo* dialog)
 	{
-		AFX_MSGMAP* result = lio();
+		AFX_MSGMAP* result = CSeleccionarEstiloMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetSelectStyleRuntimeClass()
 	{
-		CRuntimeClass* result = oed();
+		CRuntimeClass* result = CPropertyPageRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetAdvancedSmoothMessageMap(CSuavizarAvanzadas* dialog)
 	{
-		AFX_MSGMAP* result = lje();
+		AFX_MSGMAP* result = CSuavizarAvanzadasMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetAdvancedSmoothRuntimeClass()
 	{
-		CRuntimeClass* result = odq();
+		CRuntimeClass* result = CDialogExRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetSmoothDialogMessageMap(CSuavizarDlg* dialog)
 	{
-		AFX_MSGMAP* result = ljp();
+		AFX_MSGMAP* result = CSuavizarDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static CRuntimeClass* GetSmoothDialogRuntimeClass()
 	{
-		CRuntimeClass* result = oed();
+		CRuntimeClass* result = CPropertyPageRuntimeClass();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetGeneralSmoothMessageMap(CSuavizarGeneral* dialog)
 	{
-		AFX_MSGMAP* result = lkb();
+		AFX_MSGMAP* result = CSuavizarGeneralMessageMap();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetSlopePolygonMessageMap(CTaludesPoligonoDlg* dialog)
 	{
-		AFX_MSGMAP* result = lkp();
+		AFX_MSGMAP* result = CTaludesPoligonoDlgMessageMap();
 		return result;
 	}
 
 	internal unsafe static void ConfirmSlopePolygon(CTaludesPoligonoDlg* dialog)
 	{
-		// lkr runs before nyd.
+		// lkr runs before OnOK.
 		lkr(dialog);
-		nyd((CDialog*)dialog);
+		OnOK((CDialog*)dialog);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetAllPropertiesMessageMap(CTodosPropiedades* dialog)
 	{
-		AFX_MSGMAP* result = llf();
+		AFX_MSGMAP* result = CTodosPropiedadesMessageMap();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetMdtDataToolBarMessageMap(CToolBarMDTDatos* toolBar)
 	{
-		AFX_MSGMAP* result = lma();
+		AFX_MSGMAP* result = CToolBarMDTDatosMessageMap();
 		return result;
 	}
 
@@ -1300,19 +1300,19 @@ internal partial class Module1
 	{
 		// The ID is cut to 16 bits both for finding the resource module and for loading the menu
 		// from it.
-		int result = ogq(menu, LoadMenuW(AfxFindResourceHandle((ulong)(ushort)nIDResource, 4L), (ulong)(ushort)nIDResource));
+		int result = Attach(menu, LoadMenuW(AfxFindResourceHandle((ulong)(ushort)nIDResource, 4L), (ulong)(ushort)nIDResource));
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetMdtDataToolBarWndMessageMap(CToolBarMDTDatosWnd* window)
 	{
-		AFX_MSGMAP* result = lms();
+		AFX_MSGMAP* result = CToolBarMDTDatosWndMessageMap();
 		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetTreeMessageMap(CTree* tree)
 	{
-		AFX_MSGMAP* result = loa();
+		AFX_MSGMAP* result = CTreeMessageMap();
 		return result;
 	}
 

@@ -22,22 +22,22 @@ internal partial class Module1
 	// ---- Runtime classes
 
 	/// <summary>RUNTIME_CLASS(CDialog).</summary>
-	internal static unsafe CRuntimeClass* nzb() => atl2::Module1.CDialogRuntimeClass();
+	internal static unsafe CRuntimeClass* CDialogRuntimeClass() => atl2::Module1.CDialogRuntimeClass();
 
 	/// <summary>RUNTIME_CLASS(CWnd).</summary>
-	internal static unsafe CRuntimeClass* oji() => atl2::Module1.CWndRuntimeClass();
+	internal static unsafe CRuntimeClass* CWndRuntimeClass() => atl2::Module1.CWndRuntimeClass();
 
 	/// <summary>
 	/// RUNTIME_CLASS(CDialogEx): the base of CInfoConfigurar, CMDTMarcarDlg and CSuavizarAvanzadas
 	/// (a dialog: their destructors run CDialog's).
 	/// </summary>
-	internal static unsafe CRuntimeClass* odq() => atl2::Module1.MfcRuntimeClass("CDialogEx", 0, atl2::Module1.CDialogRuntimeClass());
+	internal static unsafe CRuntimeClass* CDialogExRuntimeClass() => atl2::Module1.MfcRuntimeClass("CDialogEx", 0, atl2::Module1.CDialogRuntimeClass());
 
 	/// <summary>RUNTIME_CLASS(CPropertyPage): the base of the pages of those sheets.</summary>
-	internal static unsafe CRuntimeClass* oed() => atl2::Module1.MfcRuntimeClass("CPropertyPage", 0, atl2::Module1.CDialogRuntimeClass());
+	internal static unsafe CRuntimeClass* CPropertyPageRuntimeClass() => atl2::Module1.MfcRuntimeClass("CPropertyPage", 0, atl2::Module1.CDialogRuntimeClass());
 
 	/// <summary>RUNTIME_CLASS(CHtmlView): the base of CInternet.</summary>
-	internal static unsafe CRuntimeClass* oul() => atl2::Module1.MfcRuntimeClass("CHtmlView", 0, atl2::Module1.CWndRuntimeClass());
+	internal static unsafe CRuntimeClass* CHtmlViewRuntimeClass() => atl2::Module1.MfcRuntimeClass("CHtmlView", 0, atl2::Module1.CWndRuntimeClass());
 
 	/// <summary>
 	/// The message map of MFC class name (CWnd, CDialog, CDialogEx, CPropertyPage or CHtmlView),
@@ -61,25 +61,25 @@ internal partial class Module1
 	// ---- Dialogs and windows
 
 	/// <summary>CDialog::OnInitDialog.</summary>
-	internal static unsafe int nyb(CDialog* dialog) => atl2::Module1.OnInitDialog(dialog);
+	internal static unsafe int OnInitDialog(CDialog* dialog) => atl2::Module1.OnInitDialog(dialog);
 
 	/// <summary>CDialog::OnOK: ends the dialog with IDOK (1).</summary>
-	internal static unsafe void nyd(CDialog* dialog) => atl2::Module1.OnOK(dialog);
+	internal static unsafe void OnOK(CDialog* dialog) => atl2::Module1.OnOK(dialog);
 
 	/// <summary>CDialog::EndDialog(nResult).</summary>
-	internal static unsafe void oau(CDialog* dialog, int nResult) => atl2::Module1.MfcEndDialog(dialog, nResult);
+	internal static unsafe void MfcEndDialog(CDialog* dialog, int nResult) => atl2::Module1.MfcEndDialog(dialog, nResult);
 
 	/// <summary>The code the dialog ended with, or -1 while it is open (002's record of it).</summary>
 	internal static unsafe int MfcDialogEndCode(CDialog* dialog) => atl2::Module1.MfcDialogEndCode(dialog);
 
 	/// <summary>CDialog::~CDialog: the dialog object is gone.</summary>
-	internal static unsafe void nyf(CDialog* dialog)
+	internal static unsafe void DestroyCDialog(CDialog* dialog)
 	{
 		mfcDestroyed.Add((IntPtr)dialog);
 	}
 
 	/// <summary>CWnd::~CWnd: the window object is gone.</summary>
-	internal static unsafe void nzj(CWnd* window)
+	internal static unsafe void DestroyCWnd(CWnd* window)
 	{
 		mfcDestroyed.Add((IntPtr)window);
 	}
@@ -90,7 +90,7 @@ internal partial class Module1
 	/// CDialog::Create(nIDTemplate, pParentWnd): the modeless dialog is made from its template;
 	/// returns 1. The template is kept for the dialog.
 	/// </summary>
-	internal static unsafe int kca(CDialog* dialog, ulong lpszTemplateName, CWnd* pParentWnd)
+	internal static unsafe int Create(CDialog* dialog, ulong lpszTemplateName, CWnd* pParentWnd)
 	{
 		mfcDialogTemplate[(IntPtr)dialog] = (uint)lpszTemplateName;
 		mfcDestroyed.Remove((IntPtr)dialog);
@@ -104,7 +104,7 @@ internal partial class Module1
 	}
 
 	/// <summary>CWnd::Default: the current message goes to the default procedure, counted per window.</summary>
-	internal static unsafe long nzi(CWnd* window)
+	internal static unsafe long Default(CWnd* window)
 	{
 		mfcDefaultCalls.TryGetValue((IntPtr)window, out int n);
 		mfcDefaultCalls[(IntPtr)window] = n + 1;
@@ -117,7 +117,7 @@ internal partial class Module1
 	}
 
 	/// <summary>CWnd::DoDataExchange: the base class exchanges nothing.</summary>
-	internal static unsafe void kbx(CWnd* window, CDataExchange* pDX)
+	internal static unsafe void DoDataExchange(CWnd* window, CDataExchange* pDX)
 	{
 	}
 
@@ -125,7 +125,7 @@ internal partial class Module1
 	/// CWnd::MessageBox: the text and caption are kept; the answer is the type's first button, the
 	/// one Enter picks (IDOK, IDABORT, IDYES or IDRETRY).
 	/// </summary>
-	internal static unsafe int nza(CWnd* window, char* lpszText, char* lpszCaption, uint nType)
+	internal static unsafe int MessageBox(CWnd* window, char* lpszText, char* lpszCaption, uint nType)
 	{
 		mfcLastMessageBox = (lpszCaption == null ? "" : new string(lpszCaption)) + ": " + (lpszText == null ? "" : new string(lpszText));
 		switch (nType & 0xFu)
@@ -151,7 +151,7 @@ internal partial class Module1
 	}
 
 	/// <summary>CString::LoadString: 1 and the text when the table holds nID, else 0.</summary>
-	internal static unsafe int obi(ATL.cw* str, uint nID)
+	internal static unsafe int LoadString(ATL.cw* str, uint nID)
 	{
 		if (!mfcStringResources.TryGetValue(nID, out string text))
 		{
@@ -184,7 +184,7 @@ internal partial class Module1
 	}
 
 	/// <summary>CMenu::Attach: the handle goes after the object's vtable slot; 0 for a null handle.</summary>
-	internal static unsafe int ogq(CMenu* menu, void* hMenu)
+	internal static unsafe int Attach(CMenu* menu, void* hMenu)
 	{
 		if (hMenu == null)
 		{
@@ -249,7 +249,7 @@ internal partial class Module1
 	}
 
 	/// <summary>CException::Delete: the exception object is released (recorded).</summary>
-	internal static unsafe void kbs(CObject* obj)
+	internal static unsafe void DeleteException(CObject* obj)
 	{
 		mfcDeletedObjects.Add((IntPtr)obj);
 	}

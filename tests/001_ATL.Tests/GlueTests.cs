@@ -19,7 +19,7 @@ public unsafe class GlueTests
     public void DialogRoutesEndWithTheirCodes()
     {
         var about = New<CAcercaDe>(8);
-        Module1.AcercaDeInitDialog(about);
+        Module1.DestroyAcercaDe(about);
         Assert.True(Module1.MfcIsDestroyed(about));
         Module1.AcercaDeOnClose(about);
         Assert.Equal(1, Module1.MfcDialogEndCode((CDialog*)about));
