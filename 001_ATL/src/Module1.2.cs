@@ -134,7 +134,7 @@ internal partial class Module1
 
 	internal unsafe static sbyte* strstr(sbyte* _Str, sbyte* _SubStr)
 	{
-		sbyte* result = Module1.pyw(_Str, _SubStr);
+		sbyte* result = CRuntime.strstr(_Str, _SubStr);
 		return result;
 	}
 
@@ -282,7 +282,7 @@ internal partial class Module1
 
 	internal unsafe static char* wcsstr(char* _Str, char* _SubStr)
 	{
-		char* result = Module1.pyx(_Str, _SubStr);
+		char* result = CRuntime.wcsstr(_Str, _SubStr);
 		return result;
 	}
 
@@ -366,7 +366,7 @@ internal partial class Module1
 
 	internal unsafe static char* wcsrchr(char* _Str, [MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
-		char* result = Module1.pyy(_Str, _Ch);
+		char* result = CRuntime.wcsrchr(_Str, _Ch);
 		return result;
 	}
 
@@ -659,19 +659,19 @@ internal partial class Module1
 
 	internal unsafe static _MDTCONFIGURACION* MdtConfiguracionInit(_MDTCONFIGURACION* config)
 	{
-		Module1.msy(config);
+		Module1.ResetConfiguracion(config);
 		return config;
 	}
 
 	internal unsafe static sbyte* strrchr(sbyte* _Str, int _Ch)
 	{
-		sbyte* result = Module1.pyz(_Str, _Ch);
+		sbyte* result = CRuntime.strrchr(_Str, _Ch);
 		return result;
 	}
 
 	internal unsafe static void* AllocateMemory(ulong size)
 	{
-		void* result = Module1.omd(size);
+		void* result = Module1.HostAllocate(size);
 		return result;
 	}
 
@@ -682,25 +682,25 @@ internal partial class Module1
 	{
 		if (p != null)
 		{
-			Module1.ome(p);
+			Module1.HostFree(p);
 		}
 	}
 
 	internal unsafe static AcDbSymbolUtilities.Services* acdbSymUtil()
 	{
-		AcDbSymbolUtilities.Services* result = Module1.omf();
+		AcDbSymbolUtilities.Services* result = Module1.SymbolUtilitiesServices();
 		return result;
 	}
 
 	/// <summary>
-	/// The first 64-bit field is a native handle. Zero means none held, so nvm is skipped.
+	/// The first 64-bit field is a native handle. Zero means none held, so DeleteArray is skipped.
 	/// </summary>
 	internal unsafe static void ReleaseNativeBlockHandle(dd* self)
 	{
 		ulong handle = (ulong)(*(long*)self);
 		if (handle != 0uL)
 		{
-			Module1.nvm(handle);
+			Module1.DeleteArray(handle);
 		}
 	}
 
@@ -709,7 +709,7 @@ internal partial class Module1
 		ulong handle = (ulong)(*(long*)self);
 		if (handle != 0uL)
 		{
-			Module1.nvm(handle);
+			Module1.DeleteArray(handle);
 		}
 	}
 
@@ -718,7 +718,7 @@ internal partial class Module1
 		ulong handle = (ulong)(*(long*)self);
 		if (handle != 0uL)
 		{
-			Module1.nvm(handle);
+			Module1.DeleteArray(handle);
 		}
 	}
 
@@ -727,7 +727,7 @@ internal partial class Module1
 		ulong handle = (ulong)(*(long*)self);
 		if (handle != 0uL)
 		{
-			Module1.nvm(handle);
+			Module1.DeleteArray(handle);
 		}
 	}
 
@@ -742,13 +742,13 @@ internal partial class Module1
 
 	internal unsafe static Acad.ErrorStatus OpenPolyline3dVertex(AcDb3dPolylineVertex** pObj, AcDbObjectId id, AcDb.OpenMode mode, [MarshalAs(UnmanagedType.U1)] bool openErased)
 	{
-		Acad.ErrorStatus result = Module1.acdbOpenAcDbObject((AcDbObject**)pObj, id, mode, Module1.one(), openErased);
+		Acad.ErrorStatus result = Module1.acdbOpenAcDbObject((AcDbObject**)pObj, id, mode, Module1.AcDb3dPolylineVertexDesc(), openErased);
 		return result;
 	}
 
 	internal unsafe static Acad.ErrorStatus OpenPolyline2dVertex(AcDb2dVertex** pObj, AcDbObjectId id, AcDb.OpenMode mode, [MarshalAs(UnmanagedType.U1)] bool openErased)
 	{
-		Acad.ErrorStatus result = Module1.acdbOpenAcDbObject((AcDbObject**)pObj, id, mode, Module1.omi(), openErased);
+		Acad.ErrorStatus result = Module1.acdbOpenAcDbObject((AcDbObject**)pObj, id, mode, Module1.AcDb2dVertexDesc(), openErased);
 		return result;
 	}
 
@@ -830,9 +830,9 @@ internal partial class Module1
 	internal unsafe static double ComputeTriangleAngle(CGeometria* self, double* p0, double* p1, double* p2)
 	{
 		double result;
-		double distance12 = Module1.mxj(self, p1, p2);
-		double distance02 = Module1.mxj(self, p0, p2);
-		double distance01 = Module1.mxj(self, p0, p1);
+		double distance12 = Module1.ComputeDistance(self, p1, p2);
+		double distance02 = Module1.ComputeDistance(self, p0, p2);
+		double distance01 = Module1.ComputeDistance(self, p0, p1);
 		if (distance12 < 0.001 || distance02 < 0.001 || distance01 < 0.001)
 		{
 			result = 0.0;
@@ -854,7 +854,7 @@ internal partial class Module1
 	internal unsafe static bool IsDistanceEqual(CGeometria* self, double* p0A, double px, double* p0B, double precision)
 	{
 		bool equal;
-		double distance = Module1.mxj(self, p0A, p0B);
+		double distance = Module1.ComputeDistance(self, p0A, p0B);
 		double target = Math.Abs(px);
 		if (distance + precision > target && distance - precision < target)
 		{
@@ -868,22 +868,22 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Requires the mxq test first, then checks that p2 splits p0-p1: |p2p0| + |p2p1| must equal
+	/// Requires the IsCollinear test first, then checks that p2 splits p0-p1: |p2p0| + |p2p1| must equal
 	/// |p0p1| within precision. Example: p0(0,0), p1(10,0), p2(4,0) gives 6 + 4 = 10.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsPointBetween(CGeometria* self, double* p0, double* p1, double* p2, double precision)
 	{
 		bool result;
-		if (Module1.mxq(self, p0, p1, p2, precision) == 0)
+		if (Module1.IsCollinear(self, p0, p1, p2, precision) == 0)
 		{
 			result = false;
 		}
 		else
 		{
-			double distance20 = Module1.mxj(self, p2, p0);
-			double distance21 = Module1.mxj(self, p2, p1);
-			double distance01 = Module1.mxj(self, p0, p1);
+			double distance20 = Module1.ComputeDistance(self, p2, p0);
+			double distance21 = Module1.ComputeDistance(self, p2, p1);
+			double distance01 = Module1.ComputeDistance(self, p0, p1);
 			double sum = distance21 + distance20;
 			if (sum + precision > distance01 && sum - precision < distance01)
 			{
@@ -994,7 +994,7 @@ internal partial class Module1
 					acimut = acimut - 400.0;
 				}
 			}
-			Module1.mxi(self, P2, P1, Lo, acimut);
+			Module1.ComputePolarPoint(self, P2, P1, Lo, acimut);
 			result = 5100;
 		}
 		return result;
@@ -1024,7 +1024,7 @@ internal partial class Module1
 			{
 				angle = Angulo * -1.0;
 			}
-			double chord = Module1.mxj(self, Pa, Pb);
+			double chord = Module1.ComputeDistance(self, Pa, Pb);
 			if (chord < 0.001)
 			{
 				result = -5001;
@@ -1047,22 +1047,22 @@ internal partial class Module1
 				{
 					if (Lo > 0.0)
 					{
-						acimut = Module1.mxh(self, Pa, Pb) - offset;
+						acimut = Module1.ComputeBearing(self, Pa, Pb) - offset;
 					}
 					else
 					{
-						acimut = Module1.mxh(self, Pa, Pb) + offset;
+						acimut = Module1.ComputeBearing(self, Pa, Pb) + offset;
 					}
 				}
 				else
 				{
 					if (Lo > 0.0)
 					{
-						acimut = Module1.mxh(self, Pa, Pb) + offset;
+						acimut = Module1.ComputeBearing(self, Pa, Pb) + offset;
 					}
 					else
 					{
-						acimut = Module1.mxh(self, Pa, Pb) - offset;
+						acimut = Module1.ComputeBearing(self, Pa, Pb) - offset;
 					}
 				}
 				if (acimut < 0.0)
@@ -1073,7 +1073,7 @@ internal partial class Module1
 				{
 					acimut = acimut - 400.0;
 				}
-				Module1.mxi(self, P1, Pa, length, acimut);
+				Module1.ComputePolarPoint(self, P1, Pa, length, acimut);
 				result = 5100;
 			}
 		}
@@ -1102,7 +1102,7 @@ internal partial class Module1
 			{
 				offset = -100.0;
 			}
-			double acimut = Module1.mxh(self, P1, P2) + offset;
+			double acimut = Module1.ComputeBearing(self, P1, P2) + offset;
 			*R = acimut;
 			if (acimut < 0.0)
 			{
@@ -1139,7 +1139,7 @@ internal partial class Module1
 		double acimut;
 		if (D > 0.0)
 		{
-			acimut = Module1.mxh(self, Pb, Pa) + ratio * 200.0 / (Math.Acos(0.0) * 2.0);
+			acimut = Module1.ComputeBearing(self, Pb, Pa) + ratio * 200.0 / (Math.Acos(0.0) * 2.0);
 			if (acimut >= 400.0)
 			{
 				acimut = acimut - 400.0;
@@ -1147,13 +1147,13 @@ internal partial class Module1
 		}
 		else
 		{
-			acimut = Module1.mxh(self, Pb, Pa) - ratio * 200.0 / (Math.Acos(0.0) * 2.0);
+			acimut = Module1.ComputeBearing(self, Pb, Pa) - ratio * 200.0 / (Math.Acos(0.0) * 2.0);
 			if (acimut < 0.0)
 			{
 				acimut = acimut + 400.0;
 			}
 		}
-		Module1.mxi(self, P1, Pb, distance, acimut);
+		Module1.ComputePolarPoint(self, P1, Pb, distance, acimut);
 		return 5100;
 	}
 
@@ -1238,12 +1238,12 @@ internal partial class Module1
 
 	internal unsafe static void RxEventReactorRelease(AcRxEventReactor* self)
 	{
-		Module1.kzi((AcRxObject*)self);
+		Module1.DestroyAcRxObject((AcRxObject*)self);
 	}
 
 	internal unsafe static void EditorReactorRelease(AcEditorReactor* self)
 	{
-		Module1.kzi((AcRxObject*)self);
+		Module1.DestroyAcRxObject((AcRxObject*)self);
 	}
 
 	/// <summary>
@@ -1276,13 +1276,13 @@ internal partial class Module1
 	internal unsafe static int OnInitDialog(CLibConfigurarImportarFicheroShapeDbf* self)
 	{
 		Module1.OnInitDialog((CDialog*)self);
-		Module1.ndf(self);
+		Module1.FillControls(self);
 		return 1;
 	}
 
 	internal unsafe static void OnOK(CLibConfigurarImportarFicheroShapeDbf* self)
 	{
-		Module1.ndh(self);
+		Module1.SaveControls(self);
 		Module1.OnOK((CDialog*)self);
 	}
 
@@ -1296,7 +1296,7 @@ internal partial class Module1
 
 	internal unsafe static Acad.ErrorStatus OpenBlockTableRecordForRead(AcDbBlockTableRecord** pObj, AcDbObjectId id, AcDb.OpenMode mode, [MarshalAs(UnmanagedType.U1)] bool openErased)
 	{
-		Acad.ErrorStatus result = Module1.acdbOpenAcDbObject((AcDbObject**)pObj, id, mode, Module1.otr(), openErased);
+		Acad.ErrorStatus result = Module1.acdbOpenAcDbObject((AcDbObject**)pObj, id, mode, Module1.AcDbBlockTableRecordDesc(), openErased);
 		return result;
 	}
 
@@ -1310,7 +1310,7 @@ internal partial class Module1
 
 	internal unsafe static Acad.ErrorStatus OpenAttributeForRead(AcDbAttribute** pObj, AcDbObjectId id, AcDb.OpenMode mode, [MarshalAs(UnmanagedType.U1)] bool openErased)
 	{
-		Acad.ErrorStatus result = Module1.acdbOpenAcDbObject((AcDbObject**)pObj, id, mode, Module1.ota(), openErased);
+		Acad.ErrorStatus result = Module1.acdbOpenAcDbObject((AcDbObject**)pObj, id, mode, Module1.AcDbAttributeDesc(), openErased);
 		return result;
 	}
 
@@ -1522,12 +1522,12 @@ internal partial class Module1
 
 	internal unsafe static void EntityClose(AcDbEntity* self)
 	{
-		Module1.oyo((AcDbObject*)self);
+		Module1.HostClose((AcDbObject*)self);
 	}
 
 	internal unsafe static int EntidadPuntoWorldDraw(CEntidadPunto* self, AcGiWorldDraw* wd)
 	{
-		Module1.ozc((AcDbObject*)self);
+		Module1.AssertReadEnabledForDraw((AcDbObject*)self);
 		return 0;
 	}
 

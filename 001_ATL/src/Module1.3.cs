@@ -105,12 +105,12 @@ internal partial class Module1
         return result;
     }
     /// <summary>
-    /// A null pointer from nra gives 0, so a missing value cannot be told apart from a stored zero.
+    /// A null pointer from DBFReadAttribute gives 0, so a missing value cannot be told apart from a stored zero.
     /// The cast truncates toward zero, so 3.9 becomes 3 and -3.9 becomes -3.
     /// </summary>
     internal static unsafe int DBFReadIntegerAttribute(DBFInfo* psDBF, int iRecord, int iField) {
 
-        double* ptr = (double*)nra(psDBF, iRecord, iField, 78);
+        double* ptr = (double*)DBFReadAttribute(psDBF, iRecord, iField, 78);
 
         if (ptr != null) {
             return (int)(*ptr);
@@ -118,11 +118,11 @@ internal partial class Module1
         return 0;
     }
     /// <summary>
-    /// A null pointer from nra gives 0.0, with the same ambiguity as the integer reader.
+    /// A null pointer from DBFReadAttribute gives 0.0, with the same ambiguity as the integer reader.
     /// </summary>
     internal static unsafe double DBFReadDoubleAttribute(DBFInfo* psDBF, int iRecord, int iField) {
 
-        double* ptr = (double*)nra(psDBF, iRecord, iField, 78);
+        double* ptr = (double*)DBFReadAttribute(psDBF, iRecord, iField, 78);
 
         if (ptr != null) {
             return *ptr;
@@ -130,10 +130,10 @@ internal partial class Module1
         return 0.0;
     }
     /// <summary>
-    /// Returns the pointer from nra unchanged, so callers must handle null themselves.
+    /// Returns the pointer from DBFReadAttribute unchanged, so callers must handle null themselves.
     /// </summary>
     internal static unsafe sbyte* DBFReadStringAttribute(DBFInfo* psDBF, int iRecord, int iField) {
-        return (sbyte*)nra(psDBF, iRecord, iField, 67);
+        return (sbyte*)DBFReadAttribute(psDBF, iRecord, iField, 67);
     }
     /// <summary>
     /// Every dialog's class getter returns the same CDialogRuntimeClass() result. Only the message map getter

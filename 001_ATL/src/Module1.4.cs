@@ -12,29 +12,29 @@ internal partial class Module1
 	/// <summary>Nonzero while the program's windows keep the focus (their keep-focus replies read it).</summary>
 	internal static int ConservarFocus;
 
-	// ---- Geometry: 002_ATL's bec (distance), bea (bearing), beb (polar point) and beh (collinearity).
+	// ---- Geometry: the joins to 002_ATL's distance, bearing, polar point and collinearity test.
 
-	internal static unsafe double mxj(CGeometria* self, double* p1, double* p2) => atl2::Module1.ComputeDistance(self, p1, p2);
+	internal static unsafe double ComputeDistance(CGeometria* self, double* p1, double* p2) => atl2::Module1.ComputeDistance(self, p1, p2);
 
-	internal static unsafe double mxh(CGeometria* self, double* p1, double* p2) => atl2::Module1.ComputeBearing(self, p1, p2);
+	internal static unsafe double ComputeBearing(CGeometria* self, double* p1, double* p2) => atl2::Module1.ComputeBearing(self, p1, p2);
 
-	internal static unsafe void mxi(CGeometria* self, double* result, double* origin, double distance, double bearing) => atl2::Module1.ComputePolarPoint(self, result, origin, distance, bearing);
+	internal static unsafe void ComputePolarPoint(CGeometria* self, double* result, double* origin, double distance, double bearing) => atl2::Module1.ComputePolarPoint(self, result, origin, distance, bearing);
 
-	internal static unsafe sbyte mxq(CGeometria* self, double* p0, double* p1, double* p2, double precision) => atl2::Module1.IsCollinear(self, p0, p1, p2, precision);
+	internal static unsafe sbyte IsCollinear(CGeometria* self, double* p0, double* p1, double* p2, double precision) => atl2::Module1.IsCollinear(self, p0, p1, p2, precision);
 
 	// ---- The shapefile import dialog's fill and save, and the library's window translation (002_ATL).
 
-	internal static unsafe void ndf(CLibConfigurarImportarFicheroShapeDbf* self) => atl2::Module1.FillControls(self);
+	internal static unsafe void FillControls(CLibConfigurarImportarFicheroShapeDbf* self) => atl2::Module1.FillControls(self);
 
-	internal static unsafe void ndh(CLibConfigurarImportarFicheroShapeDbf* self) => atl2::Module1.SaveControls(self);
+	internal static unsafe void SaveControls(CLibConfigurarImportarFicheroShapeDbf* self) => atl2::Module1.SaveControls(self);
 
 	internal static unsafe void LibTraducirVentana(CDialog* dialog) => atl2::Module1.LibTraducirVentana(dialog);
 
 	/// <summary>
 	/// Resets the terrain model's configuration: both texts empty (first bytes at 0 and 512), 31 at
-	/// 516, 0 at 520 and 30.0 at 528, as 003_IxleRia's ResetConfiguracion does to the same record.
+	/// 516, 0 at 520 and 30.0 at 528, as 003_IxleRia's of the same name does to the same record.
 	/// </summary>
-	internal static unsafe void msy(_MDTCONFIGURACION* config)
+	internal static unsafe void ResetConfiguracion(_MDTCONFIGURACION* config)
 	{
 		*(sbyte*)config = 0;
 		*(sbyte*)((byte*)config + 512) = 0;
@@ -44,16 +44,16 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Reads field iField of record hEntity, as 002_ATL's bos does on the 32-bit record, here on the
-	/// 64-bit DBF record: the hooks in ten 8-byte slots at 0 (open, read, write, seek, tell, flush,
-	/// close, remove, error, number), the file at 80, the record count at 88, the record length at
-	/// 92, the header length at 96, the field count at 100, the field offset and size arrays at 104
-	/// and 112, the current record number at 144 and its buffer at 152, the work field length and
-	/// buffer at 160 and 168, and the number read last at 184. Type 78 ('N') gives a pointer to that
-	/// number; otherwise the field text without its leading and trailing blanks. A record or field
-	/// out of range, or a record that cannot be read, gives null.
+	/// Reads field iField of record hEntity, as 002_ATL's attribute read does on the 32-bit record,
+	/// here on the 64-bit DBF record: the hooks in ten 8-byte slots at 0 (open, read, write, seek,
+	/// tell, flush, close, remove, error, number), the file at 80, the record count at 88, the
+	/// record length at 92, the header length at 96, the field count at 100, the field offset and
+	/// size arrays at 104 and 112, the current record number at 144 and its buffer at 152, the work
+	/// field length and buffer at 160 and 168, and the number read last at 184. Type 78 ('N') gives a
+	/// pointer to that number; otherwise the field text without its leading and trailing blanks. A
+	/// record or field out of range, or a record that cannot be read, gives null.
 	/// </summary>
-	internal static unsafe void* nra(DBFInfo* psDBF, int hEntity, int iField, sbyte chReqType)
+	internal static unsafe void* DBFReadAttribute(DBFInfo* psDBF, int hEntity, int iField, sbyte chReqType)
 	{
 		byte* dbf = (byte*)psDBF;
 		if (hEntity < 0 || hEntity >= *(int*)(dbf + 88))

@@ -504,9 +504,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static sbyte* FindCharacter(sbyte* _Str, int _Ch)
+	internal unsafe static sbyte* strchr(sbyte* _Str, int _Ch)
 	{
-		sbyte* result = pyu(_Str, _Ch);
+		sbyte* result = CRuntime.strchr(_Str, _Ch);
 		return result;
 	}
 
@@ -648,9 +648,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static char* FindWideCharacter(char* _Str, [MarshalAs(UnmanagedType.U2)] char _Ch)
+	internal unsafe static char* wcschr(char* _Str, [MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
-		char* result = pyv(_Str, _Ch);
+		char* result = CRuntime.wcschr(_Str, _Ch);
 		return result;
 	}
 

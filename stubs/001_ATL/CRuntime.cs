@@ -1,7 +1,7 @@
 // Stand-in for the parts of the Windows C runtime that 001_ATL calls and the machine's libc lacks
 // or has in another form: the 16-bit wide-string searches (glibc's wchar_t is 4 bytes), strcpy_s
 // and strcat_s, and vsprintf/_vsnprintf over a Windows x64 va_list (a pointer to 8-byte slots).
-// The 8-bit searches and operator delete are libc's own.
+// The 8-bit searches (in CRuntime) and operator delete are libc's own.
 using System;
 using System.Globalization;
 using System.Runtime.CompilerServices;
@@ -13,73 +13,6 @@ internal partial class Module1
 	/// <summary>operator delete: the C runtime's free.</summary>
 	[DllImport("msvcrt.dll", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern unsafe void delete(void* p0);
-
-	/// <summary>strchr.</summary>
-	[DllImport("msvcrt.dll", EntryPoint = "strchr", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe sbyte* pyu(sbyte* _Str, int _Ch);
-
-	/// <summary>strstr.</summary>
-	[DllImport("msvcrt.dll", EntryPoint = "strstr", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe sbyte* pyw(sbyte* _Str, sbyte* _SubStr);
-
-	/// <summary>strrchr.</summary>
-	[DllImport("msvcrt.dll", EntryPoint = "strrchr", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe sbyte* pyz(sbyte* _Str, int _Ch);
-
-	/// <summary>wcschr on 16-bit characters: the first _Ch, the terminator included, or null.</summary>
-	internal static unsafe char* pyv(char* _Str, char _Ch)
-	{
-		for (; ; _Str++)
-		{
-			if (*_Str == _Ch)
-			{
-				return _Str;
-			}
-			if (*_Str == '\0')
-			{
-				return null;
-			}
-		}
-	}
-
-	/// <summary>wcsrchr on 16-bit characters: the last _Ch, the terminator included, or null.</summary>
-	internal static unsafe char* pyy(char* _Str, char _Ch)
-	{
-		char* found = null;
-		for (; ; _Str++)
-		{
-			if (*_Str == _Ch)
-			{
-				found = _Str;
-			}
-			if (*_Str == '\0')
-			{
-				return found;
-			}
-		}
-	}
-
-	/// <summary>wcsstr on 16-bit characters: the first place _SubStr starts, _Str for an empty one, or null.</summary>
-	internal static unsafe char* pyx(char* _Str, char* _SubStr)
-	{
-		if (*_SubStr == '\0')
-		{
-			return _Str;
-		}
-		for (; *_Str != '\0'; _Str++)
-		{
-			int i = 0;
-			while (_SubStr[i] != '\0' && _Str[i] == _SubStr[i])
-			{
-				i++;
-			}
-			if (_SubStr[i] == '\0')
-			{
-				return _Str;
-			}
-		}
-		return null;
-	}
 
 	/// <summary>
 	/// strcpy_s: 0 on success; 22 (EINVAL) for a null pointer or zero size; 34 (ERANGE) when the
@@ -448,5 +381,79 @@ internal partial class Module1
 			mantissa += ".";
 		}
 		return mantissa + (upper ? "E" : "e") + (exp < 0 ? "-" : "+") + Math.Abs(exp).ToString("00", inv);
+	}
+}
+
+/// <summary>
+/// The C runtime's string searches, apart from Module1's C++ overloads of the same names that call
+/// them: the 8-bit ones are libc's, the 16-bit ones are written here.
+/// </summary>
+internal static class CRuntime
+{
+	/// <summary>strchr.</summary>
+	[DllImport("msvcrt.dll", EntryPoint = "strchr", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe sbyte* strchr(sbyte* _Str, int _Ch);
+
+	/// <summary>strstr.</summary>
+	[DllImport("msvcrt.dll", EntryPoint = "strstr", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe sbyte* strstr(sbyte* _Str, sbyte* _SubStr);
+
+	/// <summary>strrchr.</summary>
+	[DllImport("msvcrt.dll", EntryPoint = "strrchr", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static extern unsafe sbyte* strrchr(sbyte* _Str, int _Ch);
+
+	/// <summary>wcschr on 16-bit characters: the first _Ch, the terminator included, or null.</summary>
+	internal static unsafe char* wcschr(char* _Str, char _Ch)
+	{
+		for (; ; _Str++)
+		{
+			if (*_Str == _Ch)
+			{
+				return _Str;
+			}
+			if (*_Str == '\0')
+			{
+				return null;
+			}
+		}
+	}
+
+	/// <summary>wcsrchr on 16-bit characters: the last _Ch, the terminator included, or null.</summary>
+	internal static unsafe char* wcsrchr(char* _Str, char _Ch)
+	{
+		char* found = null;
+		for (; ; _Str++)
+		{
+			if (*_Str == _Ch)
+			{
+				found = _Str;
+			}
+			if (*_Str == '\0')
+			{
+				return found;
+			}
+		}
+	}
+
+	/// <summary>wcsstr on 16-bit characters: the first place _SubStr starts, _Str for an empty one, or null.</summary>
+	internal static unsafe char* wcsstr(char* _Str, char* _SubStr)
+	{
+		if (*_SubStr == '\0')
+		{
+			return _Str;
+		}
+		for (; *_Str != '\0'; _Str++)
+		{
+			int i = 0;
+			while (_SubStr[i] != '\0' && _Str[i] == _SubStr[i])
+			{
+				i++;
+			}
+			if (_SubStr[i] == '\0')
+			{
+				return _Str;
+			}
+		}
+		return null;
 	}
 }

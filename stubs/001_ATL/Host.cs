@@ -52,16 +52,16 @@ internal partial class Module1
 	}
 
 	/// <summary>AcDb3dPolylineVertex::desc().</summary>
-	internal static unsafe AcRxClass* one() => HostClass("AcDb3dPolylineVertex", HostEntityClass());
+	internal static unsafe AcRxClass* AcDb3dPolylineVertexDesc() => HostClass("AcDb3dPolylineVertex", HostEntityClass());
 
 	/// <summary>AcDb2dVertex::desc().</summary>
-	internal static unsafe AcRxClass* omi() => HostClass("AcDb2dVertex", HostEntityClass());
+	internal static unsafe AcRxClass* AcDb2dVertexDesc() => HostClass("AcDb2dVertex", HostEntityClass());
 
 	/// <summary>AcDbAttribute::desc().</summary>
-	internal static unsafe AcRxClass* ota() => HostClass("AcDbAttribute", HostEntityClass());
+	internal static unsafe AcRxClass* AcDbAttributeDesc() => HostClass("AcDbAttribute", HostEntityClass());
 
 	/// <summary>AcDbBlockTableRecord::desc().</summary>
-	internal static unsafe AcRxClass* otr() => HostClass("AcDbBlockTableRecord", HostObjectClass());
+	internal static unsafe AcRxClass* AcDbBlockTableRecordDesc() => HostClass("AcDbBlockTableRecord", HostObjectClass());
 
 	/// <summary>Adds obj of class cls to the database; its id (the stub's address) goes to id.</summary>
 	internal static unsafe void HostAddObject(AcDbObjectId* id, void* obj, AcRxClass* cls)
@@ -112,10 +112,10 @@ internal partial class Module1
 	}
 
 	/// <summary>AcDbObject::close.</summary>
-	internal static unsafe Acad.ErrorStatus oyo(AcDbObject* obj) => atl2::Module1.HostClose(obj);
+	internal static unsafe Acad.ErrorStatus HostClose(AcDbObject* obj) => atl2::Module1.HostClose(obj);
 
 	/// <summary>AcDbObject::assertReadEnabled, as worldDraw calls it.</summary>
-	internal static unsafe void ozc(AcDbObject* obj) => atl2::Module1.AssertReadEnabledForDraw(obj);
+	internal static unsafe void AssertReadEnabledForDraw(AcDbObject* obj) => atl2::Module1.AssertReadEnabledForDraw(obj);
 
 	/// <summary>Two ids are equal when they hold the same stub.</summary>
 	internal static unsafe bool c5ObjIdIsEqualTo(AcDbStub* a, AcDbStub* b)
@@ -124,7 +124,7 @@ internal partial class Module1
 	}
 
 	/// <summary>acdbSymUtil's services object (made once).</summary>
-	internal static unsafe AcDbSymbolUtilities.Services* omf()
+	internal static unsafe AcDbSymbolUtilities.Services* SymbolUtilitiesServices()
 	{
 		if (hostSymbolServices == IntPtr.Zero)
 		{
@@ -135,15 +135,15 @@ internal partial class Module1
 	}
 
 	/// <summary>The host's allocator (the C runtime's).</summary>
-	internal static unsafe void* omd(ulong size) => malloc(size);
+	internal static unsafe void* HostAllocate(ulong size) => malloc(size);
 
-	internal static unsafe void ome(void* p) => delete(p);
+	internal static unsafe void HostFree(void* p) => delete(p);
 
 	/// <summary>delete[] of a block held by a native array or handle.</summary>
-	internal static unsafe void nvm(ulong p) => delete((void*)p);
+	internal static unsafe void DeleteArray(ulong p) => delete((void*)p);
 
 	/// <summary>AcRxObject's destructor, as reactors are released: recorded.</summary>
-	internal static unsafe void kzi(AcRxObject* obj)
+	internal static unsafe void DestroyAcRxObject(AcRxObject* obj)
 	{
 		hostReleased.Add((IntPtr)obj);
 	}

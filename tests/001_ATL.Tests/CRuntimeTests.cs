@@ -13,12 +13,12 @@ public unsafe class CRuntimeTests
     public void StringSearchCopyAndMemory()
     {
         sbyte* s = Ansi("C:\\datos\\mdt.txt");
-        Assert.True(Module1.FindCharacter(s, '\\') == s + 2);
+        Assert.True(Module1.strchr(s, '\\') == s + 2);
         Assert.True(Module1.strrchr(s, '\\') == s + 8);
         Assert.True(Module1.strstr(s, Ansi("mdt")) == s + 9);
-        Assert.True(Module1.FindCharacter(s, 'z') == null);
+        Assert.True(Module1.strchr(s, 'z') == null);
         char* w = Wide("C:\\datos\\mdt.txt");
-        Assert.True(Module1.FindWideCharacter(w, '\\') == w + 2);
+        Assert.True(Module1.wcschr(w, '\\') == w + 2);
         Assert.True(Module1.wcsrchr(w, '\\') == w + 8);
         Assert.True(Module1.wcsstr(w, Wide("mdt")) == w + 9);
         Assert.True(Module1.wcsstr(w, Wide("mdx")) == null);

@@ -112,8 +112,8 @@ public unsafe class GlueTests
         var entity = New<AcDbEntity>(8);
         var record = New<AcDbBlockTableRecord>(8);
         AcDbObjectId entityId, recordId, copy;
-        Module1.HostAddObject(&entityId, entity, Module1.ota());
-        Module1.HostAddObject(&recordId, record, Module1.otr());
+        Module1.HostAddObject(&entityId, entity, Module1.AcDbAttributeDesc());
+        Module1.HostAddObject(&recordId, record, Module1.AcDbBlockTableRecordDesc());
 
         AcDbEntity* opened;
         Assert.Equal(Acad.ErrorStatus.eOk, Module1.acdbOpenObject(&opened, entityId, AcDb.OpenMode.kForRead));
