@@ -614,7 +614,7 @@ internal partial class Module1
 	/// The seccion and linea arguments are unused; success depends only on LoadString loading nID.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool LeeString(uint nID, ATL.cw* str, int seccion, int linea)
+	internal unsafe static bool LeeString(uint nID, ATL.CString* str, int seccion, int linea)
 	{
 		bool loaded;
 		if (Module1.LoadString(str, nID) == 0)
@@ -713,7 +713,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ReleaseNativeIdHandle(fg* self)
+	internal unsafe static void ReleasePoint3dArray(Point3dArray* self)
 	{
 		ulong handle = (ulong)(*(long*)self);
 		if (handle != 0uL)
@@ -735,7 +735,7 @@ internal partial class Module1
 	/// The destination is treated as a 256-byte buffer, and strcpy_s reports an error on overflow
 	/// instead of truncating.
 	/// </summary>
-	internal unsafe static int CopyStringTo256(d.gh* _Dest, sbyte* _Source)
+	internal unsafe static int CopyStringTo256(d.CharArray256* _Dest, sbyte* _Source)
 	{
 		return Module1.strcpy_s((sbyte*)_Dest, 256uL, _Source);
 	}
@@ -1289,7 +1289,7 @@ internal partial class Module1
 	/// <summary>
 	/// Appends within the same 256-byte limit as CopyStringTo256.
 	/// </summary>
-	internal unsafe static int AppendStringTo256(d.gh* _Dest, sbyte* _Source)
+	internal unsafe static int AppendStringTo256(d.CharArray256* _Dest, sbyte* _Source)
 	{
 		return Module1.strcat_s((sbyte*)_Dest, 256uL, _Source);
 	}
@@ -1303,7 +1303,7 @@ internal partial class Module1
 	/// <summary>
 	/// The destination is treated as 50 bytes, including the terminator.
 	/// </summary>
-	internal unsafe static int CopyStringTo50(d.qv* _Dest, sbyte* _Source)
+	internal unsafe static int CopyStringTo50(d.CharArray50* _Dest, sbyte* _Source)
 	{
 		return Module1.strcpy_s((sbyte*)_Dest, 50uL, _Source);
 	}
@@ -1317,7 +1317,7 @@ internal partial class Module1
 	/// <summary>
 	/// The destination is treated as 15 bytes, including the terminator.
 	/// </summary>
-	internal unsafe static int CopyStringTo15(d.rc* _Dest, sbyte* _Source)
+	internal unsafe static int CopyStringTo15(d.CharArray15* _Dest, sbyte* _Source)
 	{
 		return Module1.strcpy_s((sbyte*)_Dest, 15uL, _Source);
 	}
@@ -1554,7 +1554,7 @@ internal partial class Module1
 	/// Address of the index-th element in a packed native array of AcGePoint3d, 24 bytes each
 	/// (three doubles). The first field of self holds the base pointer. No bounds check is made.
 	/// </summary>
-	internal unsafe static AcGePoint3d* GetPoint3dAtIndex(fg* self, int index)
+	internal unsafe static AcGePoint3d* GetPoint3dAtIndex(Point3dArray* self, int index)
 	{
 		return (AcGePoint3d*)((long)index * 24L + *(long*)self);
 	}

@@ -67,7 +67,7 @@ internal partial class Module1
     /// element, so index 3 gives base + 72. Nothing checks the index, so the caller must keep it
     /// within the allocated count.
     /// </summary>
-    internal static unsafe AcGePoint3d* GetPointAddress(fg* array, int index) {
+    internal static unsafe AcGePoint3d* GetPointAddress(Point3dArray* array, int index) {
         return (AcGePoint3d*)(index * 24L + *(long*)array);
     }
     /// <summary>

@@ -112,10 +112,11 @@ public struct MfcWindowHandle
 public struct NativeHandle
 {}
 
+/// <summary>A native array of AcGePoint3d: its first field points at the packed points.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-public struct fg
+public struct Point3dArray
 {}
 
 namespace AcDbSymbolUtilities
@@ -154,31 +155,35 @@ namespace ATL
 public struct CTime
 {}
 
+/// <summary>MFC's CString: its first field points at the text.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-public struct cw
+public struct CString
 {}
 }
 
 namespace d
 {
+/// <summary>A fixed char[256] text field.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 256), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-public struct gh
+public struct CharArray256
 {}
 
+/// <summary>A fixed char[50] text field.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 50), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-public struct qv
+public struct CharArray50
 {}
 
+/// <summary>A fixed char[15] text field.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 15), NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-public struct rc
+public struct CharArray15
 {}
 }
 

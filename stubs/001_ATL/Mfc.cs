@@ -151,7 +151,7 @@ internal partial class Module1
 	}
 
 	/// <summary>CString::LoadString: 1 and the text when the table holds nID, else 0.</summary>
-	internal static unsafe int LoadString(ATL.cw* str, uint nID)
+	internal static unsafe int LoadString(ATL.CString* str, uint nID)
 	{
 		if (!mfcStringResources.TryGetValue(nID, out string text))
 		{

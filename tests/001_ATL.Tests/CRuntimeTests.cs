@@ -23,7 +23,7 @@ public unsafe class CRuntimeTests
         Assert.True(Module1.wcsstr(w, Wide("mdt")) == w + 9);
         Assert.True(Module1.wcsstr(w, Wide("mdx")) == null);
 
-        var name = (d.qv*)Module1.malloc(50);
+        var name = (d.CharArray50*)Module1.malloc(50);
         Assert.Equal(0, Module1.CopyStringTo50(name, s));
         Assert.Equal("C:\\datos\\mdt.txt", new string((sbyte*)name));
 
@@ -40,7 +40,7 @@ public unsafe class CRuntimeTests
     [InlineData("123456789012345", 34, "")]
     public void CopyTo15FailsWithoutTruncating(string source, int result, string kept)
     {
-        var dest = (d.rc*)Module1.malloc(15);
+        var dest = (d.CharArray15*)Module1.malloc(15);
         Assert.Equal(result, Module1.CopyStringTo15(dest, Ansi(source)));
         Assert.Equal(kept, new string((sbyte*)dest));
     }
@@ -50,7 +50,7 @@ public unsafe class CRuntimeTests
     [InlineData(250, 6, 34, 0)]
     public void AppendWithin256(int have, int add, int result, int length)
     {
-        var dest = (d.gh*)Module1.malloc(256);
+        var dest = (d.CharArray256*)Module1.malloc(256);
         Module1.CopyStringTo256(dest, Ansi(new string('a', have)));
         Assert.Equal(result, Module1.AppendStringTo256(dest, Ansi(new string('b', add))));
         Assert.Equal(length, new string((sbyte*)dest).Length);

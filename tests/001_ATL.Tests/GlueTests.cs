@@ -98,7 +98,7 @@ public unsafe class GlueTests
         Assert.Equal(1, Module1.LoadMenuResource(menu, 0x10083u));
         Assert.NotEqual(0L, *(long*)((byte*)menu + 8));
 
-        var text = New<ATL.cw>(8);
+        var text = New<ATL.CString>(8);
         Assert.False(Module1.LeeString(51999u, text, 1, 1));
         Module1.MfcAddStringResource(51998u, "Cota");
         Assert.True(Module1.LeeString(51998u, text, 1, 1));
