@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Xunit;
 
-// Job 8: the C runtime helpers on 8-bit and 16-bit strings, memory, checked add and CTime.
+// The C runtime helpers on 8-bit and 16-bit strings, memory, checked add and CTime.
 public unsafe class CRuntimeTests
 {
     private static sbyte* Ansi(string s) => (sbyte*)Marshal.StringToHGlobalAnsi(s);

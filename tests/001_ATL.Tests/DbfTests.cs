@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using Xunit;
 
-// Job 7: the DBF attribute readers on the 64-bit record, reading a file through the SA file hooks.
+// The DBF attribute readers on the 64-bit record, reading a file through the SA file hooks.
 public unsafe class DbfTests : IDisposable
 {
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)] private delegate int* OpenHook(sbyte* name, sbyte* access);

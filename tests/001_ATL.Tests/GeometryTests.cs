@@ -12,7 +12,7 @@ public unsafe class GeometryTests
         return p;
     }
 
-    // Job 4, through the joins to 002's distance, bearing, polar point and collinearity.
+    // Survey geometry through the joins to 002's distance, bearing, polar point and collinearity.
     [Fact]
     public void SurveyGeometryThroughTheJoins()
     {

@@ -14,7 +14,7 @@ public unsafe class GlueTests
         return (T*)p;
     }
 
-    // Job 5: the dialogs' close, confirm and command routes end them with their codes.
+    // The dialogs' close, confirm and command routes end them with their codes.
     [Fact]
     public void DialogRoutesEndWithTheirCodes()
     {
@@ -105,7 +105,7 @@ public unsafe class GlueTests
         Assert.Equal("Cota", Marshal.PtrToStringAnsi(*(IntPtr*)text));
     }
 
-    // Job 6: entities, objects, vertices, block records and attributes are opened by id.
+    // Entities, objects, vertices, block records and attributes are opened by id.
     [Fact]
     public void CadObjectsOpenByIdWithTheirClassAndClose()
     {

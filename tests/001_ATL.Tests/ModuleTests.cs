@@ -12,7 +12,7 @@ public unsafe class ModuleTests
         return Module1.InitNativeHandle(ls);
     }
 
-    // Job 1: load sets the stage messages and registers the exit list; the unload runs it once.
+    // Load sets the stage messages and registers the exit list; the unload runs it once.
     [Fact]
     public void LoadThenUnloadRunsTheExitListOnce()
     {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Xunit;
 using Zentatec;
 
-/// <summary>Jobs 2 and 3: the map window and the print preview, through their own controls (Windows Forms: run under Xvfb).</summary>
+/// <summary>The map window and the print preview, through their own controls (Windows Forms: run under Xvfb).</summary>
 public class ScreenTests
 {
 	private static void Raise(Control control, string handler, MouseEventArgs e)
@@ -13,7 +13,7 @@ public class ScreenTests
 		typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
 	}
 
-	// Job 2: the provider by its stored index, degrees per pixel on provider and zoom change, the
+	// The provider by its stored index, degrees per pixel on provider and zoom change, the
 	// tile-loading flag, and the mouse handlers driven by the control's own mouse events.
 	[Fact]
 	public void MapTakesProviderByIndexAndFollowsZoomAndMouse()
@@ -69,7 +69,7 @@ public class ScreenTests
 		}
 	}
 
-	// Job 3: the preview's one page holds the text and the red line.
+	// The preview's one page holds the text and the red line.
 	[Fact]
 	public void PrintPreviewPageHoldsTheTextAndTheRedLine()
 	{
