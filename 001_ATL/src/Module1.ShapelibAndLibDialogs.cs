@@ -20,47 +20,47 @@ internal partial class Module1
     /// </summary>
     [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe void* malloc(ulong p0);
+    public extern static unsafe void* malloc(ulong size);
 
     [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int fclose(_iobuf* p0);
+    public extern static unsafe int fclose(_iobuf* stream);
 
     [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe _iobuf* fopen(sbyte* p0, sbyte* p1);
+    public extern static unsafe _iobuf* fopen(sbyte* filename, sbyte* mode);
 
     [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe void* realloc(void* p0, ulong p1);
+    public extern static unsafe void* realloc(void* memblock, ulong size);
 
     [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe sbyte* strncpy(sbyte* p0, sbyte* p1, ulong p2);
+    public extern static unsafe sbyte* strncpy(sbyte* strDest, sbyte* strSource, ulong count);
 
     [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int fseek(_iobuf* p0, int p1, int p2);
+    public extern static unsafe int fseek(_iobuf* stream, int offset, int origin);
 
     [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int ftell(_iobuf* p0);
+    public extern static unsafe int ftell(_iobuf* stream);
 
     [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe ulong fwrite(void* p0, ulong p1, ulong p2, _iobuf* p3);
+    public extern static unsafe ulong fwrite(void* buffer, ulong size, ulong count, _iobuf* stream);
 
     [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe ulong fread(void* p0, ulong p1, ulong p2, _iobuf* p3);
+    public extern static unsafe ulong fread(void* buffer, ulong size, ulong count, _iobuf* stream);
 
     [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int remove(sbyte* p0);
+    public extern static unsafe int remove(sbyte* path);
 
     [DllImport("E:\\copia_LanCad\\ZentaTec\\ZentaTec.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int fflush(_iobuf* p0);
+    public extern static unsafe int fflush(_iobuf* stream);
 
     /// <summary>
     /// Reads the first 8 bytes of the block at array as a base address and steps 24 bytes per

@@ -12,7 +12,7 @@ internal partial class Module1
 {
 	/// <summary>operator delete: the C runtime's free.</summary>
 	[DllImport("msvcrt.dll", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern unsafe void delete(void* p0);
+	public static extern unsafe void delete(void* p);
 
 	/// <summary>
 	/// strcpy_s: 0 on success; 22 (EINVAL) for a null pointer or zero size; 34 (ERANGE) when the
