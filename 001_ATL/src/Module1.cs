@@ -342,9 +342,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
-		if (EnsureAndCheckSync() == flag)
+		if (EnsureAndCheckSync())
 		{
 			// 256 bytes hold 32 eight-byte entries, which matches the size stored below.
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
@@ -361,8 +360,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (EnsureAndCheckSync() == flag)
+		if (EnsureAndCheckSync())
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
 			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(intPtr.ToPointer());
@@ -704,26 +702,25 @@ internal partial class Module1
 
 	internal static ulong AddUnsignedChecked(ulong tLeft, ulong tRight)
 	{
-		int eax;
+		int hr;
 		ulong result = default(ulong);
 		// Checked before adding so the sum never wraps: 10 + 20 gives 30, while (ulong.MaxValue -
 		// 5) + 6 fails the check.
 		if (ulong.MaxValue - tLeft < tRight)
 		{
-			eax = -2147024809;
+			hr = -2147024809;
 		}
 		else
 		{
 			result = tLeft + tRight;
-			eax = 0;
+			hr = 0;
 		}
-		if (eax < 0)
+		if (hr < 0)
 		{
 			// Reached only on overflow, so result is never returned as zero from a failed add.
-			ThrowOnFailureHResult(eax);
+			ThrowOnFailureHResult(hr);
 		}
-		ulong result2 = result;
-		return result2;
+		return result;
 	}
 
 	internal unsafe static AFX_MSGMAP* GetGraphicMdtMessageMap(CGraficoMDT* dialog)
