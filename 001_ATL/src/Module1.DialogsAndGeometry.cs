@@ -10,17 +10,17 @@ using c;
 
 internal partial class Module1
 {
-	internal unsafe static CRuntimeClass* VentanaCoordenadasGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CVentanaCoordenadasDlgBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void VentanaCoordenadasDoDataExchange(CVentanaCoordenadasDlg* self, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CVentanaCoordenadasDlg* self, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* VentanaCoordenadasGetMessageMap(CVentanaCoordenadasDlg* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CVentanaCoordenadasDlg* self)
 	{
 		AFX_MSGMAP* result = Module1.CVentanaCoordenadasDlgMessageMap();
 		return result;
@@ -49,31 +49,31 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void DestroyVolumenModelos(CVolumenModelosDlg* self)
+	internal unsafe static void Destroy(CVolumenModelosDlg* self)
 	{
-		Module1.DestroyCDialog((CDialog*)self);
+		Module1.Destroy((CDialog*)self);
 	}
 
-	internal unsafe static void VolumenModelosDoDataExchange(CVolumenModelosDlg* self, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CVolumenModelosDlg* self, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* VolumenModelosGetMessageMap(CVolumenModelosDlg* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CVolumenModelosDlg* self)
 	{
 		AFX_MSGMAP* result = Module1.CVolumenModelosDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void DestroyAcercaDe(CAcercaDe* self)
+	internal unsafe static void Destroy(CAcercaDe* self)
 	{
-		Module1.DestroyCDialog((CDialog*)self);
+		Module1.Destroy((CDialog*)self);
 	}
 
-	internal unsafe static void AcercaDeDoDataExchange(CAcercaDe* self, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CAcercaDe* self, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* AcercaDeGetMessageMap(CAcercaDe* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CAcercaDe* self)
 	{
 		AFX_MSGMAP* result = Module1.CAcercaDeMessageMap();
 		return result;
@@ -88,17 +88,17 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static CRuntimeClass* AcercaDeGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CAcercaDeBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void AcercaDeInsteLuxDoDataExchange(CAcercaDeInsteLUX* self, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CAcercaDeInsteLUX* self, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* AcercaDeInsteLuxGetMessageMap(CAcercaDeInsteLUX* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CAcercaDeInsteLUX* self)
 	{
 		AFX_MSGMAP* result = Module1.CAcercaDeInsteLUXMessageMap();
 		return result;
@@ -108,16 +108,16 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void DestroyAcercaDeTopoWin(CAcercaDeTopoWin* self)
+	internal unsafe static void Destroy(CAcercaDeTopoWin* self)
 	{
-		Module1.DestroyCDialog((CDialog*)self);
+		Module1.Destroy((CDialog*)self);
 	}
 
-	internal unsafe static void AcercaDeTopoWinDoDataExchange(CAcercaDeTopoWin* self, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CAcercaDeTopoWin* self, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* AcercaDeTopoWinGetMessageMap(CAcercaDeTopoWin* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CAcercaDeTopoWin* self)
 	{
 		AFX_MSGMAP* result = Module1.CAcercaDeTopoWinMessageMap();
 		return result;
@@ -140,10 +140,10 @@ internal partial class Module1
 
 	internal unsafe static void NjOnNcDestroy(Microsoft.VisualC.MFC.nj* self)
 	{
-		Module1.DestroyCWnd((CWnd*)self);
+		Module1.Destroy((CWnd*)self);
 	}
 
-	internal unsafe static AFX_MSGMAP* ListaLineasGetMessageMap(CListaLineas* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CListaLineas* self)
 	{
 		AFX_MSGMAP* result = Module1.CListaLineasMessageMap();
 		return result;
@@ -297,10 +297,10 @@ internal partial class Module1
 
 	internal unsafe static void PeOnNcDestroy(Microsoft.VisualC.MFC.pe* self)
 	{
-		Module1.DestroyCWnd((CWnd*)self);
+		Module1.Destroy((CWnd*)self);
 	}
 
-	internal unsafe static AFX_MSGMAP* CMDTGetMessageMap(CMDTDlg* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTDlg* self)
 	{
 		AFX_MSGMAP* result = Module1.CMDTDlgMessageMap();
 		return result;
@@ -370,13 +370,13 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* ImportarDatosGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CImportarDatosTopograficosDlgBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* ImportarDatosGetMessageMap(CImportarDatosTopograficosDlg* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CImportarDatosTopograficosDlg* self)
 	{
 		AFX_MSGMAP* result = Module1.CImportarDatosTopograficosDlgMessageMap();
 		return result;
@@ -397,125 +397,125 @@ internal partial class Module1
 		Module1.MfcEndDialog((CDialog*)self, 3036);
 	}
 
-	internal unsafe static CRuntimeClass* InfoConfigurarGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CInfoConfigurarBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogExRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* InfoConfigurarGetMessageMap(CInfoConfigurar* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CInfoConfigurar* self)
 	{
 		AFX_MSGMAP* result = Module1.CInfoConfigurarMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* InfoConfigurar1GetRuntimeClass()
+	internal unsafe static CRuntimeClass* CInfoConfigurar1BaseClass()
 	{
 		CRuntimeClass* result = Module1.CPropertyPageRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void InfoConfigurar1DoDataExchange(CInfoConfigurar1* self, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CInfoConfigurar1* self, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* InfoConfigurar1GetMessageMap(CInfoConfigurar1* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CInfoConfigurar1* self)
 	{
 		AFX_MSGMAP* result = Module1.CInfoConfigurar1MessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* InfoConfigurar2GetRuntimeClass()
+	internal unsafe static CRuntimeClass* CInfoConfigurar2BaseClass()
 	{
 		CRuntimeClass* result = Module1.CPropertyPageRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void InfoConfigurar2DoDataExchange(CInfoConfigurar2* self, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CInfoConfigurar2* self, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* InfoConfigurar2GetMessageMap(CInfoConfigurar2* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CInfoConfigurar2* self)
 	{
 		AFX_MSGMAP* result = Module1.CInfoConfigurar2MessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* InfoConfigurar3GetRuntimeClass()
+	internal unsafe static CRuntimeClass* CInfoConfigurar3BaseClass()
 	{
 		CRuntimeClass* result = Module1.CPropertyPageRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void InfoConfigurar3DoDataExchange(CInfoConfigurar3* self, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CInfoConfigurar3* self, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* InfoConfigurar3GetMessageMap(CInfoConfigurar3* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CInfoConfigurar3* self)
 	{
 		AFX_MSGMAP* result = Module1.CInfoConfigurar3MessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* InfoCrearKMLCurvadoGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CInfoCrearKMLCurvadoBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void InfoCrearKMLCurvadoDoDataExchange(CInfoCrearKMLCurvado* self, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CInfoCrearKMLCurvado* self, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* InfoCrearKMLCurvadoGetMessageMap(CInfoCrearKMLCurvado* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CInfoCrearKMLCurvado* self)
 	{
 		AFX_MSGMAP* result = Module1.CInfoCrearKMLCurvadoMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* InfoCrearKMLPuntosGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CinfoCrearKMLPuntosBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void InfoCrearKMLPuntosDoDataExchange(CinfoCrearKMLPuntos* self, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CinfoCrearKMLPuntos* self, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* InfoCrearKMLPuntosGetMessageMap(CinfoCrearKMLPuntos* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CinfoCrearKMLPuntos* self)
 	{
 		AFX_MSGMAP* result = Module1.CinfoCrearKMLPuntosMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* InfoCrearKMLTriangulacionGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CInfoCrearKMLTriangulacionBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void InfoCrearKMLTriangulacionDoDataExchange(CInfoCrearKMLTriangulacion* self, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CInfoCrearKMLTriangulacion* self, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* InfoCrearKMLTriangulacionGetMessageMap(CInfoCrearKMLTriangulacion* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CInfoCrearKMLTriangulacion* self)
 	{
 		AFX_MSGMAP* result = Module1.CInfoCrearKMLTriangulacionMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* InfoDibujarParchesGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CInfoDibujarParchesDlgBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void InfoDibujarParchesDoDataExchange(CInfoDibujarParchesDlg* self, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CInfoDibujarParchesDlg* self, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* InfoDibujarParchesGetMessageMap(CInfoDibujarParchesDlg* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CInfoDibujarParchesDlg* self)
 	{
 		AFX_MSGMAP* result = Module1.CInfoDibujarParchesDlgMessageMap();
 		return result;
@@ -525,45 +525,45 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static CRuntimeClass* InfoDirectoriosGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CInfoDirectoriosDlgBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* InfoDirectoriosGetMessageMap(CInfoDirectoriosDlg* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CInfoDirectoriosDlg* self)
 	{
 		AFX_MSGMAP* result = Module1.CInfoDirectoriosDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* InfoGeoreferenciarGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CInfoGeoreferenciarBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void InfoGeoreferenciarDoDataExchange(CInfoGeoreferenciar* self, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CInfoGeoreferenciar* self, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* InfoGeoreferenciarGetMessageMap(CInfoGeoreferenciar* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CInfoGeoreferenciar* self)
 	{
 		AFX_MSGMAP* result = Module1.CInfoGeoreferenciarMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* InfoHusosGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CInfoHusosDlgBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void InfoHusosDoDataExchange(CInfoHusosDlg* self, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CInfoHusosDlg* self, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* InfoHusosGetMessageMap(CInfoHusosDlg* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CInfoHusosDlg* self)
 	{
 		AFX_MSGMAP* result = Module1.CInfoHusosDlgMessageMap();
 		return result;
@@ -577,7 +577,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* InfoMundoGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CInfoMundoDlgBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
@@ -585,26 +585,26 @@ internal partial class Module1
 
 	internal unsafe static void QoOnNcDestroy(Microsoft.VisualC.MFC.qo* self)
 	{
-		Module1.DestroyCWnd((CWnd*)self);
+		Module1.Destroy((CWnd*)self);
 	}
 
-	internal unsafe static AFX_MSGMAP* InfoMundoGetMessageMap(CInfoMundoDlg* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CInfoMundoDlg* self)
 	{
 		AFX_MSGMAP* result = Module1.CInfoMundoDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* ConfigurarElipsoideGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CMDTConfigurarDatosElipsoideBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void ConfigurarElipsoideDoDataExchange(CMDTConfigurarDatosElipsoide* self, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CMDTConfigurarDatosElipsoide* self, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* ConfigurarElipsoideGetMessageMap(CMDTConfigurarDatosElipsoide* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTConfigurarDatosElipsoide* self)
 	{
 		AFX_MSGMAP* result = Module1.CMDTConfigurarDatosElipsoideMessageMap();
 		return result;
@@ -633,25 +633,25 @@ internal partial class Module1
 		Module1.DeleteException((CObject*)e);
 	}
 
-	internal unsafe static CRuntimeClass* SeleccionarColorDlgGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CLibSeleccionarColorDlgBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* SeleccionarColorDlgGetMessageMap(CLibSeleccionarColorDlg* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CLibSeleccionarColorDlg* self)
 	{
 		AFX_MSGMAP* result = Module1.CLibSeleccionarColorDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* LibCuadroColorGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CLibCuadroColorBaseClass()
 	{
 		CRuntimeClass* result = Module1.CWndRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* LibCuadroColorGetMessageMap(CLibCuadroColor* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CLibCuadroColor* self)
 	{
 		AFX_MSGMAP* result = Module1.CLibCuadroColorMessageMap();
 		return result;
@@ -752,13 +752,13 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* LibMensajesGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CLibMensajesBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* LibMensajesGetMessageMap(CLibMensajes* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CLibMensajes* self)
 	{
 		AFX_MSGMAP* result = Module1.CLibMensajesMessageMap();
 		return result;
@@ -965,7 +965,7 @@ internal partial class Module1
 	/// and -100 for negative. Lo == 0 fails with -5001. Example: Ao 350 with Lo 5 gives azimuth 450
 	/// - 400 = 50.
 	/// </summary>
-	internal unsafe static short ComputeArcEndpoint(CGeometria* self, double Lo, double* P1, double Ao, double* P2)
+	internal unsafe static short ComputePerpendicularPoint(CGeometria* self, double Lo, double* P1, double Ao, double* P2)
 	{
 		short result;
 		if (Lo == 0.0)
@@ -1005,7 +1005,7 @@ internal partial class Module1
 	/// angle of an isosceles triangle with equal sides |Lo| and base chord: acos(chord/(2|Lo|)) in
 	/// gradians. A chord under 0.001 or Lo == 0 fails with -5001.
 	/// </summary>
-	internal unsafe static short ComputeArcBetweenPoints(CGeometria* self, double Lo, double Angulo, double* Pa, double* Pb, double* P1)
+	internal unsafe static short ComputeArcCenter(CGeometria* self, double Lo, double Angulo, double* Pa, double* Pb, double* P1)
 	{
 		short result;
 		if (Lo == 0.0)
@@ -1084,7 +1084,7 @@ internal partial class Module1
 	/// Writes into R the azimuth P1-&gt;P2 turned 100 gradians, with the sign of Lo choosing the
 	/// side, wrapped into [0,400). P2 is only read. Lo == 0 returns -5001 and leaves R untouched.
 	/// </summary>
-	internal unsafe static short ComputeBearingFromPoint(CGeometria* self, double* P1, double Lo, double* P2, double* R)
+	internal unsafe static short ComputePerpendicularBearing(CGeometria* self, double* P1, double Lo, double* P2, double* R)
 	{
 		short result;
 		if (Lo == 0.0)
@@ -1123,7 +1123,7 @@ internal partial class Module1
 	/// converted to gradians; the sign of D sets the direction. D == 0 makes the ratio infinite and
 	/// is not rejected. Example: A 10, D 100 gives 0.1 rad = 6.366 gradians.
 	/// </summary>
-	internal unsafe static short ComputeArcOffsetPoint(CGeometria* self, double* Pa, double A, double D, double* Pb, double* P1)
+	internal unsafe static short ComputePointAlongArc(CGeometria* self, double* Pa, double A, double D, double* Pb, double* P1)
 	{
 		double length = A;
 		double distance = D;
@@ -1222,12 +1222,12 @@ internal partial class Module1
 		return Module1.vsprintf(_Dest, _Format, _ArgList);
 	}
 
-	internal unsafe static CFechaHora* FechaHoraSelf(CFechaHora* self)
+	internal unsafe static CFechaHora* InitCFechaHora(CFechaHora* self)
 	{
 		return self;
 	}
 
-	internal unsafe static void FechaHoraNoOp(CFechaHora* self)
+	internal unsafe static void Destroy(CFechaHora* self)
 	{
 	}
 
@@ -1236,14 +1236,14 @@ internal partial class Module1
 		return Module1._vsnprintf(_Dest, _Count, _Format, _ArgList);
 	}
 
-	internal unsafe static void RxEventReactorRelease(AcRxEventReactor* self)
+	internal unsafe static void Destroy(AcRxEventReactor* self)
 	{
-		Module1.DestroyAcRxObject((AcRxObject*)self);
+		Module1.AcRxObjectDestructor((AcRxObject*)self);
 	}
 
-	internal unsafe static void EditorReactorRelease(AcEditorReactor* self)
+	internal unsafe static void Destroy(AcEditorReactor* self)
 	{
-		Module1.DestroyAcRxObject((AcRxObject*)self);
+		Module1.AcRxObjectDestructor((AcRxObject*)self);
 	}
 
 	/// <summary>
@@ -1256,18 +1256,18 @@ internal partial class Module1
 		return !Module1.c5ObjIdIsEqualTo((AcDbStub*)(*(long*)id1), stub2);
 	}
 
-	internal unsafe static CImportarFicherosShapeDbf* ImportarShapeDbfIdentity(CImportarFicherosShapeDbf* self)
+	internal unsafe static CImportarFicherosShapeDbf* InitCImportarFicherosShapeDbf(CImportarFicherosShapeDbf* self)
 	{
 		return self;
 	}
 
-	internal unsafe static CRuntimeClass* ImportarShapeDbfGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CLibConfigurarImportarFicheroShapeDbfBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* ConfigurarShapeDbfGetMessageMap(CLibConfigurarImportarFicheroShapeDbf* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CLibConfigurarImportarFicheroShapeDbf* self)
 	{
 		AFX_MSGMAP* result = Module1.CLibConfigurarImportarFicheroShapeDbfMessageMap();
 		return result;
@@ -1322,13 +1322,13 @@ internal partial class Module1
 		return Module1.strcpy_s((sbyte*)_Dest, 15uL, _Source);
 	}
 
-	internal unsafe static CRuntimeClass* ImportarExportarGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CLibImportarExportarDlgBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* LibImportarExportarGetMessageMap(CLibImportarExportarDlg* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CLibImportarExportarDlg* self)
 	{
 		AFX_MSGMAP* result = Module1.CLibImportarExportarDlgMessageMap();
 		return result;
@@ -1349,42 +1349,42 @@ internal partial class Module1
 		return 5100;
 	}
 
-	internal unsafe static CRuntimeClass* InternetGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CInternetBaseClass()
 	{
 		CRuntimeClass* result = Module1.CHtmlViewRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* InternetGetMessageMap(CInternet* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CInternet* self)
 	{
 		AFX_MSGMAP* result = Module1.CInternetMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* SepararPuntosGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CSepararPuntosIgualesDlgBaseClass()
 	{
 		CRuntimeClass* result = Module1.CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void SepararPuntosDoDataExchange(CSepararPuntosIgualesDlg* self, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CSepararPuntosIgualesDlg* self, CDataExchange* pDX)
 	{
 		Module1.DoDataExchange((CWnd*)self, pDX);
 	}
 
-	internal unsafe static AFX_MSGMAP* SepararPuntosGetMessageMap(CSepararPuntosIgualesDlg* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CSepararPuntosIgualesDlg* self)
 	{
 		AFX_MSGMAP* result = Module1.CSepararPuntosIgualesDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* LibSeleccionarColorGetRuntimeClass()
+	internal unsafe static CRuntimeClass* CLibSeleccionarColorBaseClass()
 	{
 		CRuntimeClass* result = Module1.CWndRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* LibSeleccionarColorGetMessageMap(CLibSeleccionarColor* self)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CLibSeleccionarColor* self)
 	{
 		AFX_MSGMAP* result = Module1.CLibSeleccionarColorMessageMap();
 		return result;
@@ -1495,27 +1495,27 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static AcGiDrawable.DrawableType DrawableGetType(AcGiDrawable* self)
+	internal unsafe static AcGiDrawable.DrawableType GetDrawableType(AcGiDrawable* self)
 	{
 		return AcGiDrawable.DrawableType.kGeometry;
 	}
 
-	internal unsafe static int DrawableOnSubentityPick(AcGiDrawable* self, ulong nSubentId, ulong nMouseFlags, int bReset)
+	internal unsafe static int RolloverHit(AcGiDrawable* self, ulong nSubentId, ulong nMouseFlags, int bReset)
 	{
 		return 0;
 	}
 
-	internal unsafe static uint DrawableGetViewportCost(AcGiDrawable* self, AcGiViewportDraw* vd)
+	internal unsafe static uint ViewportDrawLogicalFlags(AcGiDrawable* self, AcGiViewportDraw* vd)
 	{
 		return 0u;
 	}
 
-	internal unsafe static int EntityGetWorldDrawFlags(AcDbEntity* self)
+	internal unsafe static int IsPlanar(AcDbEntity* self)
 	{
 		return 0;
 	}
 
-	internal unsafe static Acad.ErrorStatus EntityGetPlanarity(AcDbEntity* self, AcGePlane* toWorldPlane, AcDb.Planarity* planarity)
+	internal unsafe static Acad.ErrorStatus GetPlane(AcDbEntity* self, AcGePlane* toWorldPlane, AcDb.Planarity* planarity)
 	{
 		return Acad.ErrorStatus.eNotApplicable;
 	}
@@ -1525,13 +1525,13 @@ internal partial class Module1
 		Module1.HostClose((AcDbObject*)self);
 	}
 
-	internal unsafe static int EntidadPuntoWorldDraw(CEntidadPunto* self, AcGiWorldDraw* wd)
+	internal unsafe static int WorldDraw(CEntidadPunto* self, AcGiWorldDraw* wd)
 	{
 		Module1.AssertReadEnabledForDraw((AcDbObject*)self);
 		return 0;
 	}
 
-	internal unsafe static int PolylineIsPlanar(AcDbPolyline* self)
+	internal unsafe static int IsPlanar(AcDbPolyline* self)
 	{
 		return 1;
 	}
@@ -1539,13 +1539,13 @@ internal partial class Module1
 	/// <summary>
 	/// Always reports an area of 0 with eOk.
 	/// </summary>
-	internal unsafe static Acad.ErrorStatus PolylineGetArea(AcDbPolyline* self, double* offset)
+	internal unsafe static Acad.ErrorStatus GetArea(AcDbPolyline* self, double* offset)
 	{
 		*offset = 0.0;
 		return Acad.ErrorStatus.eOk;
 	}
 
-	internal unsafe static Acad.ErrorStatus PolylineConvertToSpline(AcDbPolyline* self, AcDbSpline** ret_spline)
+	internal unsafe static Acad.ErrorStatus GetSpline(AcDbPolyline* self, AcDbSpline** ret_spline)
 	{
 		return Acad.ErrorStatus.eNotApplicable;
 	}

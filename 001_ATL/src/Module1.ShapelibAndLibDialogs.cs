@@ -139,64 +139,64 @@ internal partial class Module1
     /// Every dialog's class getter returns the same CDialogRuntimeClass() result. Only the message map getter
     /// differs from one dialog to the next.
     /// </summary>
-    internal static unsafe CRuntimeClass* GetProtocoloClass() {
+    internal static unsafe CRuntimeClass* CLibProtocoloDlgBaseClass() {
         return CDialogRuntimeClass();
     }
     /// <summary>
     /// The dialog is passed to DoDataExchange as a CWnd*, so each dialog type must derive from CWnd.
     /// </summary>
-    internal static unsafe void DoProtocoloDataExchange(CLibProtocoloDlg* dialog, CDataExchange* pDX) {
+    internal static unsafe void DoDataExchange(CLibProtocoloDlg* dialog, CDataExchange* pDX) {
         DoDataExchange((CWnd*)dialog, pDX);
     }
     /// <summary>
     /// The dialog argument is ignored, because the message map comes from CLibProtocoloDlgMessageMap() alone.
     /// </summary>
-    internal static unsafe AFX_MSGMAP* GetProtocoloMessageMap(CLibProtocoloDlg* dialog) {
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CLibProtocoloDlg* dialog) {
         return CLibProtocoloDlgMessageMap();
     }
-    internal static unsafe CRuntimeClass* GetRejillaClass() {
+    internal static unsafe CRuntimeClass* CLibImportarFicheroRejillaBaseClass() {
         return CDialogRuntimeClass();
     }
-    internal static unsafe void DoRejillaDataExchange(CLibImportarFicheroRejilla* dialog, CDataExchange* pDX) {
+    internal static unsafe void DoDataExchange(CLibImportarFicheroRejilla* dialog, CDataExchange* pDX) {
         DoDataExchange((CWnd*)dialog, pDX);
     }
-    internal static unsafe AFX_MSGMAP* GetRejillaMessageMap(CLibImportarFicheroRejilla* dialog) {
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CLibImportarFicheroRejilla* dialog) {
         return CLibImportarFicheroRejillaMessageMap();
     }
-    internal static unsafe CRuntimeClass* GetKmlGoogleClass() {
+    internal static unsafe CRuntimeClass* CLibImportarFicheroKMLGoogleDlgBaseClass() {
         return CDialogRuntimeClass();
     }
-    internal static unsafe void DoKmlGoogleDataExchange(CLibImportarFicheroKMLGoogleDlg* dialog, CDataExchange* pDX) {
+    internal static unsafe void DoDataExchange(CLibImportarFicheroKMLGoogleDlg* dialog, CDataExchange* pDX) {
         DoDataExchange((CWnd*)dialog, pDX);
     }
-    internal static unsafe AFX_MSGMAP* GetKmlGoogleMessageMap(CLibImportarFicheroKMLGoogleDlg* dialog) {
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CLibImportarFicheroKMLGoogleDlg* dialog) {
         return CLibImportarFicheroKMLGoogleDlgMessageMap();
     }
-    internal static unsafe CRuntimeClass* GetAsciiClass() {
+    internal static unsafe CRuntimeClass* CLibImportarExportarASCIIBaseClass() {
         return CDialogRuntimeClass();
     }
-    internal static unsafe void DoAsciiDataExchange(CLibImportarExportarASCII* dialog, CDataExchange* pDX) {
+    internal static unsafe void DoDataExchange(CLibImportarExportarASCII* dialog, CDataExchange* pDX) {
         DoDataExchange((CWnd*)dialog, pDX);
     }
-    internal static unsafe AFX_MSGMAP* GetAsciiMessageMap(CLibImportarExportarASCII* dialog) {
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CLibImportarExportarASCII* dialog) {
         return CLibImportarExportarASCIIMessageMap();
     }
-    internal static unsafe CRuntimeClass* GetGeograficasClass() {
+    internal static unsafe CRuntimeClass* CLibImportarFicheroGeograficasDlgBaseClass() {
         return CDialogRuntimeClass();
     }
-    internal static unsafe void DoGeograficasDataExchange(CLibImportarFicheroGeograficasDlg* dialog, CDataExchange* pDX) {
+    internal static unsafe void DoDataExchange(CLibImportarFicheroGeograficasDlg* dialog, CDataExchange* pDX) {
         DoDataExchange((CWnd*)dialog, pDX);
     }
-    internal static unsafe AFX_MSGMAP* GetGeograficasMessageMap(CLibImportarFicheroGeograficasDlg* dialog) {
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CLibImportarFicheroGeograficasDlg* dialog) {
         return CLibImportarFicheroGeograficasDlgMessageMap();
     }
-    internal static unsafe CRuntimeClass* GetEnviarRecibirClass() {
+    internal static unsafe CRuntimeClass* CLibEnviarRecibirDlgBaseClass() {
         return CDialogRuntimeClass();
     }
-    internal static unsafe void DoEnviarRecibirDataExchange(CLibEnviarRecibirDlg* dialog, CDataExchange* pDX) {
+    internal static unsafe void DoDataExchange(CLibEnviarRecibirDlg* dialog, CDataExchange* pDX) {
         DoDataExchange((CWnd*)dialog, pDX);
     }
-    internal static unsafe AFX_MSGMAP* GetEnviarRecibirMessageMap(CLibEnviarRecibirDlg* dialog) {
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CLibEnviarRecibirDlg* dialog) {
         return CLibEnviarRecibirDlgMessageMap();
     }
     /// <summary>

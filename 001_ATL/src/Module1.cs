@@ -407,11 +407,11 @@ internal partial class Module1
 		return rect;
 	}
 
-	internal unsafe static void StubObjectCallback(CObject* obj)
+	internal unsafe static void Destroy(CObject* obj)
 	{
 	}
 
-	internal unsafe static void SerializeObjectStub(CObject* obj, CArchive* ar)
+	internal unsafe static void Serialize(CObject* obj, CArchive* ar)
 	{
 	}
 
@@ -420,11 +420,11 @@ internal partial class Module1
 		delete(p);
 	}
 
-	internal unsafe static void AssertObjectStub(CObject* obj)
+	internal unsafe static void AssertValid(CObject* obj)
 	{
 	}
 
-	internal unsafe static void DumpObjectStub(CObject* obj, CDumpContext* dc)
+	internal unsafe static void Dump(CObject* obj, CDumpContext* dc)
 	{
 	}
 
@@ -456,7 +456,7 @@ internal partial class Module1
 		_atexit_m(&DestroyModuleGlobals);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetBorrarLineasMessageMap(CBorrarLineasRoturaDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CBorrarLineasRoturaDlg* dialog)
 	{
 		AFX_MSGMAP* result = CBorrarLineasRoturaDlgMessageMap();
 		return result;
@@ -474,17 +474,17 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetWndRuntimeClass()
+	internal unsafe static CRuntimeClass* CBorrarLineasRoturaDlgBaseClass()
 	{
 		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void ExchangeLanguageDialogData(CCambiarIdiomaDlg* dialog, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CCambiarIdiomaDlg* dialog, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetLanguageDialogMessageMap(CCambiarIdiomaDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CCambiarIdiomaDlg* dialog)
 	{
 		AFX_MSGMAP* result = CCambiarIdiomaDlgMessageMap();
 		return result;
@@ -496,7 +496,7 @@ internal partial class Module1
 		Default(window);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetPaletteColorsMessageMap(CCearPaletaColores* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CCearPaletaColores* dialog)
 	{
 		AFX_MSGMAP* result = CCearPaletaColoresMessageMap();
 		return result;
@@ -508,16 +508,16 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void DestroyCircleTestDialog(CCirculoTestDlg* dialog)
+	internal unsafe static void Destroy(CCirculoTestDlg* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static void ExchangeCircleTestData(CCirculoTestDlg* dialog, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CCirculoTestDlg* dialog, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetCircleTestMessageMap(CCirculoTestDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CCirculoTestDlg* dialog)
 	{
 		AFX_MSGMAP* result = CCirculoTestDlgMessageMap();
 		return result;
@@ -529,88 +529,88 @@ internal partial class Module1
 		Default(window);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetColorStaticMessageMap(CColorStaticST* control)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CColorStaticST* control)
 	{
 		AFX_MSGMAP* result = CColorStaticSTMessageMap();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetGraphicConfigMessageMap(CConfigurarGraficoMDT* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CConfigurarGraficoMDT* dialog)
 	{
 		AFX_MSGMAP* result = CConfigurarGraficoMDTMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetConfigGraphicRuntimeClass()
+	internal unsafe static CRuntimeClass* CConfigurarGraficoMDTBaseClass()
 	{
 		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtSrtmConfigMessageMap(CConfigurarMDTSRTM* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CConfigurarMDTSRTM* dialog)
 	{
 		AFX_MSGMAP* result = CConfigurarMDTSRTMMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetMdtSrtmRuntimeClass()
+	internal unsafe static CRuntimeClass* CConfigurarMDTSRTMBaseClass()
 	{
 		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMapOptionsMessageMap(CConfigurarOpcionesMapaDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CConfigurarOpcionesMapaDlg* dialog)
 	{
 		AFX_MSGMAP* result = CConfigurarOpcionesMapaDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void DestroyCreateCurvesDialog(CCrearCurvas* dialog)
+	internal unsafe static void Destroy(CCrearCurvas* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetCreateCurvesMessageMap(CCrearCurvas* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CCrearCurvas* dialog)
 	{
 		AFX_MSGMAP* result = CCrearCurvasMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetCreateCurvesRuntimeClass()
+	internal unsafe static CRuntimeClass* CCrearCurvasBaseClass()
 	{
 		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetCurvesSrtmLevelMessageMap(CCrearCurvasNivelSRTMDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CCrearCurvasNivelSRTMDlg* dialog)
 	{
 		AFX_MSGMAP* result = CCrearCurvasNivelSRTMDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetCreateDirectoryMessageMap(CCrearDirectorio* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CCrearDirectorio* dialog)
 	{
 		AFX_MSGMAP* result = CCrearDirectorioMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetCreateDirectoryRuntimeClass()
+	internal unsafe static CRuntimeClass* CCrearDirectorioBaseClass()
 	{
 		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void ExchangeDrawCadImageData(CDibujarImagenCadDlg* dialog, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CDibujarImagenCadDlg* dialog, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetDrawCadImageMessageMap(CDibujarImagenCadDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CDibujarImagenCadDlg* dialog)
 	{
 		AFX_MSGMAP* result = CDibujarImagenCadDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetDrawSolidsMessageMap(CDibujarSolidosDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CDibujarSolidosDlg* dialog)
 	{
 		AFX_MSGMAP* result = CDibujarSolidosDlgMessageMap();
 		return result;
@@ -629,7 +629,7 @@ internal partial class Module1
 		MfcEndDialog((CDialog*)dialog, 3034);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMaxDistanceMessageMap(CDistanciaMaximaLineas* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CDistanciaMaximaLineas* dialog)
 	{
 		AFX_MSGMAP* result = CDistanciaMaximaLineasMessageMap();
 		return result;
@@ -640,7 +640,7 @@ internal partial class Module1
 		MfcEndDialog((CDialog*)dialog, 3027);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetExplodeConfigMessageMap(CEditorConfigurarExplodeDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CEditorConfigurarExplodeDlg* dialog)
 	{
 		AFX_MSGMAP* result = CEditorConfigurarExplodeDlgMessageMap();
 		return result;
@@ -652,17 +652,17 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetExportGridRuntimeClass()
+	internal unsafe static CRuntimeClass* CExportarFicheroRejillaDlgBaseClass()
 	{
 		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void ExchangeExportGridData(CExportarFicheroRejillaDlg* dialog, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CExportarFicheroRejillaDlg* dialog, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetExportGridMessageMap(CExportarFicheroRejillaDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CExportarFicheroRejillaDlg* dialog)
 	{
 		AFX_MSGMAP* result = CExportarFicheroRejillaDlgMessageMap();
 		return result;
@@ -673,12 +673,12 @@ internal partial class Module1
 		MfcEndDialog((CDialog*)dialog, 1058);
 	}
 
-	internal unsafe static void DestroyGenerateMeshDialog(CGenerarMallaDlg* dialog)
+	internal unsafe static void Destroy(CGenerarMallaDlg* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetGenerateMeshMessageMap(CGenerarMallaDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CGenerarMallaDlg* dialog)
 	{
 		AFX_MSGMAP* result = CGenerarMallaDlgMessageMap();
 		return result;
@@ -723,19 +723,19 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetGraphicMdtMessageMap(CGraficoMDT* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CGraficoMDT* dialog)
 	{
 		AFX_MSGMAP* result = CGraficoMDTMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetGraphicRuntimeClass()
+	internal unsafe static CRuntimeClass* CGraficoMDTBaseClass()
 	{
 		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetImportLidarMessageMap(CImportarFicheroLIDARDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CImportarFicheroLIDARDlg* dialog)
 	{
 		AFX_MSGMAP* result = CImportarFicheroLIDARDlgMessageMap();
 		return result;
@@ -766,127 +766,127 @@ internal partial class Module1
 		return point;
 	}
 
-	internal unsafe static CRuntimeClass* GetPointRuntimeClass()
+	internal unsafe static CRuntimeClass* CImportarFicheroLIDARDlgBaseClass()
 	{
 		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void DestroyMfcWindow(MfcWindowHandle* window)
+	internal unsafe static void Destroy(MfcWindowHandle* window)
 	{
-		DestroyCWnd((CWnd*)window);
+		Destroy((CWnd*)window);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetPrintVolumeMessageMap(CImprimirVolumenDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CImprimirVolumenDlg* dialog)
 	{
 		AFX_MSGMAP* result = CImprimirVolumenDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void DestroyLayerIndexDialog(CIndiceCapas* dialog)
+	internal unsafe static void Destroy(CIndiceCapas* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetLayerIndexMessageMap(CIndiceCapas* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CIndiceCapas* dialog)
 	{
 		AFX_MSGMAP* result = CIndiceCapasMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetLayerIndexRuntimeClass()
+	internal unsafe static CRuntimeClass* CIndiceCapasBaseClass()
 	{
 		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void ExchangeKmlContoursData(CInfoCrearKMLContornos* dialog, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CInfoCrearKMLContornos* dialog, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetKmlContoursMessageMap(CInfoCrearKMLContornos* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CInfoCrearKMLContornos* dialog)
 	{
 		AFX_MSGMAP* result = CInfoCrearKMLContornosMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetKmlRuntimeClass()
+	internal unsafe static CRuntimeClass* CInfoCrearKMLContornosBaseClass()
 	{
 		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void ExchangeSpacingData(CIntroducirEquidistanciaDlg* dialog, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CIntroducirEquidistanciaDlg* dialog, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetSpacingMessageMap(CIntroducirEquidistanciaDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CIntroducirEquidistanciaDlg* dialog)
 	{
 		AFX_MSGMAP* result = CIntroducirEquidistanciaDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetSpacingRuntimeClass()
+	internal unsafe static CRuntimeClass* CIntroducirEquidistanciaDlgBaseClass()
 	{
 		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void ExchangeZetaData(CIntroducirZetaDlg* dialog, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CIntroducirZetaDlg* dialog, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetZetaMessageMap(CIntroducirZetaDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CIntroducirZetaDlg* dialog)
 	{
 		AFX_MSGMAP* result = CIntroducirZetaDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetZetaRuntimeClass()
+	internal unsafe static CRuntimeClass* CIntroducirZetaDlgBaseClass()
 	{
 		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetSpacingListMessageMap(CListaEquidistanciasDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CListaEquidistanciasDlg* dialog)
 	{
 		AFX_MSGMAP* result = CListaEquidistanciasDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetSpacingListRuntimeClass()
+	internal unsafe static CRuntimeClass* CListaEquidistanciasDlgBaseClass()
 	{
 		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void ExchangeMosaicData(CMapaDibujarMosaicoImagenesDlg* dialog, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CMapaDibujarMosaicoImagenesDlg* dialog, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMosaicMessageMap(CMapaDibujarMosaicoImagenesDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMapaDibujarMosaicoImagenesDlg* dialog)
 	{
 		AFX_MSGMAP* result = CMapaDibujarMosaicoImagenesDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void DestroyMdtLayerConfigDialog(CMDTConfigurarCapasDatosDlg* dialog)
+	internal unsafe static void Destroy(CMDTConfigurarCapasDatosDlg* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtLayerConfigMessageMap(CMDTConfigurarCapasDatosDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTConfigurarCapasDatosDlg* dialog)
 	{
 		AFX_MSGMAP* result = CMDTConfigurarCapasDatosDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void DestroyMdtCreateDialog(CMDTCrearMDTDlg* dialog)
+	internal unsafe static void Destroy(CMDTCrearMDTDlg* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtCreateMessageMap(CMDTCrearMDTDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTCrearMDTDlg* dialog)
 	{
 		AFX_MSGMAP* result = CMDTCrearMDTDlgMessageMap();
 		return result;
@@ -907,119 +907,119 @@ internal partial class Module1
 		MfcEndDialog((CDialog*)dialog, 3027);
 	}
 
-	internal unsafe static void DestroyMdtContoursDialog(CMDTDibujarContornosDlg* dialog)
+	internal unsafe static void Destroy(CMDTDibujarContornosDlg* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static void ExchangeMdtContoursData(CMDTDibujarContornosDlg* dialog, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CMDTDibujarContornosDlg* dialog, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtContoursMessageMap(CMDTDibujarContornosDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTDibujarContornosDlg* dialog)
 	{
 		AFX_MSGMAP* result = CMDTDibujarContornosDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void DestroyMdtCurvesDialog(CMDTDibujarCurvasDlg* dialog)
+	internal unsafe static void Destroy(CMDTDibujarCurvasDlg* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static void ExchangeMdtCurvesData(CMDTDibujarCurvasDlg* dialog, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CMDTDibujarCurvasDlg* dialog, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtCurvesMessageMap(CMDTDibujarCurvasDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTDibujarCurvasDlg* dialog)
 	{
 		AFX_MSGMAP* result = CMDTDibujarCurvasDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void DestroyMdtLinesDialog(CMDTDibujarLineasDlg* dialog)
+	internal unsafe static void Destroy(CMDTDibujarLineasDlg* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static void ExchangeMdtLinesData(CMDTDibujarLineasDlg* dialog, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CMDTDibujarLineasDlg* dialog, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtLinesMessageMap(CMDTDibujarLineasDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTDibujarLineasDlg* dialog)
 	{
 		AFX_MSGMAP* result = CMDTDibujarLineasDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetMdtLinesRuntimeClass()
+	internal unsafe static CRuntimeClass* CMDTDibujarLineasDlgBaseClass()
 	{
 		CRuntimeClass* result = CDialogRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void ExchangeMdtPPointsData(CMDTDibujarPPuntos* dialog, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CMDTDibujarPPuntos* dialog, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtPPointsMessageMap(CMDTDibujarPPuntos* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTDibujarPPuntos* dialog)
 	{
 		AFX_MSGMAP* result = CMDTDibujarPPuntosMessageMap();
 		return result;
 	}
 
-	internal unsafe static void DestroyMdtPointsDialog(CMDTDibujarPuntos* dialog)
+	internal unsafe static void Destroy(CMDTDibujarPuntos* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static void ExchangeMdtPointsData(CMDTDibujarPuntos* dialog, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CMDTDibujarPuntos* dialog, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtPointsMessageMap(CMDTDibujarPuntos* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTDibujarPuntos* dialog)
 	{
 		AFX_MSGMAP* result = CMDTDibujarPuntosMessageMap();
 		return result;
 	}
 
-	internal unsafe static void DestroyMdtBreaklineDialog(CMDTDibujarRoturaDlg* dialog)
+	internal unsafe static void Destroy(CMDTDibujarRoturaDlg* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static void ExchangeMdtBreaklineData(CMDTDibujarRoturaDlg* dialog, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CMDTDibujarRoturaDlg* dialog, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtBreaklineMessageMap(CMDTDibujarRoturaDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTDibujarRoturaDlg* dialog)
 	{
 		AFX_MSGMAP* result = CMDTDibujarRoturaDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void DestroyMdtTrianglesDialog(CMDTDibujarTriangulosDlg* dialog)
+	internal unsafe static void Destroy(CMDTDibujarTriangulosDlg* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static void ExchangeMdtTrianglesData(CMDTDibujarTriangulosDlg* dialog, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CMDTDibujarTriangulosDlg* dialog, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtTrianglesMessageMap(CMDTDibujarTriangulosDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTDibujarTriangulosDlg* dialog)
 	{
 		AFX_MSGMAP* result = CMDTDibujarTriangulosDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtGraphicMessageMap(CMDTGrafico* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTGrafico* dialog)
 	{
 		AFX_MSGMAP* result = CMDTGraficoMessageMap();
 		return result;
 	}
 
-	internal unsafe static void ReleaseAcRxObject(AcRxObject* obj)
+	internal unsafe static void Destroy(AcRxObject* obj)
 	{
 	}
 
@@ -1030,7 +1030,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtProfileMessageMap(CMDTGraficoPerfil* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTGraficoPerfil* dialog)
 	{
 		AFX_MSGMAP* result = CMDTGraficoPerfilMessageMap();
 		return result;
@@ -1051,127 +1051,127 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void DestroyMdtMarkDialog(CMDTMarcarDlg* dialog)
+	internal unsafe static void Destroy(CMDTMarcarDlg* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static void ExchangeMdtMarkData(CMDTMarcarDlg* dialog, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CMDTMarcarDlg* dialog, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtMarkMessageMap(CMDTMarcarDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTMarcarDlg* dialog)
 	{
 		AFX_MSGMAP* result = CMDTMarcarDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetMdtMarkRuntimeClass()
+	internal unsafe static CRuntimeClass* CMDTMarcarDlgBaseClass()
 	{
 		CRuntimeClass* result = CDialogExRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtPlanoMessageMap(CMDTPlano* view)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTPlano* view)
 	{
 		AFX_MSGMAP* result = CMDTPlanoMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetMdtPlanoRuntimeClass()
+	internal unsafe static CRuntimeClass* CMDTPlanoBaseClass()
 	{
 		CRuntimeClass* result = CPropertyPageRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static void ExchangeMdtPlanoOneData(CMDTPlano1* view, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CMDTPlano1* view, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtPlanoOneMessageMap(CMDTPlano1* view)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTPlano1* view)
 	{
 		AFX_MSGMAP* result = CMDTPlano1MessageMap();
 		return result;
 	}
 
-	internal unsafe static void DestroyPendingPlanoDialog(CPlanoPendiente* dialog)
+	internal unsafe static void Destroy(CPlanoPendiente* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static CRuntimeClass* GetPendingPlanoRuntimeClass()
+	internal unsafe static CRuntimeClass* CPlanoPendienteBaseClass()
 	{
 		CRuntimeClass* result = CPropertyPageRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtPlanoTwoMessageMap(CMDTPlano2* view)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTPlano2* view)
 	{
 		AFX_MSGMAP* result = CMDTPlano2MessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetMdtPlanoTwoRuntimeClass()
+	internal unsafe static CRuntimeClass* CMDTPlano2BaseClass()
 	{
 		CRuntimeClass* result = CPropertyPageRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtPlanoThreeMessageMap(CMDTPlano3* view)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTPlano3* view)
 	{
 		AFX_MSGMAP* result = CMDTPlano3MessageMap();
 		return result;
 	}
 
-	internal unsafe static void DestroyPlanoOutputFilesDialog(CPlanoFicherosSalida* dialog)
+	internal unsafe static void Destroy(CPlanoFicherosSalida* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static void DestroyMdtStartPointDialog(CMDTPPuntoNumeroInicialDlg* dialog)
+	internal unsafe static void Destroy(CMDTPPuntoNumeroInicialDlg* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtStartPointMessageMap(CMDTPPuntoNumeroInicialDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTPPuntoNumeroInicialDlg* dialog)
 	{
 		AFX_MSGMAP* result = CMDTPPuntoNumeroInicialDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtPointCodesMessageMap(CMDTPPuntosCodigoDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTPPuntosCodigoDlg* dialog)
 	{
 		AFX_MSGMAP* result = CMDTPPuntosCodigoDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void DestroyMdtAutoZoomDialog(CMDTZoomAutomaticoDlg* dialog)
+	internal unsafe static void Destroy(CMDTZoomAutomaticoDlg* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtAutoZoomMessageMap(CMDTZoomAutomaticoDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CMDTZoomAutomaticoDlg* dialog)
 	{
 		AFX_MSGMAP* result = CMDTZoomAutomaticoDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static void DestroyOptimizeSmoothDialog(COptimizarSuavizado* dialog)
+	internal unsafe static void Destroy(COptimizarSuavizado* dialog)
 	{
-		DestroyCDialog((CDialog*)dialog);
+		Destroy((CDialog*)dialog);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetOptimizeSmoothMessageMap(COptimizarSuavizado* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(COptimizarSuavizado* dialog)
 	{
 		AFX_MSGMAP* result = COptimizarSuavizadoMessageMap();
 		return result;
 	}
 
-	internal unsafe static void ExchangePlanoOutputFilesData(CPlanoFicherosSalida* dialog, CDataExchange* pDX)
+	internal unsafe static void DoDataExchange(CPlanoFicherosSalida* dialog, CDataExchange* pDX)
 	{
 	}
 
-	internal unsafe static AFX_MSGMAP* GetPlanoOutputFilesMessageMap(CPlanoFicherosSalida* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CPlanoFicherosSalida* dialog)
 	{
 		AFX_MSGMAP* result = CPlanoFicherosSalidaMessageMap();
 		return result;
@@ -1182,13 +1182,13 @@ internal partial class Module1
 		OnOK((CDialog*)dialog);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetPendingPlanoMessageMap(CPlanoPendiente* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CPlanoPendiente* dialog)
 	{
 		AFX_MSGMAP* result = CPlanoPendienteMessageMap();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetProcessFinishedMessageMap(CProcesoFinalizado* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CProcesoFinalizado* dialog)
 	{
 		AFX_MSGMAP* result = CProcesoFinalizadoMessageMap();
 		return result;
@@ -1201,7 +1201,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetRefineSlopesMessageMap(CRefinarTaludesDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CRefinarTaludesDlg* dialog)
 	{
 		AFX_MSGMAP* result = CRefinarTaludesDlgMessageMap();
 		return result;
@@ -1214,61 +1214,61 @@ internal partial class Module1
 		OnOK((CDialog*)dialog);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetSelectLayerMessageMap(CSeleccionarCapa* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CSeleccionarCapa* dialog)
 	{
 		AFX_MSGMAP* result = CSeleccionarCapaMessageMap();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetSelectContourMessageMap(CSeleccionarContorno* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CSeleccionarContorno* dialog)
 	{
 		AFX_MSGMAP* result = CSeleccionarContornoMessageMap();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetSelectStyleMessageMap(CSeleccionarEstilo* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CSeleccionarEstilo* dialog)
 	{
 		AFX_MSGMAP* result = CSeleccionarEstiloMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetSelectStyleRuntimeClass()
+	internal unsafe static CRuntimeClass* CSeleccionarEstiloBaseClass()
 	{
 		CRuntimeClass* result = CPropertyPageRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetAdvancedSmoothMessageMap(CSuavizarAvanzadas* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CSuavizarAvanzadas* dialog)
 	{
 		AFX_MSGMAP* result = CSuavizarAvanzadasMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetAdvancedSmoothRuntimeClass()
+	internal unsafe static CRuntimeClass* CSuavizarAvanzadasBaseClass()
 	{
 		CRuntimeClass* result = CDialogExRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetSmoothDialogMessageMap(CSuavizarDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CSuavizarDlg* dialog)
 	{
 		AFX_MSGMAP* result = CSuavizarDlgMessageMap();
 		return result;
 	}
 
-	internal unsafe static CRuntimeClass* GetSmoothDialogRuntimeClass()
+	internal unsafe static CRuntimeClass* CSuavizarDlgBaseClass()
 	{
 		CRuntimeClass* result = CPropertyPageRuntimeClass();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetGeneralSmoothMessageMap(CSuavizarGeneral* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CSuavizarGeneral* dialog)
 	{
 		AFX_MSGMAP* result = CSuavizarGeneralMessageMap();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetSlopePolygonMessageMap(CTaludesPoligonoDlg* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CTaludesPoligonoDlg* dialog)
 	{
 		AFX_MSGMAP* result = CTaludesPoligonoDlgMessageMap();
 		return result;
@@ -1281,13 +1281,13 @@ internal partial class Module1
 		OnOK((CDialog*)dialog);
 	}
 
-	internal unsafe static AFX_MSGMAP* GetAllPropertiesMessageMap(CTodosPropiedades* dialog)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CTodosPropiedades* dialog)
 	{
 		AFX_MSGMAP* result = CTodosPropiedadesMessageMap();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtDataToolBarMessageMap(CToolBarMDTDatos* toolBar)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CToolBarMDTDatos* toolBar)
 	{
 		AFX_MSGMAP* result = CToolBarMDTDatosMessageMap();
 		return result;
@@ -1301,13 +1301,13 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetMdtDataToolBarWndMessageMap(CToolBarMDTDatosWnd* window)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CToolBarMDTDatosWnd* window)
 	{
 		AFX_MSGMAP* result = CToolBarMDTDatosWndMessageMap();
 		return result;
 	}
 
-	internal unsafe static AFX_MSGMAP* GetTreeMessageMap(CTree* tree)
+	internal unsafe static AFX_MSGMAP* GetMessageMap(CTree* tree)
 	{
 		AFX_MSGMAP* result = CTreeMessageMap();
 		return result;

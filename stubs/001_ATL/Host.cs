@@ -142,8 +142,8 @@ internal partial class Module1
 	/// <summary>delete[] of a block held by a native array or handle.</summary>
 	internal static unsafe void DeleteArray(ulong p) => delete((void*)p);
 
-	/// <summary>AcRxObject's destructor, as reactors are released: recorded.</summary>
-	internal static unsafe void DestroyAcRxObject(AcRxObject* obj)
+	/// <summary>The host's AcRxObject destructor, which the reactors' destructors call: recorded.</summary>
+	internal static unsafe void AcRxObjectDestructor(AcRxObject* obj)
 	{
 		hostReleased.Add((IntPtr)obj);
 	}

@@ -73,13 +73,13 @@ internal partial class Module1
 	internal static unsafe int MfcDialogEndCode(CDialog* dialog) => atl2::Module1.MfcDialogEndCode(dialog);
 
 	/// <summary>CDialog::~CDialog: the dialog object is gone.</summary>
-	internal static unsafe void DestroyCDialog(CDialog* dialog)
+	internal static unsafe void Destroy(CDialog* dialog)
 	{
 		mfcDestroyed.Add((IntPtr)dialog);
 	}
 
 	/// <summary>CWnd::~CWnd: the window object is gone.</summary>
-	internal static unsafe void DestroyCWnd(CWnd* window)
+	internal static unsafe void Destroy(CWnd* window)
 	{
 		mfcDestroyed.Add((IntPtr)window);
 	}

@@ -23,11 +23,11 @@ public unsafe class GeometryTests
         Assert.Equal(0.0, Module1.ComputeTriangleAngle(g, line, line + 2, line + 4));
         Module1.delete(line);
         Assert.True(Module1.IsDistanceEqual(g, p, -5.0, p + 2, 2.01));
-        Assert.Equal(5100, Module1.ComputeArcEndpoint(g, -5.0, p, 100.0, p + 6));
+        Assert.Equal(5100, Module1.ComputePerpendicularPoint(g, -5.0, p, 100.0, p + 6));
         Assert.Equal(0.0, p[6], 9);
         Assert.Equal(5.0, p[7], 9);
         double r;
-        Assert.Equal(5100, Module1.ComputeBearingFromPoint(g, p, 1.0, p + 2, &r));
+        Assert.Equal(5100, Module1.ComputePerpendicularBearing(g, p, 1.0, p + 2, &r));
         Assert.Equal(200.0, r, 9);
         Module1.delete(p);
     }
@@ -52,7 +52,7 @@ public unsafe class GeometryTests
     public void ArcBetweenPointsTurnsByTheSignOfLo(double lo, double angle, double bx, int rc, double x, double y)
     {
         double* p = Points(0, 0, bx, 0, 0, 0);
-        Assert.Equal(rc, Module1.ComputeArcBetweenPoints(null, lo, angle, p, p + 2, p + 4));
+        Assert.Equal(rc, Module1.ComputeArcCenter(null, lo, angle, p, p + 2, p + 4));
         Assert.Equal(x, p[4], 5);
         Assert.Equal(y, p[5], 5);
         Module1.delete(p);
@@ -62,7 +62,7 @@ public unsafe class GeometryTests
     public void ArcOverAHalfCircleTurnsNoAngle()
     {
         double* p = Points(0, 20.7, 3.3, 25.1, 0, 0);
-        Assert.Equal(5100, Module1.ComputeArcBetweenPoints(null, 2.75, 8.64, p, p + 2, p + 4));
+        Assert.Equal(5100, Module1.ComputeArcCenter(null, 2.75, 8.64, p, p + 2, p + 4));
         Assert.Equal(1.65, p[4], 6);
         Assert.Equal(22.9, p[5], 6);
         Module1.delete(p);
@@ -72,7 +72,7 @@ public unsafe class GeometryTests
     public void ArcOffsetPointRotatesAwayFromPa()
     {
         double* p = Points(0, 10, 0, 0, 0, 0);
-        Assert.Equal(5100, Module1.ComputeArcOffsetPoint(null, p, 10.0, 100.0, p + 2, p + 4));
+        Assert.Equal(5100, Module1.ComputePointAlongArc(null, p, 10.0, 100.0, p + 2, p + 4));
         // Pb->Pa is bearing 0; 10/100 rad turns it 6.366 gradians.
         Assert.Equal(100.0 * System.Math.Sin(0.1), p[4], 9);
         Assert.Equal(100.0 * System.Math.Cos(0.1), p[5], 9);

@@ -19,7 +19,7 @@ public unsafe class GlueTests
     public void DialogRoutesEndWithTheirCodes()
     {
         var about = New<CAcercaDe>(8);
-        Module1.DestroyAcercaDe(about);
+        Module1.Destroy(about);
         Assert.True(Module1.MfcIsDestroyed(about));
         Module1.AcercaDeOnClose(about);
         Assert.Equal(1, Module1.MfcDialogEndCode((CDialog*)about));
@@ -50,16 +50,16 @@ public unsafe class GlueTests
     [Fact]
     public void EachClassHasItsOwnMessageMapAndRuntimeClass()
     {
-        AFX_MSGMAP* spacing = Module1.GetSpacingMessageMap(null);
-        Assert.True(spacing == Module1.GetSpacingMessageMap(null));
-        Assert.True(spacing != Module1.GetZetaMessageMap(null));
+        AFX_MSGMAP* spacing = Module1.GetMessageMap((CIntroducirEquidistanciaDlg*)null);
+        Assert.True(spacing == Module1.GetMessageMap((CIntroducirEquidistanciaDlg*)null));
+        Assert.True(spacing != Module1.GetMessageMap((CIntroducirZetaDlg*)null));
         // A dialog's map chains to CDialog's, a property page's through CPropertyPage's to it.
         AFX_MSGMAP* dialogMap = *(AFX_MSGMAP**)spacing;
-        Assert.True(dialogMap == *(AFX_MSGMAP**)*(AFX_MSGMAP**)Module1.GetMdtPlanoMessageMap(null));
-        Assert.True(Module1.GetTreeMessageMap(null) != null && *(AFX_MSGMAP**)Module1.GetTreeMessageMap(null) == *(AFX_MSGMAP**)dialogMap);
-        Assert.Equal("CDialog", Marshal.PtrToStringAnsi(*(IntPtr*)Module1.GetSpacingRuntimeClass()));
-        Assert.Equal("CPropertyPage", Marshal.PtrToStringAnsi(*(IntPtr*)Module1.GetMdtPlanoRuntimeClass()));
-        Assert.Equal("CWnd", Marshal.PtrToStringAnsi(*(IntPtr*)Module1.LibCuadroColorGetRuntimeClass()));
+        Assert.True(dialogMap == *(AFX_MSGMAP**)*(AFX_MSGMAP**)Module1.GetMessageMap((CMDTPlano*)null));
+        Assert.True(Module1.GetMessageMap((CTree*)null) != null && *(AFX_MSGMAP**)Module1.GetMessageMap((CTree*)null) == *(AFX_MSGMAP**)dialogMap);
+        Assert.Equal("CDialog", Marshal.PtrToStringAnsi(*(IntPtr*)Module1.CIntroducirEquidistanciaDlgBaseClass()));
+        Assert.Equal("CPropertyPage", Marshal.PtrToStringAnsi(*(IntPtr*)Module1.CMDTPlanoBaseClass()));
+        Assert.Equal("CWnd", Marshal.PtrToStringAnsi(*(IntPtr*)Module1.CLibCuadroColorBaseClass()));
     }
 
     [Theory]
@@ -151,17 +151,17 @@ public unsafe class GlueTests
         Module1.HostAddObject(&id, point, Module1.HostEntityClass());
         AcDbEntity* e;
         Module1.acdbOpenObject(&e, id, AcDb.OpenMode.kForRead);
-        Assert.Equal(0, Module1.EntidadPuntoWorldDraw(point, null));
+        Assert.Equal(0, Module1.WorldDraw(point, null));
         Module1.EntityClose(e);
-        Assert.Throws<InvalidOperationException>(() => Module1.EntidadPuntoWorldDraw((CEntidadPunto*)(IntPtr)point, null));
+        Assert.Throws<InvalidOperationException>(() => Module1.WorldDraw((CEntidadPunto*)(IntPtr)point, null));
 
         double area = 7;
-        Assert.Equal(Acad.ErrorStatus.eOk, Module1.PolylineGetArea(null, &area));
+        Assert.Equal(Acad.ErrorStatus.eOk, Module1.GetArea(null, &area));
         Assert.Equal(0.0, area);
-        Assert.Equal(1, Module1.PolylineIsPlanar(null));
-        Assert.Equal(Acad.ErrorStatus.eNotApplicable, Module1.EntityGetPlanarity(null, null, null));
+        Assert.Equal(1, Module1.IsPlanar((AcDbPolyline*)null));
+        Assert.Equal(Acad.ErrorStatus.eNotApplicable, Module1.GetPlane(null, null, null));
         var reactor = New<AcEditorReactor>(8);
-        Module1.EditorReactorRelease(reactor);
+        Module1.Destroy(reactor);
         Assert.True(Module1.HostIsReleased(reactor));
     }
 }
