@@ -138,7 +138,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void NjOnNcDestroy(Microsoft.VisualC.MFC.nj* self)
+	internal unsafe static void OnNcDestroy(Microsoft.VisualC.MFC.nj* self)
 	{
 		Module1.Destroy((CWnd*)self);
 	}
@@ -295,7 +295,7 @@ internal partial class Module1
 		return target;
 	}
 
-	internal unsafe static void PeOnNcDestroy(Microsoft.VisualC.MFC.pe* self)
+	internal unsafe static void OnNcDestroy(Microsoft.VisualC.MFC.pe* self)
 	{
 		Module1.Destroy((CWnd*)self);
 	}
@@ -583,7 +583,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void QoOnNcDestroy(Microsoft.VisualC.MFC.qo* self)
+	internal unsafe static void OnNcDestroy(Microsoft.VisualC.MFC.qo* self)
 	{
 		Module1.Destroy((CWnd*)self);
 	}
@@ -695,7 +695,7 @@ internal partial class Module1
 	/// <summary>
 	/// The first 64-bit field is a native handle. Zero means none held, so DeleteArray is skipped.
 	/// </summary>
-	internal unsafe static void ReleaseNativeBlockHandle(dd* self)
+	internal unsafe static void ReleaseArray(dd* self)
 	{
 		ulong handle = (ulong)(*(long*)self);
 		if (handle != 0uL)
@@ -704,7 +704,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ReleaseNativeRefHandle(rm* self)
+	internal unsafe static void ReleaseArray(rm* self)
 	{
 		ulong handle = (ulong)(*(long*)self);
 		if (handle != 0uL)
@@ -713,7 +713,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ReleasePoint3dArray(Point3dArray* self)
+	internal unsafe static void ReleaseArray(Point3dArray* self)
 	{
 		ulong handle = (ulong)(*(long*)self);
 		if (handle != 0uL)
@@ -722,7 +722,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ReleaseNativeCountHandle(pf* self)
+	internal unsafe static void ReleaseArray(pf* self)
 	{
 		ulong handle = (ulong)(*(long*)self);
 		if (handle != 0uL)

@@ -1,7 +1,6 @@
-// The program's own members that 001_ATL's files call and no file writes: the message maps of its
-// classes, the joins to the same members in 002_ATL (geometry, the shapefile dialog, the library's
-// window translation), the configuration reset, the DBF attribute read on the 64-bit record, and
-// the native members whose bodies the files do not show.
+// The message maps of 001_ATL's classes, the joins to the same members in 002_ATL (geometry, the
+// shapefile dialog, the library's window translation), the configuration reset, the DBF attribute
+// read on the 64-bit record, and the native members whose bodies are not in these sources.
 extern alias atl2;
 using System;
 using System.Runtime.CompilerServices;
@@ -309,7 +308,7 @@ internal partial class Module1
 
 	internal static unsafe AFX_MSGMAP* CLibEnviarRecibirDlgMessageMap() => atl2::Module1.MfcMessageMap("CLibEnviarRecibirDlg", MfcClassMap("CDialog"));
 
-	// ---- Native members whose bodies the files do not show: declared as this part declares its
+	// ---- Native members whose bodies are not in these sources: declared as this part declares its
 	// other native members. The library they name is not part of this build (its C runtime part is
 	// mapped to libc by 001_ATL.dll.config), so calling one ends in EntryPointNotFoundException.
 

@@ -2,8 +2,8 @@ extern alias atl2;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-// The program's own members that 003_IxleRia's files call and no file wrote, worked out from their
-// callers and from the records' offsets.
+// The talud record's empty state, the terrain-model point list release, the TRN line trim, CPunto's
+// release and the native TRN point store that 003_IxleRia's cross sections and TRN reading call.
 internal partial class Module1
 {
 	/// <summary>
@@ -69,7 +69,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Stores one point (chainage, first and second value) of a TRN file into the list kept by the
-	/// int at 236 of the CTRN record, returning 0x1394 when it was stored. The files show neither
+	/// int at 236 of the CTRN record, returning 0x1394 when it was stored. These sources show neither
 	/// that list's record nor how a point is placed in it, so the member stays native.
 	/// </summary>
 	[DllImport("003_IxleRia.native.dll", EntryPoint = "bhm", CallingConvention = CallingConvention.ThisCall, SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
